@@ -1,0 +1,31 @@
+/*
+ * On start, applies an explosion force to every rigidbody whose collider overlaps a sphere around
+ * the object, using an upwards modifier of 3.
+ */
+using UnityEngine;
+
+public class ExplosionForce : MonoBehaviour {
+	
+	private float radius;
+	private float power;
+	
+	void Start()
+	{
+		Vector3 explosionPositon = transform.localPosition;
+		
+		Collider[] colliders = Physics.OverlapSphere(explosionPositon, radius);
+		
+		foreach (Collider hit in colliders)
+		{
+			if (!hit)
+				continue;
+			
+			// Colliders without a Rigidbody are skipped.
+			if (hit.GetComponent<Rigidbody>())
+			{
+				hit.GetComponent<Rigidbody>().AddExplosionForce(power, explosionPositon, radius, 3.0f);
+			}
+			
+		}
+	}
+}

@@ -1,0 +1,190 @@
+using RENLAVO;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public class LNPageView : MonoBehaviour
+{
+    private static LNPageView _instance;
+
+    public GameObject BtnObj;
+    private Text ObjText;
+
+    public static LNPageView Instance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = GameObject.Find("lxuanguanGam").GetComponent<LNPageView>();
+            }
+
+            return _instance;
+        }
+    }
+
+    private void Start()
+    {
+             Debug.Log("GQ关卡" + GamePref.sInstance.LNGQ关卡);
+        Debug.Log("GQ当前关卡" + GamePref.sInstance.LNGQ当前关卡);
+        Debug.Log("是否重新游戏" + GamePref.sInstance.LNIsChongXin是否重新游戏);
+        Debug.Log("GQ当前关卡模式" + GamePref.sInstance.LNGQ当前关卡模式);
+        Debug.Log("GQ图标" + GamePref.sInstance.LNGQ图标);
+        Debug.Log("GQ总关卡" + GamePref.sInstance.LNGQ总关卡);
+
+        if (GamePref.sInstance.LNGQ总关卡 < 120)
+        {
+            for (int i = 0; i < GamePref.sInstance.LNGQ图标.Length; i++)
+            {
+                if (i != GamePref.sInstance.LNGQ图标.Length - 1 && int.Parse(GamePref.sInstance.LNGQ图标.Substring(i, 1)) == 0)
+                {
+                    GamePref.sInstance.LNGQ图标 = GamePref.sInstance.LNGQ图标.Substring(0, i) + "2"
+                                                  + GamePref.sInstance.LNGQ图标.Substring(i + 1, GamePref.sInstance.LNGQ图标.Length - (i + 1));
+                }
+            }
+        }
+
+        if (GamePref.sInstance.LNGQ总关卡 < 120 && GamePref.sInstance.LNGQ图标.Length > 0)
+        {
+            if (GamePref.sInstance.LNGQ图标.Length == GamePref.sInstance.LNGQ总关卡)
+            {
+                if (GamePref.sInstance.LNGQ图标.Substring(GamePref.sInstance.LNGQ图标.Length - 1, 1) != "0")
+                {
+                    GamePref.sInstance.LNGQ图标 = GamePref.sInstance.LNGQ图标.Substring(0, GamePref.sInstance.LNGQ图标.Length - 1) + "0";
+                }
+            }
+            else if (GamePref.sInstance.LNGQ图标.Length > GamePref.sInstance.LNGQ总关卡)
+            {
+                GamePref.sInstance.LNGQ图标 = GamePref.sInstance.LNGQ图标.Substring(0, GamePref.sInstance.LNGQ总关卡 - 1) + "0";
+            }
+        }
+
+        mSet设置界面();
+        mSet设置按钮遮罩();
+    }
+
+    public void mSet设置界面()
+    {
+        DDPageView mDDPageView = GameObject.Find("Scroll View").GetComponent<DDPageView>();
+        mDDPageView.mPageCount页数 = 6;
+        mDDPageView.UpdatePageViewLayout修改了属性后更新外观();
+
+        for (int i = 0; i < mDDPageView.mPageCount页数; i++)
+        {
+            var page = mDDPageView.GetSubPage取子页(i);
+
+            int a = 0;
+
+            for (int ii = 0; ii < 4; ii++)
+            {
+                for (int ij = 0; ij < 5; ij++)
+                {
+                    var obj = Instantiate(BtnObj);
+                    obj.transform.SetParent(page);
+                    obj.transform.localPosition = new Vector3(-210 + 140 * ii, 300 - 140 * ij, 0);
+                    obj.transform.localScale    = new Vector2(1, 1);
+                    obj.transform.name          = string.Format("{0}", ij * 4 + ii + 1 + i * 20);
+
+                    ObjText      = obj.transform.GetChild(0).transform.GetChild(0).GetComponent<Text>();
+                    ObjText.text = string.Format("{0}", ij * 4 + ii + 1 + i * 20);
+                }
+
+                a++;
+            }
+        }
+    }
+
+    // 设置按钮是否能点击
+    public void mSet设置按钮遮罩()
+    {
+        int r = GamePref.sInstance.LNGQ总关卡;
+
+        for (int i = 1; i < r + 1; i++)
+        {
+            GameObject baBox = GameObject.Find(string.Format("{0}", i));
+
+            if (baBox != null)
+            {
+                baBox.transform.GetChild(1).gameObject.SetActive(false);
+            }
+        }
+    }
+
+
+    //打开所有关卡
+    public void AllGuan打开所有关卡()
+    {
+        for (int i = 0; i < 120; i++)
+        {
+            m随机关卡();
+            GamePref.sInstance.LNGQ图标 = string.Format("{0}{1}", GamePref.sInstance.LNGQ图标, 0);
+        }
+
+        GamePref.sInstance.LNGQ总关卡 = 120;
+    }
+
+    //按钮事件
+    public void mButtonClick()
+    {
+        string name = EventSystem.current.currentSelectedGameObject.GetComponent<Transform>().name;
+        Debug.Log(name);
+        GamePref.sInstance.LNGQ当前关卡 = int.Parse(name);
+
+        if (GamePref.sInstance.LNGQ关卡.Length == GamePref.sInstance.LNGQ当前关卡)
+        {
+            if (GamePref.sInstance.LNGQ总关卡 == 1)
+            {
+            }
+            else
+            {
+                GamePref.sInstance.LNIsChongXin是否重新游戏 = 1;
+            }
+        }
+        else if (GamePref.sInstance.LNGQ关卡.Length < GamePref.sInstance.LNGQ当前关卡)
+        {
+            m随机关卡();
+        }
+        else
+        {
+            GamePref.sInstance.LNIsChongXin是否重新游戏 = 1;
+        }
+
+
+        RENLAVO.DDLoadLevel.LoadRoot("LEndlessMode");
+    }
+
+    /**
+     * LNGQ关卡为各关卡随机模式数字组成的字符串
+     *
+     * 随机一个模式数字n
+     *
+     * 如果n == LNGQ当前关卡模式 再递归该函数,直到n != LNGQ当前关卡模式
+     *
+     *  否则
+     *
+     * 将n赋值给LNGQ当前关卡模式
+     *
+     * 并且将n追加到LNGQ关卡
+     */
+    public void m随机关卡()
+    {
+        int n = Random.Range(1, 4);
+
+        if (GamePref.sInstance.LNGQ当前关卡模式 == n)
+        {
+            m随机关卡();
+        }
+        else
+        {
+            GamePref.sInstance.LNGQ当前关卡模式 = n;
+            GamePref.sInstance.LNGQ关卡         = string.Format("{0}{1}", GamePref.sInstance.LNGQ关卡, n);
+        }
+    }
+
+
+    //返回
+    public void mBack()
+    {
+        DDLoadLevel.LoadRoot("Main");
+    }
+}

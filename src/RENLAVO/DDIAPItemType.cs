@@ -1,0 +1,7 @@
+namespace RENLAVO {
+	public enum DDIAPItemType {
+		ConsumableItem,
+		NonConsumableItem,
+		SubscriptionItem,
+	}
+}

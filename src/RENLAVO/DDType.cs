@@ -1,0 +1,5 @@
+namespace RENLAVO {
+	public delegate void DDEventCallback(object data);
+
+	public delegate bool DDTouchCallback(DDTouch touch);
+}

@@ -1,0 +1,5 @@
+namespace RENLAVO {
+
+	public enum MachineAddRemoveState { Unset, Normal, Added, Removed }
+
+}

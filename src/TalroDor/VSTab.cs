@@ -1,0 +1,5 @@
+namespace TalroDor {
+
+	public enum VSTab { Welcome }
+
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class weltetix_Juxingxuanguan : MonoBehaviour
+{
+    public Image[] Title;
+    public Sprite[] Title_sprite_cn;
+    public Sprite[] Title_sprite_en;
+    // Start is called before the first frame update
+    void Start()
+    {
+        XGameMode.XJuxingxuanguan(Title,Title_sprite_cn,Title_sprite_en);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
