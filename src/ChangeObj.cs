@@ -108,7 +108,7 @@ public class ChangeObj : MonoBehaviour
 			return;
 		}
 
-		if (SlotPanel.Instance.gameMode == GameMode.GeneralMode)
+		if (SlotPanel.Instance.gameMode == GameMode.ClassicMode)
 		{
 			panduan1 = UnityEngine.Random.Range(1, 65);
 			panduan2 = UnityEngine.Random.Range(1, 65);

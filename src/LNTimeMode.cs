@@ -8,12 +8,6 @@ using System;
 using LemonSpawn;
 using DarkTonic.MasterAudio;
 	//模块
-	public enum LNSlotMode
-	{
-		jieji,
-		UnHavaBlock,
-		HavaBlock,
-	}
 public class LNTimeMode : MonoBehaviour
 {
 	private static LNTimeMode _instance;

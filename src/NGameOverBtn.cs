@@ -4,6 +4,7 @@ using DG.Tweening;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using System;
+using RENLAVO;
 
 //NGameOverBtn
 public class NGameOverBtn : MonoBehaviour

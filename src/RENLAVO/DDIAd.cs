@@ -22,4 +22,16 @@ namespace RENLAVO {
 
 		void BannerAdDestroy();
 	}
+
+	/// <summary>
+	/// The ad backend that DDInterface hands out; DDAd casts it to the banner, reward and page
+	/// interfaces.
+	/// </summary>
+	public interface IDDAD {
+		bool PageAdIsReady();
+
+		bool RewardAdIsReady();
+
+		void BannerAdDestroy();
+	}
 }

@@ -189,7 +189,7 @@ public class DDPageView : MonoBehaviour, IBeginDragHandler, IEndDragHandler {
 				if(!goPage.GetComponent<RectTransform>()){
 					goPage.AddComponent<RectTransform>();
 				}
-                goPage.SetGameObjectLayerForCreateGameObject( content.gameObject.layer );
+                DDLayerMask.SetGameObjectLayerForCreateGameObject( goPage, content.gameObject.layer );
 
 				page = goPage.transform as RectTransform;
 				isNeedRestore = true;
@@ -396,7 +396,7 @@ public class DDPageView : MonoBehaviour, IBeginDragHandler, IEndDragHandler {
 			var img = go.GetComponent<Image>();
 			img.color = mPageIndicator页指示器颜色;
 			go.transform.SetParent(mScrollRect.viewport,false);
-			go.SetGameObjectLayerForCreateGameObject( mScrollRect.gameObject.layer );
+			DDLayerMask.SetGameObjectLayerForCreateGameObject( go, mScrollRect.gameObject.layer );
 			go.GetComponent<RectTransform>().ddexSetSize( new Vector2(this.mIndicatorWidth白块宽,this.mIndicatorWidth白块宽) );
 
 

@@ -21,7 +21,7 @@ namespace RENLAVO
         {
         }
 
-        public static void StartWWW(String aUrl, Action<WWW, object> aOnDone, object aUserData)
+        public static void StartWWW(String aUrl, Action<WWW, object> aOnDone, object aUserData = null)
         {
             GameObject go = new GameObject();
             DontDestroyOnLoad(go);// 否则场景切换就被销毁了。
