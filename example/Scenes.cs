@@ -23,7 +23,21 @@ namespace Example
 				new GameObject("ScreenShot", typeof(DDScreenShotNew)).transform.SetParent(go.transform, false);
 			});
 			UnityEngine.Resources.Table["DDShare"] = () => Engine.CreateAsset("DDShare", go => go.AddComponent<TalroDor.SharingSystem.VSSHARE>());
+			RegisterMenus();
+			RegisterBoard();
+			RegisterHexagon();
+			RegisterLevels();
+			RegisterHelp();
+			RegisterLibrary();
 		}
+
+		// each part of the game registers its scenes and resources in a file of its own
+		static partial void RegisterMenus();
+		static partial void RegisterBoard();
+		static partial void RegisterHexagon();
+		static partial void RegisterLevels();
+		static partial void RegisterHelp();
+		static partial void RegisterLibrary();
 
 		/// <summary>The first scene: the splash with its progress bar, DDGlobalInitAI and WelveTiaAI.</summary>
 		static void BootScene()
@@ -41,7 +55,7 @@ namespace Example
 		}
 
 		/// <summary>DDGlobalInitAI sits in every root scene, so the game can start from any of them and Escape works in each.</summary>
-		static void GlobalInit()
+		internal static void GlobalInit()
 		{
 			new GameObject("DDGlobalInit").AddComponent<DDGlobalInitAI>();
 		}
