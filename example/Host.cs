@@ -121,9 +121,8 @@ namespace Example
 		public static string Texts()
 		{
 			var sb = new StringBuilder();
-			for (int i = 0; i < SceneManager.sceneCount; i++)
+			foreach (Scene s in LoadedTopFirst().Reverse())
 			{
-				Scene s = SceneManager.GetSceneAt(i);
 				sb.Append("[").Append(s.name).Append("]\n");
 				foreach (GameObject root in s.GetRootGameObjects())
 					foreach (Text t in root.GetComponentsInChildren<Text>())

@@ -65,6 +65,7 @@ namespace Example
 			Camera();
 			Canvas();
 			GlobalInit();
+			KeptObject();
 		}
 	}
 }
