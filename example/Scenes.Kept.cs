@@ -1,6 +1,7 @@
 // The "DontDestroy" object that "main" holds and that stays across scenes (DontDestroy.Start keeps
-// it): the sign-in icons, the multi-clear prop button with its fly-in prefab, the prop counts and
-// their watch-an-ad badges, and the finger hint prefab.
+// it): the sign-in icons (buttons that each "main" wires to its MainPanelButton), the multi-clear
+// prop button with its fly-in prefab, the prop counts and their watch-an-ad badges, and the finger
+// hint prefab.
 using UnityEngine;
 using UnityEngine.UI;
 using static Example.Build;
@@ -14,8 +15,8 @@ namespace Example
 			if (GameObject.Find("DontDestroy") != null) return;
 			RectTransform canvas = Canvas("DontDestroy", 5);
 			var keep = canvas.gameObject.AddComponent<DontDestroy>();
-			keep.signBtn = Image(canvas, "signBtn", -250, 500).gameObject;
-			keep.signBtn1 = Image(canvas, "signBtn1", -250, 500).gameObject;
+			keep.signBtn = Button(canvas, "signBtn", -250, 500, null, null).gameObject;
+			keep.signBtn1 = Button(canvas, "signBtn1", -250, 500, null, null).gameObject;
 			keep.signBtn1.SetActive(false);
 			keep.daojuduo = Image(canvas, "daojuduo", 250, -560).gameObject;
 			keep.duoxiaoText多消道具文本 = Text(keep.daojuduo.transform, "duoxiaoText", "0", 40, 40, 60, 40);

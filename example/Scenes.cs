@@ -16,7 +16,6 @@ namespace Example
 		public static void Register()
 		{
 			SceneManager.Table[Host.FirstScene] = BootScene;
-			SceneManager.Table["main"] = MainScene;
 			UnityEngine.Resources.Table["DDShareComponents"] = () => Engine.CreateAsset("DDShareComponents", go =>
 			{
 				new GameObject("EventSystem", typeof(EventSystem), typeof(StandaloneInputModule)).transform.SetParent(go.transform, false);
@@ -58,14 +57,6 @@ namespace Example
 		internal static void GlobalInit()
 		{
 			new GameObject("DDGlobalInit").AddComponent<DDGlobalInitAI>();
-		}
-
-		static void MainScene()
-		{
-			Camera();
-			Canvas();
-			GlobalInit();
-			KeptObject();
 		}
 	}
 }

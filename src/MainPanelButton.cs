@@ -259,6 +259,7 @@ public class MainPanelButton : MonoBehaviour
 		{
 			btnOff.SetActive(true);
 			btnOn.SetActive(false);
+			mIsPlayAudio = false;
 		}
 	}
 

@@ -775,8 +775,10 @@ namespace UnityEngine
 	{
 		int m_Mask;
 
-		// Names of the built-in layers; the user layers 8..31 have no name here.
+		// Names of the built-in layers 0..7.
 		static readonly string[] s_LayerNames = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "" };
+		// Names of the user layers 8..31 as the project's Tags and Layers settings give them; the host fills it.
+		public static readonly string[] UserLayerNames = new string[24];
 
 		public int value { get { return m_Mask; } set { m_Mask = value; } }
 
@@ -786,6 +788,7 @@ namespace UnityEngine
 		// "" for a layer without a name.
 		public static string LayerToName(int layer)
 		{
+			if (layer >= s_LayerNames.Length && layer < 32) return UserLayerNames[layer - s_LayerNames.Length] ?? "";
 			if (layer < 0 || layer >= s_LayerNames.Length) return "";
 			return s_LayerNames[layer];
 		}

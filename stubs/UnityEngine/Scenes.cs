@@ -42,8 +42,8 @@ namespace UnityEngine.SceneManagement
 
 	public static class SceneManager
 	{
-		/// <summary>The host's scene table: scene name -> code that creates the scene's objects.</summary>
-		public static readonly Dictionary<string, Action> Table = new Dictionary<string, Action>();
+		/// <summary>The host's scene table: scene name -> code that creates the scene's objects. As in Unity, a scene name is matched ignoring case.</summary>
+		public static readonly Dictionary<string, Action> Table = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase);
 		/// <summary>Scene names in build order (for buildIndex); the host fills it.</summary>
 		public static readonly List<string> BuildOrder = new List<string>();
 
@@ -140,6 +140,7 @@ namespace UnityEngine.SceneManagement
 
 		static void DoLoad(string name, LoadSceneMode mode)
 		{
+			name = Table.Keys.First(k => string.Equals(k, name, StringComparison.OrdinalIgnoreCase));
 			if (mode == LoadSceneMode.Single)
 				foreach (SceneData old in sLoaded.ToArray()) Unload(old);
 			var data = new SceneData { name = name, loaded = true };
