@@ -148,8 +148,7 @@ public class DDScreenShotNew : MonoBehaviour
 		// The texture is destroyed once it is encoded, since only the bytes are kept.
 		GameObject.Destroy(screenShot);
 
-		// The folder and file name are joined with a backslash, the Windows path separator.
-		string finalPath = savePath + "\\" + fileName;
+		string finalPath = System.IO.Path.Combine(savePath, fileName);
 		System.IO.File.WriteAllBytes(finalPath, bytes);
 
 		Debug.Log("截屏了一张图片:" + finalPath);

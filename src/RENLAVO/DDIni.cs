@@ -136,7 +136,7 @@ namespace RENLAVO
             string sectionName = DEFAULT_SECTION;
             while ((wLine = wStringReader.ReadLine()) != null)
             {
-                wLine = wLine.TrimStart();
+                wLine = wLine.TrimStart().TrimStart('\uFEFF');
                 if (wLine.StartsWith("#") || wLine.StartsWith("//") || wLine.StartsWith(";"))
                     continue;
 

@@ -14,7 +14,7 @@ namespace RENLAVO
         }
 
         //normalize changes the magnitude of the vector to 1, while maintaining its direction.
-        public static void Normalize长度归一(Vector2 v2)
+        public static void Normalize长度归一(ref Vector2 v2)
         {
             v2.Normalize();
         }

@@ -15,7 +15,7 @@ namespace RENLAVO
         }
 
         //normalize changes the magnitude of the vector to 1, while maintaining its direction.
-        public static void Normalize长度归一(Vector3 v3)
+        public static void Normalize长度归一(ref Vector3 v3)
         {
             v3.Normalize();
         }

@@ -79,13 +79,14 @@ namespace RENLAVO
             where XqStateEnum状态枚举:struct ,IComparable
         {
             var tmpMachine = new XqMachineImpl<XqStateEnum状态枚举>();
+            AddMachine(tmpMachine);
             return tmpMachine;
         }
 
 
 
 
-        void AddMachine(IMachine状态机无须状态枚举 machine)
+        static void AddMachine(IMachine状态机无须状态枚举 machine)
         {
             Init();
             machine.CurrentAddRemoveState = MachineAddRemoveState.Added;

@@ -162,6 +162,7 @@ namespace UnityEngine.EventSystems
 			Vector2 start = ScreenPoint(target);
 			PointerEventData data = Down(target, start);
 			Engine.Step();
+			Input.HoldKey(KeyCode.Mouse0);
 			data.dragging = true;
 			data.eligibleForClick = false;
 			ExecuteEvents.Execute<IBeginDragHandler>(data.pointerDrag, data, (h, d) => h.OnBeginDrag(d));

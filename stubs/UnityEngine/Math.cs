@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine's math value types (Vector2/3/4, Quaternion, Color, Mathf, Rect, Random): plain deterministic C#, written for this project; only the members the game calls.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 
 namespace UnityEngine
@@ -783,9 +784,14 @@ namespace UnityEngine
 		public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
 		public static implicit operator LayerMask(int intVal) { LayerMask mask; mask.m_Mask = intVal; return mask; }
 
+		/// <summary>The project's user layer names (8..31) by number, as the host's project settings give them.</summary>
+		public static readonly Dictionary<int, string> UserLayers = new Dictionary<int, string>();
+
 		// "" for a layer without a name.
 		public static string LayerToName(int layer)
 		{
+			string name;
+			if (UserLayers.TryGetValue(layer, out name)) return name;
 			if (layer < 0 || layer >= s_LayerNames.Length) return "";
 			return s_LayerNames[layer];
 		}

@@ -219,6 +219,8 @@ namespace UnityEngine
 		/// <summary>Presses a key now; it is down this coming frame and released the frame after.</summary>
 		public static void PressKey(KeyCode key) { sNextDown.Add(key); }
 		public static void ReleaseKey(KeyCode key) { sNextUp.Add(key); }
+		/// <summary>Keeps a pressed key held past its first frame, until ReleaseKey (a mouse button during a drag).</summary>
+		public static void HoldKey(KeyCode key) { sNextUp.Remove(key); }
 		public static void SetTouches(params Touch[] touches) { sTouches.Clear(); sTouches.AddRange(touches); }
 
 		internal static void BeginFrame()
@@ -698,6 +700,14 @@ namespace UnityEngine
 		public WWW(string url, byte[] postData)
 		{
 			this.url = url;
+			// a file:// address reads the local file, as Unity's WWW does
+			if (url.StartsWith("file://"))
+			{
+				string path = url.Substring("file://".Length);
+				if (File.Exists(path)) mBytes = File.ReadAllBytes(path); else mError = "Couldn't open file " + path;
+				mDone = true;
+				return;
+			}
 			try
 			{
 				mTask = postData == null ? sClient.GetAsync(url) : sClient.PostAsync(url, new ByteArrayContent(postData));

@@ -487,20 +487,34 @@ namespace UnityEngine
 	public sealed class RectTransform : Transform
 	{
 		public Vector2 sizeDelta = new Vector2(100, 100);
-		public Vector2 pivot = new Vector2(0.5f, 0.5f);
-		public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
-		public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
+		Vector2 mPivot = new Vector2(0.5f, 0.5f), mAnchorMin = new Vector2(0.5f, 0.5f), mAnchorMax = new Vector2(0.5f, 0.5f);
+		// as in Unity, setting the pivot or the anchors keeps anchoredPosition and sizeDelta
+		public Vector2 pivot { get { return mPivot; } set { Vector2 a = anchoredPosition; mPivot = value; anchoredPosition = a; } }
+		public Vector2 anchorMin { get { return mAnchorMin; } set { Vector2 a = anchoredPosition; mAnchorMin = value; anchoredPosition = a; } }
+		public Vector2 anchorMax { get { return mAnchorMax; } set { Vector2 a = anchoredPosition; mAnchorMax = value; anchoredPosition = a; } }
+		// the anchor reference point in the parent's space (its centre for centre anchors and a centred parent pivot)
+		Vector2 AnchorReference
+		{
+			get
+			{
+				var p = parent as RectTransform;
+				if (p == null) return Vector2.zero;
+				Rect r = p.rect;
+				Vector2 a = mAnchorMin + Vector2.Scale(mAnchorMax - mAnchorMin, mPivot);
+				return new Vector2(r.x + r.width * a.x, r.y + r.height * a.y);
+			}
+		}
 		public Vector2 anchoredPosition
 		{
-			get { return new Vector2(localPosition.x, localPosition.y); }
-			set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
+			get { return new Vector2(localPosition.x, localPosition.y) - AnchorReference; }
+			set { Vector2 a = AnchorReference; localPosition = new Vector3(value.x + a.x, value.y + a.y, localPosition.z); }
 		}
 		public Vector3 anchoredPosition3D
 		{
-			get { return localPosition; }
-			set { localPosition = value; }
+			get { Vector2 a = anchoredPosition; return new Vector3(a.x, a.y, localPosition.z); }
+			set { anchoredPosition = value; localPosition = new Vector3(localPosition.x, localPosition.y, value.z); }
 		}
-		// anchors meet at one point here, so the offsets are the rectangle's corners relative to it
+		// the offsets are the rectangle's corners relative to its anchors
 		public Vector2 offsetMin
 		{
 			get { return anchoredPosition - Vector2.Scale(sizeDelta, pivot); }
@@ -511,7 +525,16 @@ namespace UnityEngine
 			get { return anchoredPosition + Vector2.Scale(sizeDelta, Vector2.one - pivot); }
 			set { Vector2 min = offsetMin; sizeDelta = value - min; anchoredPosition = min + Vector2.Scale(sizeDelta, pivot); }
 		}
-		public Rect rect { get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); } }
+		public Rect rect
+		{
+			get
+			{
+				// stretched anchors add the parent's size between them
+				var p = parent as RectTransform;
+				Vector2 size = p == null ? sizeDelta : sizeDelta + Vector2.Scale(mAnchorMax - mAnchorMin, p.rect.size);
+				return new Rect(-mPivot.x * size.x, -mPivot.y * size.y, size.x, size.y);
+			}
+		}
 		public void SetSizeWithCurrentAnchors(Axis axis, float size)
 		{
 			if (axis == Axis.Horizontal) sizeDelta = new Vector2(size, sizeDelta.y);

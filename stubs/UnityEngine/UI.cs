@@ -107,32 +107,32 @@ namespace UnityEngine.UI
 		public ScrollRectEvent onValueChanged = new ScrollRectEvent();
 
 		RectTransform View { get { return viewport != null ? viewport : (RectTransform)transform; } }
-		float HiddenWidth { get { return content == null ? 0 : Math.Max(0, content.sizeDelta.x - View.sizeDelta.x); } }
-		float HiddenHeight { get { return content == null ? 0 : Math.Max(0, content.sizeDelta.y - View.sizeDelta.y); } }
+		float HiddenWidth { get { return content == null ? 0 : Math.Max(0, content.rect.width - View.rect.width); } }
+		float HiddenHeight { get { return content == null ? 0 : Math.Max(0, content.rect.height - View.rect.height); } }
 
-		/// <summary>0 with the content's left edge at the view's left edge, 1 with the right edges together (pivots at the left).</summary>
+		/// <summary>0 with the content's left edge at the view's left edge, 1 with the right edges together.</summary>
 		public float horizontalNormalizedPosition
 		{
-			get { return HiddenWidth <= 0 ? 0 : -(content.anchoredPosition.x - LeftAligned) / HiddenWidth; }
+			get { return HiddenWidth <= 0 ? 0 : -(content.localPosition.x - LeftAligned) / HiddenWidth; }
 			set
 			{
 				if (content == null) return;
-				content.anchoredPosition = new Vector2(LeftAligned - value * HiddenWidth, content.anchoredPosition.y);
+				content.localPosition = new Vector3(LeftAligned - value * HiddenWidth, content.localPosition.y, content.localPosition.z);
 				onValueChanged.Invoke(normalizedPosition);
 			}
 		}
-		float LeftAligned { get { return -View.sizeDelta.x * View.pivot.x + content.sizeDelta.x * content.pivot.x; } }
+		float LeftAligned { get { return View.rect.xMin - content.rect.xMin; } }
 		public float verticalNormalizedPosition
 		{
-			get { return HiddenHeight <= 0 ? 0 : (content.anchoredPosition.y - TopAligned) / HiddenHeight; }
+			get { return HiddenHeight <= 0 ? 0 : (content.localPosition.y - TopAligned) / HiddenHeight; }
 			set
 			{
 				if (content == null) return;
-				content.anchoredPosition = new Vector2(content.anchoredPosition.x, TopAligned + value * HiddenHeight);
+				content.localPosition = new Vector3(content.localPosition.x, TopAligned + value * HiddenHeight, content.localPosition.z);
 				onValueChanged.Invoke(normalizedPosition);
 			}
 		}
-		float TopAligned { get { return View.sizeDelta.y * (1 - View.pivot.y) - content.sizeDelta.y * (1 - content.pivot.y); } }
+		float TopAligned { get { return View.rect.yMax - content.rect.yMax; } }
 		public Vector2 normalizedPosition { get { return new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition); } }
 		public void StopMovement() { velocity = Vector2.zero; }
 
