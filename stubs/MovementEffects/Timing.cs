@@ -155,8 +155,9 @@ namespace MovementEffects
 		{
 			if (period <= 0) return localTime;
 			float next = previous + period;
-			// a period shorter than a frame cannot run more than once a frame: do not fall behind
-			return next < localTime ? localTime : next;
+			// behind (a period shorter than a frame, or time spent paused): the next run is a period
+			// from now, so calls are not made up for
+			return next < localTime ? localTime + period : next;
 		}
 
 		static bool Alive(GameObject cancelWith)
