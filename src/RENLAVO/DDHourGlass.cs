@@ -9,11 +9,11 @@ namespace RENLAVO
 
         public static void ShowHourGlass()
         {
-            thisShowTick++;
             if (!!GameObject.Find("DDHourGlass"))
             {
                 return;
             }
+            thisShowTick++;
             GameObject prefab = DDResourcesDD.Load("DDHourGlassCanvas") as GameObject;
             GameObject go = (GameObject)UnityEngine.Object.Instantiate(prefab);
             go.name = "DDHourGlass";
