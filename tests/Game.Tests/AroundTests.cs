@@ -1,0 +1,139 @@
+// Around the game (jobs A1-A4): sound and music, sharing, rating, more apps, mail, the screenshot
+// and the decoration behaviours under the frame loop.
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using DG.Tweening;
+using Example;
+using RENLAVO;
+using TalroDor;
+using TalroDor.SharingSystem;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+	public class AroundTests
+	{
+		static int Loops() { return Object.FindObjectsOfType<AudioSource>().Count(s => s.isPlaying && s.loop); }
+
+		[Fact]
+		public void SoundsArePooledMusicIsOneTrackAndAudioOffSilencesBoth()
+		{
+			Play.ToMain();
+			AudioSource click = GamePool.SpawnAS点击按钮声音();
+			Assert.True(click.isPlaying);
+			Assert.Equal("Audio点击按钮", click.clip.name);
+			Engine.Run(1.2f);
+			Assert.False(click.gameObject.activeSelf);
+			Assert.Same(click, GamePool.SpawnAS点击按钮声音());
+			Transform canvas = GameObject.Find("Canvas").transform;
+			Assert.Same(canvas.SpawnCDDJSY菜单点击声音(), canvas.SpawnCDDJSY菜单点击声音());
+			Assert.Equal("main", canvas.SpawnXJL小精灵().scene.name);
+			ParticleSystem sparks = canvas.SpawnCDLZ菜单粒子();
+			Assert.True(sparks.isPlaying);
+			Engine.Run(2.1f);
+			Assert.False(sparks.gameObject.activeSelf);
+
+			GamePool.SpawnASBackgroundMusic背景声音();
+			GamePool.Game背景音();
+			Assert.Equal(1, Loops());
+			Assert.Equal("Audio游戏背景", DDPool.sGlobalMusic.clip.name);
+			try
+			{
+				DDPool.SetAudioEnabled(false);
+				DDPool.SetMusicEnabled(false);
+				GamePool.Game背景音();
+				Assert.Null(GamePool.SpawnAS失败声音());
+				Assert.Equal(0, Loops());
+			}
+			finally
+			{
+				DDPool.SetAudioEnabled(true);
+				DDPool.SetMusicEnabled(true);
+			}
+		}
+
+		[Fact]
+		public void ShareTakesAScreenshotAndSharesItsTextAndRateMoreAppsAndSupportMailGoToThePhone()
+		{
+			Play.ToMain();
+			int calls = AndroidJavaObject.Calls.Count;
+			DDShare.DoShareNative("Best 10");
+			Engine.Run(0.1f);
+			Assert.NotNull(VSSHARE.shareInstance().spriteGO);
+			Assert.Equal("Native: Best 10 I'm playing Block Puzzle, Get it here, iOS: " + DDGlobalData.APPSTORE_URL +
+				"; Android: https://play.google.com/store/apps/details?id=" + Application.identifier, VSSHARE.Shared.Last());
+			DDReview.Review评论评星();
+			DDMoreApps.Open();
+			new GameObject("more").AddComponent<OpenMoreGames>().OnClicked();
+			Assert.Equal("http://moregames.example/", Application.OpenedUrls.Last());
+			DDEmail.SendEmailText("help@studio.example", "It froze");
+			string[] phone = AndroidJavaObject.Calls.Skip(calls).ToArray();
+			Assert.Contains("com.dd.DDAndroidClass.Rate()", phone);
+			Assert.Contains("com.dd.DDAndroidClass.OpenMoreApps()", phone);
+			Assert.Contains(phone, c => c.StartsWith("universal.tools.mail.Manager.compose(Choose an app to send email to Block Puzzle Support Team, [help@studio.example], [], [], Support request from user #")
+				&& c.EndsWith(", It froze, False, [])"));
+		}
+
+		[Fact]
+		public void MailSendDeliversTheMessageToAnSmtpServerOnThisMachine()
+		{
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			Task<string> served = Task.Run(() =>
+			{
+				using (TcpClient client = listener.AcceptTcpClient())
+				{
+					client.ReceiveTimeout = 5000;
+					var reader = new StreamReader(client.GetStream());
+					var writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
+					var seen = new System.Text.StringBuilder();
+					writer.WriteLine("220 test");
+					for (string line; (line = reader.ReadLine()) != null;)
+					{
+						seen.AppendLine(line);
+						string verb = line.Split(' ')[0].ToUpperInvariant();
+						if (verb == "DATA") writer.WriteLine("354 go on");
+						else if (verb == "QUIT") { writer.WriteLine("221 bye"); break; }
+						else if (line == "." || verb == "EHLO" || verb == "HELO" || verb == "MAIL" || verb == "RCPT") writer.WriteLine("250 ok");
+					}
+					return seen.ToString();
+				}
+			});
+			try
+			{
+				var message = new UT.MailMessage().AddTo("player@example.com").SetSubject("Hello").SetBody("A line");
+				UT.Mail.Send(message, IPAddress.Loopback.ToString(), ((IPEndPoint)listener.LocalEndpoint).Port, "game@example.com", "secret", false);
+				Assert.True(served.Wait(10000));
+				Assert.Contains("MAIL FROM:<game@example.com>", served.Result);
+				Assert.Contains("RCPT TO:<player@example.com>", served.Result);
+				Assert.Contains("Subject: Hello", served.Result);
+				Assert.Contains("A line", served.Result);
+			}
+			finally { listener.Stop(); }
+		}
+
+		[Fact]
+		public void ScreenShotWritesAPngFileIntoTheWorkingDirectory()
+		{
+			Play.ToMain();
+			string dir = Directory.CreateDirectory(Path.Combine(Application.persistentDataPath, "shots")).FullName, was = Environment.CurrentDirectory;
+			Environment.CurrentDirectory = dir;
+			try
+			{
+				DDScreenShotNew.GetScreenShotFromMenu();
+				Engine.Step();
+			}
+			finally { Environment.CurrentDirectory = was; }
+			string file = Assert.Single(Directory.GetFiles(dir));
+			Assert.EndsWith(".png", file);
+			Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(file).Take(4));
+		}
+	}
+}
