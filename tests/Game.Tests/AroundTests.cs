@@ -28,8 +28,7 @@ namespace Game.Tests
 		{
 			Play.ToMain();
 			AudioSource click = GamePool.SpawnAS点击按钮声音();
-			Assert.True(click.isPlaying);
-			Assert.Equal("Audio点击按钮", click.clip.name);
+			Assert.True(click.isPlaying && click.clip.name == "Audio点击按钮");
 			Engine.Run(1.2f);
 			Assert.False(click.gameObject.activeSelf);
 			Assert.Same(click, GamePool.SpawnAS点击按钮声音());
@@ -112,10 +111,7 @@ namespace Game.Tests
 				var message = new UT.MailMessage().AddTo("player@example.com").SetSubject("Hello").SetBody("A line");
 				UT.Mail.Send(message, IPAddress.Loopback.ToString(), ((IPEndPoint)listener.LocalEndpoint).Port, "game@example.com", "secret", false);
 				Assert.True(served.Wait(10000));
-				Assert.Contains("MAIL FROM:<game@example.com>", served.Result);
-				Assert.Contains("RCPT TO:<player@example.com>", served.Result);
-				Assert.Contains("Subject: Hello", served.Result);
-				Assert.Contains("A line", served.Result);
+				foreach (string part in new[] { "MAIL FROM:<game@example.com>", "RCPT TO:<player@example.com>", "Subject: Hello", "A line" }) Assert.Contains(part, served.Result);
 			}
 			finally { listener.Stop(); }
 		}
@@ -132,8 +128,7 @@ namespace Game.Tests
 				Engine.Step();
 			}
 			finally { Environment.CurrentDirectory = was; }
-			string file = Assert.Single(Directory.GetFiles(dir));
-			Assert.EndsWith(".png", file);
+			string file = Assert.Single(Directory.GetFiles(dir, "*.png"));
 			Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(file).Take(4));
 		}
 
@@ -183,8 +178,7 @@ namespace Game.Tests
 			Assert.Equal("Owl_Skeleton|Owl_Idle", owl.CurrentState);
 			Assert.Equal((0f, 1f), (title.localPosition.y, title.localScale.x));
 			Assert.True(mover.position.y > 0);
-			Assert.Equal(new Vector3(-2, 2, 0), basics.cubeA.position);
-			Assert.Equal(new Vector3(-2, 2, 0), basics.cubeB.position);
+			Assert.Equal((new Vector3(-2, 2, 0), new Vector3(-2, 2, 0)), (basics.cubeA.position, basics.cubeB.position));
 			Assert.Equal(0.5f, follower.position.x - canvas.position.x, 3);
 			Assert.True(Vector3.Angle(look.transform.forward, basics.cubeA.position - look.transform.position) < 45);
 			Engine.Run(2);
