@@ -1,10 +1,12 @@
 using UnityEngine;
+using DG.Tweening;
 
-// The hexagon board's slots. Members as its callers use them; the board issue writes the logic.
+/// <summary>
+/// 六边形棋盘的格子面板：模式、棋盘偏移、托盘里三个棋子的形状（每行一个格子的行、列偏移，放下后为 null）
+/// </summary>
 public class LSlotPanel : MonoBehaviour
 {
 	private static LSlotPanel _instance;
-	public static LSlotPanel Instance { get { return _instance; } }
 	public LGameMode gameMode;
 	public float arrAx;
 	public float arrAy;
@@ -12,7 +14,33 @@ public class LSlotPanel : MonoBehaviour
 	public int[,] array2;
 	public int[,] array3;
 
-	void Awake() { _instance = this; }
-	public void DaoJu棋盘上升() { }
-	public void DaoJu棋盘下降() { }
+	public static LSlotPanel Instance
+	{
+		get
+		{
+			if (_instance == null)
+			{
+				_instance = GameObject.Find("SlotPanel").GetComponent<LSlotPanel>();
+			}
+			return _instance;
+		}
+	}
+
+	void Awake()
+	{
+		//棋盘相对标准位置的偏移
+		arrAx = -transform.localPosition.x;
+		arrAy = -transform.localPosition.y;
+	}
+
+	//使用道具时棋盘升到遮罩之上
+	public void DaoJu棋盘上升()
+	{
+		transform.DOLocalMoveZ(-100, 0.2f);
+	}
+
+	public void DaoJu棋盘下降()
+	{
+		transform.DOLocalMoveZ(0, 0.2f);
+	}
 }
