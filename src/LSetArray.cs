@@ -82,7 +82,7 @@ public class LSetArray : MonoBehaviour
 		return line;
 	}
 
-	//消掉一个格子上的所有东西（第一个子物体是外发光）
+	//消掉一个格子上的所有东西（第一个子物体是外发光），两秒后销毁
 	void mClear(int x, int y)
 	{
 		if (dAarray[x, y] == 5)
@@ -94,8 +94,7 @@ public class LSetArray : MonoBehaviour
 		Transform slot = GameObject.Find(string.Format("slot{0}", x * 25 + y)).transform;
 		for (int i = slot.childCount - 1; i > 0; i--)
 		{
-			slot.GetChild(i).gameObject.SetActive(false);
-			Destroy(slot.GetChild(i).gameObject);
+			Destroy(slot.GetChild(i).gameObject, 2f);
 		}
 	}
 

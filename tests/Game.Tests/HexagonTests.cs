@@ -197,7 +197,7 @@ namespace Game.Tests
 			Host.Execute("click Canvas/" + button);
 			Assert.True(Host.Find("Canvas/DaoJuMask").activeSelf);
 			Host.Execute("click Canvas/Bg/SlotPanel/slot162/item");
-			Engine.Run(0.5f);
+			Engine.Run(2.5f);
 			Assert.Equal(kept, new[] { 162, 164, 138 }.Where(n => Placed(n / 25, n % 25) != null));
 			Assert.Equal(button == "DaoJuDan" ? 1 : 2, GamePref.sInstance.DaoJu单消道具);
 			Assert.Equal(button == "DaoJuDan" ? 2 : 1, GamePref.sInstance.DaoJu多消道具);
@@ -226,7 +226,7 @@ namespace Game.Tests
 			Deal(0);
 			DropAt(Cell(0), Slot(6, 12));
 			Assert.InRange(LTimeMode.Instance.timer, timer + 4, timer + 5);
-			Assert.Null(Object.FindObjectOfType<LTimeItem>());
+			Assert.Equal(0, Board.dAarray[at / 25, at % 25]);
 
 			Engine.Run(70);
 			Assert.Equal("gameoverjishi", Play.Top());
