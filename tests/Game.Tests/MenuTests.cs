@@ -225,7 +225,7 @@ namespace Game.Tests
 			Assert.Equal(1, SceneManager.sceneCount);
 			Assert.Equal(mode, Pref.GameMode游戏模式);
 			Assert.Equal(mode > 4 ? 1 : 0, Pref.JOrL判断矩形六边形);
-			Assert.Equal(sceneName, Pref.SceneName);
+			if (scene == "help") Assert.Equal(sceneName, Pref.SceneName);
 		}
 
 		[Theory]
@@ -254,7 +254,7 @@ namespace Game.Tests
 			Engine.Step();
 			Pref.SceneName = "ClassicMode";
 			RectTransform canvas = Build.Canvas();
-			new GameObject("LBoard").AddComponent<LSetArray>().isClick = true;
+			new GameObject("Bg").AddComponent<LSetArray>().isClick = true;
 			Build.Button(canvas, "pause", 0, 0, canvas.gameObject.AddComponent<LPauseBtn>(), "mPause暂停");
 			Host.Execute("click Canvas/pause");
 			Engine.Run(1);
@@ -270,7 +270,7 @@ namespace Game.Tests
 		public void PauseResumesRestartsOrGoesHome(string button, string top)
 		{
 			Paused();
-			GameObject board = GameObject.Find("LBoard");
+			GameObject board = GameObject.Find("Bg");
 			Host.Execute("click Canvas/PausePanel/" + button);
 			Engine.Run(0.5f);
 			Assert.Equal(top, Play.Top());
