@@ -134,6 +134,7 @@ public class ChangeObj : MonoBehaviour
 			SetRandomItem(panduan2, 1);
 			panduan3 = UnityEngine.Random.Range(1, 25);
 			SetRandomItem(panduan3, 2);
+			this.BroadcastMessage("IsCanRotate123");
 			StartCoroutine(timer());
 		}
 		else
