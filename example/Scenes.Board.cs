@@ -20,11 +20,6 @@ namespace Example
 			SceneManager.Table["BoomScene"] = () => BoardScene(GameMode.BoomMode);
 			SceneManager.Table["RotateMode"] = () => BoardScene(GameMode.RotateMode);
 			SceneManager.Table["gameover"] = GameOverScene;
-			foreach (string effect in new[] { "duoxiao行消", "duoxiao列消", "1000t" })
-				UnityEngine.Resources.Table[effect] = () => Engine.CreateAsset(effect, go => go.AddComponent<DesSuiPian>());
-			foreach (string sound in new[] { "Audio点击物体", "Audio放下物体", "Audio消除物体", "Audio同消", "Audio失败", "Audio炸弹爆炸", "Audio点击按钮",
-				"Audio单消", "Audio多消", "Audio游戏背景", "Audio首页背景", "Audio烟花上升", "Audio烟花爆炸", "Get获取道具", "Get获取道具1" })
-				UnityEngine.Resources.Table[sound] = () => Engine.CreateAsset(sound, go => go.AddComponent<AudioSource>());
 		}
 
 		/// <summary>A piece cell: its first child is the block the code scales, then the break effect and two more.</summary>

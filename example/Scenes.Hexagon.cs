@@ -22,12 +22,6 @@ namespace Example
 			Hexagon("TimeModeXuanGuan", () => HexLevels(false));
 			Hexagon("EndLessModeXuanGuan", () => HexLevels(true));
 			Hexagon("gameoverjishi", () => HexResult(true));
-			UnityEngine.Resources.Table.TryAdd("DDIndicator", () => Engine.CreateAsset("DDIndicator", go => { go.AddComponent<RectTransform>(); go.AddComponent<Image>(); }));
-			// the sounds of GamePool (blank clips), where no other part has given them yet
-			foreach (string sound in new[] { "AudioAddTime5", "AudioSIGNIN签到", "AudiolevelUp字", "Audio倒计时", "Audio倒计时2", "Audio单消", "Audio同消", "Audio多消",
-				"Audio多道具棋子消", "Audio失败", "Audio放下物体", "Audio框进出", "Audio棋子下压", "Audio棋子旋转", "Audio消除物体", "Audio游戏背景", "Audio炸弹爆炸",
-				"Audio点击按钮", "Audio点击物体", "Audio烟花上升", "Audio烟花爆炸", "Audio过关", "Audio首页背景", "Get获取道具", "Get获取道具1" })
-				UnityEngine.Resources.Table.TryAdd(sound, () => Engine.CreateAsset(sound, go => go.AddComponent<AudioSource>()));
 		}
 
 		/// <summary>A scene both boards load by one name: the hexagon content when JOrL判断矩形六边形 is 1, else what was registered before.</summary>

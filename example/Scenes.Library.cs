@@ -32,7 +32,13 @@ namespace Example
 			foreach (string effect in sEffects)
 			{
 				string name = effect;
-				UnityEngine.Resources.Table[name] = () => Engine.CreateAsset(name, go => { go.AddComponent<RectTransform>(); go.AddComponent<Image>(); });
+				// the line-clear effects break apart and go by themselves (DesSuiPian)
+				UnityEngine.Resources.Table[name] = () => Engine.CreateAsset(name, go =>
+				{
+					go.AddComponent<RectTransform>();
+					go.AddComponent<Image>();
+					if (name == "duoxiao行消" || name == "duoxiao列消" || name == "1000t") go.AddComponent<DesSuiPian>();
+				});
 			}
 			UnityEngine.Resources.Table["菜单粒子"] = () => Engine.CreateAsset("菜单粒子", go => go.AddComponent<ParticleSystem>());
 			UnityEngine.Resources.Table["DDIndicator"] = () => Engine.CreateAsset("DDIndicator", go =>

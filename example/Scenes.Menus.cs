@@ -20,8 +20,6 @@ namespace Example
 			SceneManager.Table["liubianxingxuanguan"] = LiubianScene;
 			SceneManager.Table["shop"] = ShopScene;
 			SceneManager.Table["pause"] = PauseScene;
-			foreach (string sound in new[] { "Audio点击按钮", "Audio框进出", "AudioSIGNIN签到", "Audio首页背景", "Audio游戏背景", "Get获取道具", "Get获取道具1" })
-				UnityEngine.Resources.Table[sound] = () => Engine.CreateAsset(sound, go => go.AddComponent<AudioSource>());
 		}
 
 		/// <summary>A sprite pair: [0] English, [1] Chinese.</summary>

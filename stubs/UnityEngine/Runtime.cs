@@ -471,7 +471,6 @@ namespace UnityEngine
 		{
 			if (value is Object o) return map.TryGetValue(o, out Object n) ? n : o;
 			if (value is Events.UnityEventBase ev) return ev.CloneFor(map);
-			if (value is Array grid && grid.Rank > 1) return grid.Clone();
 			if (value is Array arr && !(value is string))
 			{
 				Array copy = (Array)arr.Clone();

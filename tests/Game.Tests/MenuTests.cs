@@ -245,18 +245,13 @@ namespace Game.Tests
 			Assert.Equal(flyIn, Find("Canvas/ShopPanel").transform.Cast<Transform>().Select(t => t.name).FirstOrDefault(n => n.StartsWith("get")));
 		}
 
-		/// <summary>A game scene with the game's pause button (LPauseBtn), pressed.</summary>
+		/// <summary>The hexagon classic game with its pause button (LPauseBtn), pressed.</summary>
 		static void Paused()
 		{
 			Play.ToMain();
-			Shells();
-			DDLoadLevel.LoadRoot("ClassicMode");
+			DDLoadLevel.LoadRoot("LClassicMode");
 			Engine.Step();
-			Pref.SceneName = "ClassicMode";
-			RectTransform canvas = Build.Canvas();
-			new GameObject("Bg").AddComponent<LSetArray>().isClick = true;
-			Build.Button(canvas, "pause", 0, 0, canvas.gameObject.AddComponent<LPauseBtn>(), "mPause暂停");
-			Host.Execute("click Canvas/pause");
+			Host.Execute("click Canvas/Pause");
 			Engine.Run(1);
 			Assert.Equal("pause", Play.Top());
 			Assert.Equal(1, Pref.TimePause);
@@ -264,8 +259,8 @@ namespace Game.Tests
 		}
 
 		[Theory]
-		[InlineData("resume", "ClassicMode")]
-		[InlineData("restart", "ClassicMode")]
+		[InlineData("resume", "LClassicMode")]
+		[InlineData("restart", "LClassicMode")]
 		[InlineData("home", "main")]
 		public void PauseResumesRestartsOrGoesHome(string button, string top)
 		{
