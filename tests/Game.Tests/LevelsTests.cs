@@ -1,0 +1,169 @@
+using System;
+using Example;
+using RENLAVO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class LevelsTests
+	{
+		static GamePref Pref { get { return GamePref.sInstance; } }
+		static GameObject Find(string path) { return Host.Find(path); }
+		const string Page = "Canvas/Scroll View/Viewport/Content/Page";
+
+		/// <summary>The rounds are the board's part: an empty shell stands in where none is registered.</summary>
+		static void Shells()
+		{
+			foreach (string name in new[] { "TimeMode", "EndlessMode", "help" })
+				if (!SceneManager.Table.ContainsKey(name)) SceneManager.Table[name] = () => { };
+		}
+
+		/// <summary>Boots, lets the test set its saved values, then opens a scene as the game's root.</summary>
+		static void Open(string scene, Action prefs, string culture = "en-US")
+		{
+			Play.Boot(culture);
+			Shells();
+			prefs();
+			DDLoadLevel.LoadRoot(scene);
+			Engine.Run(0.5f);
+			Assert.Equal(scene, Play.Top());
+		}
+
+		[Fact]
+		public void TimeLevelsShowSixPagesUncoverTheUnlockedAndAClickPlaysTheLevel()
+		{
+			Open("TimeModeXuanGuan", () => { Pref.GQ总关卡 = 3; Pref.GQ图标 = "21"; Pref.GQ关卡 = "312"; });
+			Assert.Equal("120", Find(Page + "5/120/bg/Text").GetComponent<Text>().text);
+			Assert.Null(Find(Page + "0/3/cover"));
+			Assert.NotNull(Find(Page + "0/4/cover"));
+			Host.Execute("click " + Page + "0/4/cover");
+			Assert.Equal("TimeModeXuanGuan", Play.Top());
+			Host.Execute("click " + Page + "0/2");
+			Assert.Equal("TimeMode", Play.Top());
+			Assert.Equal(2, Pref.GQ当前关卡);
+			Assert.Equal(1, Pref.IsChongXin是否重新游戏);
+			Assert.Equal("312", Pref.GQ关卡);
+		}
+
+		[Theory]
+		[InlineData(1, "3", 0)]
+		[InlineData(2, "3", 1)]
+		[InlineData(2, "31", 1)]
+		public void PickingALevelDrawsTheTypeOfANewOneAndMarksAReplay(int total, string types, int replay)
+		{
+			Open("TimeModeXuanGuan", () => { Pref.GQ总关卡 = total; Pref.GQ关卡 = types; });
+			Host.Execute("click " + Page + "0/" + total);
+			Assert.Equal("TimeMode", Play.Top());
+			Assert.Equal(Math.Max(total, types.Length), Pref.GQ关卡.Length);
+			Assert.InRange(int.Parse(Pref.GQ关卡.Substring(total - 1, 1)), 1, 4);
+			Assert.Equal(types.Length < total ? 0 : replay, Pref.IsChongXin是否重新游戏);
+		}
+
+		[Theory]
+		[InlineData("TimeModeXuanGuan", "010", 3, "210")]
+		[InlineData("TimeModeXuanGuan", "12", 2, "10")]
+		[InlineData("EndLessModeXuanGuan", "1212", 3, "120")]
+		[InlineData("EndLessModeXuanGuan", "0101", 120, "0101")]
+		public void TheLevelSelectNormalisesTheIconString(string scene, string icons, int total, string shown)
+		{
+			bool time = scene == "TimeModeXuanGuan";
+			Open(scene, () =>
+			{
+				if (time) { Pref.GQ图标 = icons; Pref.GQ总关卡 = total; }
+				else { Pref.NGQ图标 = icons; Pref.NGQ总关卡 = total; }
+			});
+			Assert.Equal(shown, time ? Pref.GQ图标 : Pref.NGQ图标);
+		}
+
+		[Fact]
+		public void EndlessLevelsShowTheirResultAndOnlyPlayedAndNextLevelsPlay()
+		{
+			Open("EndLessModeXuanGuan", () => { Pref.NGQ总关卡 = 3; Pref.NGQ图标 = "12"; Pref.NGQ关卡 = "312"; });
+			Assert.NotNull(Find(Page + "0/1/1/star1"));
+			Assert.Null(Find(Page + "0/1/1/star2"));
+			Assert.NotNull(Find(Page + "0/2/2/star2"));
+			Assert.Equal("3", Find(Page + "0/3/3/Text").GetComponent<Text>().text);
+			Assert.Null(Find(Page + "0/3/3/star1"));
+			Assert.Null(Find(Page + "0/4/4/Text"));
+			Host.Execute("click " + Page + "0/4/4");
+			Assert.Equal("EndLessModeXuanGuan", Play.Top());
+			Host.Execute("click " + Page + "0/2/2");
+			Assert.Equal("EndlessMode", Play.Top());
+			Assert.Equal(2, Pref.NGQ当前关卡);
+			Assert.Equal(1, Pref.NIsChongXin是否重新游戏);
+		}
+
+		/// <summary>A time round's end: the result pushed over the round with the outcome and the level's flags.</summary>
+		static void Result(int won, string icons, int level, int total, int replay, string culture = "en-US")
+		{
+			Open("TimeMode", () => { Pref.GameMode游戏模式 = 4; Pref.GQ关卡 = "3123"; Pref.SceneName = "TimeMode"; }, culture);
+			Pref.GG过关 = won; Pref.GQ图标 = icons; Pref.GQ当前关卡 = level; Pref.GQ总关卡 = total; Pref.IsChongXin是否重新游戏 = replay;
+			Pref.TargetScore目标分 = 120;
+			DDLoadLevel.PushScene("gameoverjishi");
+			Engine.Run(1);
+			Assert.Equal("gameoverjishi", Play.Top());
+		}
+
+		[Theory]
+		[InlineData(2, "", 1, 1, 0, "2", 2, 2, "win2")]
+		[InlineData(1, "2", 2, 2, 0, "21", 3, 3, "win1")]
+		[InlineData(0, "2", 2, 2, 0, "20", 2, 2, "lose")]
+		[InlineData(0, "20", 2, 2, 1, "20", 2, 2, "lose")]
+		[InlineData(1, "20", 2, 2, 1, "21", 3, 3, "win1")]
+		[InlineData(1, "22", 1, 3, 1, "22", 2, 3, "win1")]
+		[InlineData(2, "21", 2, 3, 1, "22", 3, 3, "win2")]
+		public void TheResultUpdatesTheIconStringAndUnlocksTheNextLevel(int won, string icons, int level, int total, int replay, string after, int nextLevel, int nextTotal, string panel)
+		{
+			Result(won, icons, level, total, replay);
+			Assert.Equal(after, Pref.GQ图标);
+			Assert.Equal(nextLevel, Pref.GQ当前关卡);
+			Assert.Equal(nextTotal, Pref.GQ总关卡);
+			Assert.Equal(0, Find("Canvas/" + panel).transform.position.y, 2);
+			Assert.Equal("120", Find("Canvas/targetScore").GetComponent<Text>().text);
+		}
+
+		[Theory]
+		[InlineData("en-US", "GameOver_en", "Wonderful_en")]
+		[InlineData("zh-CN", "GameOver_cn", "Wonderful_cn")]
+		public void TheResultShowsItsTitlesInThePlayersLanguage(string culture, string lose, string win)
+		{
+			Result(1, "", 1, 1, 0, culture);
+			Assert.Equal(lose, Find("Canvas/lose/Title").GetComponent<Image>().sprite.name);
+			Assert.Equal(win, Find("Canvas/win1/Title").GetComponent<Image>().sprite.name);
+		}
+
+		[Theory]
+		[InlineData(1, "again", "TimeMode", 1, 1)]
+		[InlineData(1, "next", "TimeMode", 2, 0)]
+		[InlineData(1, "close", "TimeMode", 2, 1)]
+		[InlineData(1, "home", "main", 2, 0)]
+		[InlineData(0, "again", "TimeMode", 1, 1)]
+		public void TheResultButtonsRetryGoOnCloseAndGoHome(int won, string button, string scene, int level, int replay)
+		{
+			Result(won, "", 1, 1, 0);
+			Host.Execute("click Canvas/" + (won == 0 ? "lose" : "win1") + "/" + button);
+			Engine.Run(1);
+			Assert.Equal(scene, Play.Top());
+			Assert.Equal(level, Pref.GQ当前关卡);
+			Assert.Equal(replay, Pref.IsChongXin是否重新游戏);
+		}
+
+		[Fact]
+		public void ContinueByAdReopensTheRoundForAnotherGo()
+		{
+			Result(0, "", 1, 1, 0);
+			Pref.TimeMode时间模式游戏结束是否是时间到 = 2;
+			Pref.TimePause = 1;
+			Host.Execute("click Canvas/lose/continue");
+			Engine.Run(0.5f);
+			Assert.Equal("TimeMode", Play.Top());
+			Assert.Equal(1, Pref.TimeMode时间模式游戏结束看广告);
+			Assert.Equal(0, Pref.TimePause);
+			Assert.Equal(0, Pref.IsDrag是否可以拖拽物体);
+			Assert.Equal(1, Pref.IsChongXin是否重新游戏);
+		}
+	}
+}
