@@ -17,6 +17,7 @@ namespace Example
 			SceneManager.Table["TimeModeXuanGuan"] = TimeLevelsScene;
 			SceneManager.Table["EndLessModeXuanGuan"] = EndlessLevelsScene;
 			SceneManager.Table["gameoverjishi"] = TimeResultScene;
+			SceneManager.Table["TimeMode"] = TimeRoundScene;
 			if (!UnityEngine.Resources.Table.ContainsKey("DDIndicator"))
 				UnityEngine.Resources.Table["DDIndicator"] = () => Engine.CreateAsset("DDIndicator", go => { go.AddComponent<RectTransform>(); go.AddComponent<Image>(); });
 			foreach (string sound in new[] { "Audio过关", "Audio失败", "Audio倒计时", "Audio倒计时2", "AudioAddTime5" })
@@ -83,6 +84,62 @@ namespace Example
 			Image(canvas, "bg", 0, 0, 720, 1280);
 			PageView(canvas);
 			Build.UI(canvas, "xuanguanGam", 0, 0, 0, 0).gameObject.AddComponent<NPageView>().BtnObj = EndlessLevelButton();
+		}
+
+		/// <summary>A board piece on a slot: its model first, a second part, and the frame the round shows third.</summary>
+		static GameObject Block(string name)
+		{
+			return Engine.CreateAsset(name, go =>
+			{
+				go.AddComponent<RectTransform>();
+				Image(go.transform, "model", 0, 0, 60, 60);
+				Image(go.transform, "shadow", 0, 0, 60, 60);
+				Image(go.transform, "frame", 0, 0, 64, 64).gameObject.SetActive(false);
+			});
+		}
+
+		/// <summary>The 10x10 board under "Bg": slots "slot0".."slot99" (row x 10 + column), each with its glow (SetShdow).</summary>
+		static void Board(RectTransform bg)
+		{
+			bg.gameObject.AddComponent<SetArray>();
+			bg.gameObject.AddComponent<SlotPanel>();
+			for (int i = 0; i < 100; i++)
+			{
+				Image slot = Image(bg, "slot" + i, -288 + 64 * (i % 10), 288 - 64 * (i / 10), 64, 64);
+				slot.gameObject.AddComponent<SetShdow>();
+				Image(slot.transform, "glow", 0, 0, 64, 64).gameObject.SetActive(false);
+			}
+		}
+
+		static void TimeRoundScene()
+		{
+			Camera();
+			RectTransform canvas = Canvas();
+			GlobalInit();
+			canvas.gameObject.AddComponent<SceneName>();
+			RectTransform bg = Build.UI(canvas, "Bg", 0, 0, 720, 1280);
+			Board(bg);
+			var round = bg.gameObject.AddComponent<TimeMode>();
+			Text time = Text(canvas, "Time", "TIME:01:00", 0, 520, 240, 50);
+			round.timeText = time;
+			round.timeAnimation = time.gameObject;
+			round.timefaguang = Text(time.transform, "faguang", "", 0, 0, 240, 50);
+			var look = canvas.gameObject.AddComponent<weltetix_TimeMode>();
+			look.timeText = time;
+			look.Target = Image(canvas, "Target", -200, 460, 120, 37);
+			look.Target.gameObject.AddComponent<DDPosition>();
+			look.Target_sprite = Sprites("Target");
+			round.targetScore = Text(look.Target.transform, "targetScore", "", 100, 0, 100, 40);
+			round.TargetPanel = Build.UI(canvas, "TargetPanel", 0, 0, 720, 1280).gameObject;
+			round.targetbg = Image(round.TargetPanel.transform, "targetbg", 0, 0, 750, 100).gameObject;
+			round.targetbgText = Text(round.TargetPanel.transform, "targetText", "", -750, 0, 400, 80).gameObject;
+			round.TargetPanel.SetActive(false);
+			round.addtimepref15 = Image(canvas, "+15s", 0, 1280, 120, 60).gameObject;
+			round.ublock = new[] { Block("uBlock") };
+			round.block = new GameObject[6];
+			for (int i = 0; i < 6; i++) round.block[i] = Block("Block" + i);
+			round.timeItem = Engine.CreateAsset("timeItem", go => { go.AddComponent<RectTransform>(); go.AddComponent<Image>(); go.AddComponent<TimePre>(); });
+			round.jax = new[] { 5, 5, 5, 5, 5, 5, 5, 5 };
 		}
 
 		/// <summary>A result panel above the screen (y 1280) that GameOverBtn slides in, with its title and buttons.</summary>

@@ -96,6 +96,67 @@ namespace Game.Tests
 			Assert.Equal(1, Pref.NIsChongXin是否重新游戏);
 		}
 
+		/// <summary>A time level of the given type (GQ关卡 digit) opened from the select, past the target's intro.</summary>
+		static TimeMode Round(int type)
+		{
+			Open("TimeModeXuanGuan", () => { Pref.GQ关卡 = "1234"; Pref.GQ总关卡 = 4; Pref.GQ图标 = "222"; });
+			Host.Execute("click " + Page + "0/" + type);
+			Engine.Run(2.5f);
+			Assert.Equal("TimeMode", Play.Top());
+			return TimeMode.Instance;
+		}
+
+		static int Cells(int kind, int row = -1)
+		{
+			int n = 0;
+			for (int i = 0; i < 10; i++)
+				for (int j = 0; j < 10; j++)
+					if (SetArray.Instance.dAarray[i, j] == kind && (row < 0 || row == i)) n++;
+			return n;
+		}
+
+		[Theory]
+		[InlineData(1, "120")]
+		[InlineData(2, "130")]
+		[InlineData(3, "140")]
+		[InlineData(4, "125")]
+		public void TheLevelTypeSetsTheTargetAndItsGimmicks(int type, string target)
+		{
+			TimeMode round = Round(type);
+			Assert.Equal(target, Find("Canvas/Target/targetScore").GetComponent<Text>().text);
+			if (type == 1) { Assert.Equal(5, Cells(4)); Assert.Equal(5, Cells(3)); return; }
+			if (type == 3) for (int j = 0; j < 10; j++) SetArray.Instance.dAarray[j, j] = SetArray.Instance.dAarray[j, 9 - j] = 1;
+			Engine.Run(10.5f);
+			Assert.Equal("TIME:00:50", round.timeText.text);
+			if (type == 2) Assert.InRange(Cells(3, 7) + Cells(4, 7), 1, 10);
+			if (type == 4) Assert.InRange(Cells(3) + Cells(4), 1, 100);
+			if (type != 3) return;
+			Assert.InRange(Cells(5), 1, 2);
+			GameObject pickup = GameObject.Find("+5s");
+			Assert.NotNull(pickup);
+			Engine.Run(32);
+			Assert.True(pickup == null);
+			Assert.Equal(20, Cells(1) + Cells(5));
+		}
+
+		[Theory]
+		[InlineData(26, true, 2)]
+		[InlineData(25, true, 1)]
+		[InlineData(2, true, 1)]
+		[InlineData(1, true, 0)]
+		[InlineData(1, false, 0)]
+		public void TheCountdownWinsAtTheTargetAndLosesAtZero(int timer, bool reached, int won)
+		{
+			TimeMode round = Round(2);
+			round.timer = timer;
+			if (reached) SetArray.Instance.score = 130;
+			Engine.Run(1.5f);
+			Assert.Equal("gameoverjishi", Play.Top());
+			Assert.Equal(won, Pref.GG过关);
+			Assert.Equal(timer - 1, round.timer);
+			Assert.Equal(1, Pref.IsDrag是否可以拖拽物体);
+		}
+
 		/// <summary>A time round's end: the result pushed over the round with the outcome and the level's flags.</summary>
 		static void Result(int won, string icons, int level, int total, int replay, string culture = "en-US")
 		{
@@ -152,18 +213,19 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ContinueByAdReopensTheRoundForAnotherGo()
+		public void ContinueByAdGivesFifteenSecondsAndTheRoundGoesOn()
 		{
-			Result(0, "", 1, 1, 0);
-			Pref.TimeMode时间模式游戏结束是否是时间到 = 2;
-			Pref.TimePause = 1;
+			TimeMode round = Round(2);
+			round.timer = 1;
+			Engine.Run(1.5f);
+			Assert.Equal("gameoverjishi", Play.Top());
 			Host.Execute("click Canvas/lose/continue");
-			Engine.Run(0.5f);
+			Engine.Run(2);
 			Assert.Equal("TimeMode", Play.Top());
-			Assert.Equal(1, Pref.TimeMode时间模式游戏结束看广告);
-			Assert.Equal(0, Pref.TimePause);
+			Assert.Equal(15, round.timer);
+			Engine.Run(1);
+			Assert.Equal("TIME:00:14", round.timeText.text);
 			Assert.Equal(0, Pref.IsDrag是否可以拖拽物体);
-			Assert.Equal(1, Pref.IsChongXin是否重新游戏);
 		}
 	}
 }
