@@ -98,28 +98,12 @@ namespace Example
 			});
 		}
 
-		/// <summary>The 10x10 board under "Bg": slots "slot0".."slot99" (row x 10 + column), each with its glow (SetShdow).</summary>
-		static void Board(RectTransform bg)
-		{
-			bg.gameObject.AddComponent<SetArray>();
-			bg.gameObject.AddComponent<SlotPanel>();
-			for (int i = 0; i < 100; i++)
-			{
-				Image slot = Image(bg, "slot" + i, -288 + 64 * (i % 10), 288 - 64 * (i / 10), 64, 64);
-				slot.gameObject.AddComponent<SetShdow>();
-				Image(slot.transform, "glow", 0, 0, 64, 64).gameObject.SetActive(false);
-			}
-		}
-
+		/// <summary>The time round: the rectangle board's scene with TimeMode on its "Bg", the time, the target and the gimmicks' prefabs.</summary>
 		static void TimeRoundScene()
 		{
-			Camera();
-			RectTransform canvas = Canvas();
-			GlobalInit();
-			canvas.gameObject.AddComponent<SceneName>();
-			RectTransform bg = Build.UI(canvas, "Bg", 0, 0, 720, 1280);
-			Board(bg);
-			var round = bg.gameObject.AddComponent<TimeMode>();
+			BoardScene(GameMode.TimedMode);
+			Transform canvas = GameObject.Find("Canvas").transform;
+			var round = GameObject.Find("Bg").AddComponent<TimeMode>();
 			Text time = Text(canvas, "Time", "TIME:01:00", 0, 520, 240, 50);
 			round.timeText = time;
 			round.timeAnimation = time.gameObject;
