@@ -18,6 +18,7 @@ namespace Example
 			SceneManager.Table["EndLessModeXuanGuan"] = EndlessLevelsScene;
 			SceneManager.Table["gameoverjishi"] = TimeResultScene;
 			SceneManager.Table["TimeMode"] = TimeRoundScene;
+			SceneManager.Table["EndlessMode"] = EndlessRoundScene;
 			if (!UnityEngine.Resources.Table.ContainsKey("DDIndicator"))
 				UnityEngine.Resources.Table["DDIndicator"] = () => Engine.CreateAsset("DDIndicator", go => { go.AddComponent<RectTransform>(); go.AddComponent<Image>(); });
 			foreach (string sound in new[] { "Audio过关", "Audio失败", "Audio倒计时", "Audio倒计时2", "AudioAddTime5" })
@@ -124,6 +125,26 @@ namespace Example
 			for (int i = 0; i < 6; i++) round.block[i] = Block("Block" + i);
 			round.timeItem = Engine.CreateAsset("timeItem", go => { go.AddComponent<RectTransform>(); go.AddComponent<Image>(); go.AddComponent<TimePre>(); });
 			round.jax = new[] { 5, 5, 5, 5, 5, 5, 5, 5 };
+		}
+
+		/// <summary>The endless level's round: the rectangle board's scene with NTimeMode on its "Bg", the target and the obstacles' prefabs.</summary>
+		static void EndlessRoundScene()
+		{
+			BoardScene(GameMode.EndlessMode);
+			Transform canvas = GameObject.Find("Canvas").transform;
+			var round = GameObject.Find("Bg").AddComponent<NTimeMode>();
+			var look = canvas.gameObject.AddComponent<weltetix_EndlessMode>();
+			look.Target = Image(canvas, "Target", -200, 460, 120, 37);
+			look.Target.gameObject.AddComponent<DDPosition>();
+			look.Target_sprite = Sprites("Target");
+			round.targetScore = Text(look.Target.transform, "targetScore", "", 100, 0, 100, 40);
+			round.TargetPanel = Build.UI(canvas, "TargetPanel", 0, 0, 720, 1280).gameObject;
+			round.targetbg = Image(round.TargetPanel.transform, "targetbg", 0, 0, 750, 100).gameObject;
+			round.targetbgText = Text(round.TargetPanel.transform, "targetText", "", -750, 0, 400, 80).gameObject;
+			round.TargetPanel.SetActive(false);
+			round.ublock = new[] { Block("uBlock") };
+			round.block = new GameObject[6];
+			for (int i = 0; i < 6; i++) round.block[i] = Block("Block" + i);
 		}
 
 		/// <summary>A result panel above the screen (y 1280) that GameOverBtn slides in, with its title and buttons.</summary>

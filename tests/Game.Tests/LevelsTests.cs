@@ -157,6 +157,22 @@ namespace Game.Tests
 			Assert.Equal(1, Pref.IsDrag是否可以拖拽物体);
 		}
 
+		[Theory]
+		[InlineData(1, "140", 5)]
+		[InlineData(2, "150", 0)]
+		[InlineData(3, "150", 0)]
+		public void TheEndlessLevelTypeSetsTheTargetAndTheObstacles(int type, string target, int obstacles)
+		{
+			Open("EndLessModeXuanGuan", () => { Pref.NGQ关卡 = "123"; Pref.NGQ总关卡 = 3; Pref.NGQ图标 = "22"; });
+			Host.Execute("click " + Page + "0/" + type + "/" + type);
+			Engine.Run(0.5f);
+			Assert.Equal("EndlessMode", Play.Top());
+			Assert.Equal(target, Find("Canvas/Target/targetScore").GetComponent<Text>().text);
+			Assert.Equal("Target " + target, Find("Canvas/TargetPanel/targetText").GetComponent<Text>().text);
+			Assert.Equal(obstacles, Cells(4));
+			Assert.Equal(obstacles, Cells(3));
+		}
+
 		/// <summary>A time round's end: the result pushed over the round with the outcome and the level's flags.</summary>
 		static void Result(int won, string icons, int level, int total, int replay, string culture = "en-US")
 		{
