@@ -125,6 +125,7 @@ namespace Example
 			for (int i = 0; i < 6; i++) round.block[i] = Block("Block" + i);
 			round.timeItem = Engine.CreateAsset("timeItem", go => { go.AddComponent<RectTransform>(); go.AddComponent<Image>(); go.AddComponent<TimePre>(); });
 			round.jax = new[] { 5, 5, 5, 5, 5, 5, 5, 5 };
+			round.addTime = 5;
 		}
 
 		/// <summary>The endless level's round: the rectangle board's scene with NTimeMode on its "Bg", the target and the obstacles' prefabs.</summary>

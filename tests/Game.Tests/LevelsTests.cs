@@ -155,6 +155,19 @@ namespace Game.Tests
 			Assert.Equal(won, Pref.GG过关);
 			Assert.Equal(timer - 1, round.timer);
 			Assert.Equal(1, Pref.IsDrag是否可以拖拽物体);
+			Assert.Equal(timer <= 6, GameObject.Find("slot55").transform.GetChild(0).gameObject.activeSelf);
+		}
+
+		[Theory]
+		[InlineData("en-US", "TimeMode", "Target_en", "TIME:01:00")]
+		[InlineData("zh-CN", "TimeMode", "Target_cn", "01:00")]
+		[InlineData("en-US", "EndlessMode", "Target_en", null)]
+		[InlineData("zh-CN", "EndlessMode", "Target_cn", null)]
+		public void TheRoundsShowTheirTextsInThePlayersLanguage(string culture, string scene, string target, string time)
+		{
+			Open(scene, () => { Pref.GQ关卡 = Pref.NGQ关卡 = "2"; }, culture);
+			Assert.Equal(target, Find("Canvas/Target").GetComponent<Image>().sprite.name);
+			if (time != null) Assert.Equal(time, Find("Canvas/Time").GetComponent<Text>().text);
 		}
 
 		[Theory]
