@@ -1,6 +1,7 @@
 // The rectangle level scenes: the time levels' select "TimeModeXuanGuan" (PageViewAI) and the endless
 // levels' select "EndLessModeXuanGuan" (NPageView, NxuanGuan on each level button), both paging with
-// DDPageView on "Scroll View", and the time round's result "gameoverjishi" (GameOverBtn,
+// DDPageView on "Scroll View"; the rounds "TimeMode" (TimeMode, TimePre) and "EndlessMode" (NTimeMode)
+// on the rectangle board's scene; and the time round's result "gameoverjishi" (GameOverBtn,
 // GameOverManager, weltetix_GameOverjishi).
 using RENLAVO;
 using UnityEngine;
