@@ -20,11 +20,21 @@ namespace Example
 			SceneManager.Table["gameoverjishi"] = TimeResultScene;
 			SceneManager.Table["TimeMode"] = TimeRoundScene;
 			SceneManager.Table["EndlessMode"] = EndlessRoundScene;
-			if (!UnityEngine.Resources.Table.ContainsKey("DDIndicator"))
-				UnityEngine.Resources.Table["DDIndicator"] = () => Engine.CreateAsset("DDIndicator", go => { go.AddComponent<RectTransform>(); go.AddComponent<Image>(); });
-			foreach (string sound in new[] { "Audio过关", "Audio失败", "Audio倒计时", "Audio倒计时2", "AudioAddTime5" })
-				if (!UnityEngine.Resources.Table.ContainsKey(sound))
-					UnityEngine.Resources.Table[sound] = () => Engine.CreateAsset(sound, go => go.AddComponent<AudioSource>());
+			SceneManager.Table["Ngameover"] = EndlessResultScene;
+		}
+
+		/// <summary>The endless level's result: NGameOverBtn slides in the panel of its outcome (NGG过关).</summary>
+		static void EndlessResultScene()
+		{
+			Camera();
+			RectTransform canvas = Canvas();
+			Image(canvas, "bg", 0, 0, 720, 1280);
+			var result = canvas.gameObject.AddComponent<NGameOverBtn>();
+			Image title;
+			result.pos1 = ResultPanel(canvas, "lose", result, out title, "mAgainGame重新游戏", "m返回游戏界面", "CloseBtn关闭");
+			result.pos2 = ResultPanel(canvas, "win1", result, out title, "mAgainGame重新游戏", "m下一关", "CloseBtn关闭按钮", "CloseBtn关闭");
+			result.pos3 = ResultPanel(canvas, "win2", result, out title, "mAgainGame重新游戏", "m下一关", "CloseBtn关闭按钮", "CloseBtn关闭");
+			result.targetScore = Text(canvas, "targetScore", "", 0, 450, 200, 50);
 		}
 
 		/// <summary>The pages' "Scroll View": a ScrollRect with its Viewport and Content and DDPageView, which makes the six pages.</summary>

@@ -24,8 +24,9 @@ namespace Example
 			UnityEngine.Resources.Table["DDShare"] = () => Engine.CreateAsset("DDShare", go => go.AddComponent<TalroDor.SharingSystem.VSSHARE>());
 			RegisterMenus();
 			RegisterBoard();
-			RegisterHexagon();
 			RegisterLevels();
+			// after the rectangle's levels: a scene both boards load by one name hands on to them
+			RegisterHexagon();
 			RegisterHelp();
 			RegisterLibrary();
 		}

@@ -212,6 +212,14 @@ public class SetArray : MonoBehaviour
 			GamePref.sInstance.IsDrag是否可以拖拽物体 = 1;
 			mHighScore();
 			GamePool.SpawnAS失败声音();
+			if (SlotPanel.Instance.gameMode == GameMode.EndlessMode)
+			{
+				//无尽关卡：按目标分评出结果，NGameOverBtn 读它
+				int target = GamePref.sInstance.TargetScore目标分;
+				GamePref.sInstance.NGG过关 = score < target ? 0 : (score < target + 30 ? 1 : 2);
+				DDLoadLevel.PushScene("Ngameover");
+				return;
+			}
 			DDLoadLevel.PushScene("gameover");
 		}
 	}

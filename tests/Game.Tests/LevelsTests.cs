@@ -186,6 +186,24 @@ namespace Game.Tests
 			Assert.Equal(obstacles, Cells(3));
 		}
 
+		[Theory]
+		[InlineData(139, 0)]
+		[InlineData(140, 1)]
+		[InlineData(170, 2)]
+		public void AnEndlessRoundThatCannotGoOnShowsItsResultGradedByTheTarget(int score, int graded)
+		{
+			Open("EndLessModeXuanGuan", () => { Pref.NGQ关卡 = "123"; Pref.NGQ总关卡 = 3; Pref.NGQ图标 = "22"; });
+			Host.Execute("click " + Page + "0/1/1");
+			Engine.Run(0.5f);
+			for (int i = 0; i < 10; i++)
+				for (int j = 0; j < 10; j++) SetArray.Instance.dAarray[i, j] = 1;
+			SetArray.Instance.score = score;
+			SetArray.Instance.daojulose();
+			Engine.Run(1);
+			Assert.Equal("Ngameover", Play.Top());
+			Assert.Equal(graded, Pref.NGG过关);
+		}
+
 		/// <summary>A time round's end: the result pushed over the round with the outcome and the level's flags.</summary>
 		static void Result(int won, string icons, int level, int total, int replay, string culture = "en-US")
 		{
