@@ -21,6 +21,7 @@ namespace Game.Tests
 			CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo(culture);
 			DDLang.SetLangType(DDLang.LangType.auto);
 			string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+			UnityEngine.Random.InitState(7);
 			Host.Boot(dir, true);
 			GamePref.sInstance.Init();
 		}
