@@ -462,6 +462,7 @@ namespace UnityEngine
 					bool internalState = type.Assembly == typeof(Object).Assembly && !f.IsPublic;
 					if (!f.IsPublic && !internalState && f.GetCustomAttribute<SerializeField>() == null) continue;
 					if (internalState && (f.Name == "mGameObject" || f.Name == "mDestroyed")) continue;
+					if (f.FieldType.IsArray && f.FieldType.GetArrayRank() > 1) continue; // Unity does not serialize multi-dimensional arrays: the copy keeps its own
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
 		}
