@@ -1,5 +1,5 @@
-// The "help" scene: the tutorials on the rectangle board. "Bg" holds Help, ChangeObj and
-// weltetix_Help (the five lesson texts), the lesson panels and finger hints (HelpShouZhi,
+// The "help" scene: the tutorials on the rectangle board of the board scenes in help mode. "Bg"
+// also holds Help and weltetix_Help (the five lesson texts), the lesson panels and finger hints (HelpShouZhi,
 // HelpShouzhiAnimation), the back and enter-game buttons, the prop lesson's two prop buttons.
 using UnityEngine;
 using UnityEngine.UI;
@@ -26,12 +26,10 @@ namespace Example
 
 		static void HelpScene()
 		{
-			Camera();
-			RectTransform canvas = Canvas();
-			GlobalInit();
-			RectTransform bg = Build.UI(canvas, "Bg", 0, 0, 720, 1280);
+			BoardScene(GameMode.HelpMode);
+			Transform canvas = GameObject.Find("Canvas").transform;
+			Transform bg = canvas.Find("Bg");
 			var help = bg.gameObject.AddComponent<Help>();
-			HelpBoard(bg);
 
 			// the lesson texts, in the player's language
 			var texts = bg.gameObject.AddComponent<weltetix_Help>();
@@ -80,37 +78,6 @@ namespace Example
 
 			Button(canvas, "back", -300, 580, help, "m返回主界面", null, 80, 80);
 			Button(canvas, "enter", 260, 580, help, "ComeInGame进入游戏", null, 160, 80);
-		}
-
-		/// <summary>The rectangle board under Bg in help mode: slots, the tray panels and the cell prefabs.</summary>
-		static void HelpBoard(RectTransform bg)
-		{
-			var board = bg.gameObject.AddComponent<ChangeObj>();
-			bg.gameObject.AddComponent<SetArray>();
-			var slots = Build.UI(bg, "SlotPanel", 0, 0, 600, 600).gameObject.AddComponent<SlotPanel>();
-			slots.gameMode = GameMode.HelpMode;
-			for (int i = 0; i < 100; i++) Image(slots.transform, "slot" + i, -266 + 60 * (i % 10), 351 - 60 * (i / 10), 56, 56);
-			Build.UI(bg, "ItemPanel1", -199, -372, 180, 180);
-			Build.UI(bg, "ItemPanel2", 0, -372, 180, 180);
-			Build.UI(bg, "ItemPanel3", 199, -372, 180, 180);
-			board.item = new GameObject[6];
-			for (int c = 0; c < 6; c++)
-				board.item[c] = Engine.CreateAsset("item" + c, go =>
-				{
-					go.AddComponent<RectTransform>().sizeDelta = new Vector2(52, 52);
-					go.AddComponent<Image>();
-					go.AddComponent<Item>();
-					Image(go.transform, "cell", 0, 0, 1, 1);
-				});
-			board.boomObj = Engine.CreateAsset("Boom", go =>
-			{
-				go.AddComponent<RectTransform>();
-				go.AddComponent<Image>();
-				for (int i = 0; i < 10; i++)
-					if (i == 1) Text(go.transform, "index", "", 0, 0, 40, 40);
-					else Image(go.transform, "part" + i, 0, 0, 52, 52);
-				go.AddComponent<BoomItem>();
-			});
 		}
 	}
 }

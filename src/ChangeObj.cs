@@ -85,6 +85,7 @@ public class ChangeObj : MonoBehaviour
 			if(GamePref.sInstance.GameMode游戏模式==9){
 				help1++;
 				if(help1<2){
+					SlotPanel.Instance.mRandom棋盘(16);
 					SetRandomItem(30,0);
 					SetRandomItem(1,1);
 					SetRandomItem(1,2);
@@ -96,6 +97,7 @@ public class ChangeObj : MonoBehaviour
 			}else if(GamePref.sInstance.IsFristGame是否第一次游戏==0){
 				help1++;
 				if(help1<2){
+					SlotPanel.Instance.mRandom棋盘(16);
 					SetRandomItem(30,0);
 					SetRandomItem(1,1);
 					SetRandomItem(1,2);

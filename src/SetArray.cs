@@ -93,6 +93,13 @@ public class SetArray : MonoBehaviour
 				GamePool.tongxiao同消();
 			else
 				GamePool.SpawnAS消除声音();
+			if (SlotPanel.Instance.gameMode == GameMode.HelpMode)
+			{
+				//帮助：炸弹课放下第一、二块后换手指，其余课消除后进入下一课
+				if (!Help.Instance.bombText.gameObject.activeSelf) Help.Instance.m改变棋盘();
+				else if (Help.Instance.helpaa == 1) Help.Instance.boomShouzhi();
+				else Help.Instance.boomShouzhi1();
+			}
 		}
 	}
 

@@ -70,13 +70,16 @@ public class SlotPanel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 帮助模式的棋盘：17 列消，18 炸弹，19 旋转
+	/// 帮助模式的棋盘：16 行消，17 列消，18 炸弹，19 旋转
 	/// </summary>
 	public void mRandom棋盘(int index)
 	{
 		int[] slots = null;
 		switch (index)
 		{
+			case 16:
+				slots = new int[] { 50, 51, 52, 53, 57, 58, 59 };
+				break;
 			case 17:
 				slots = new int[] { 5, 45, 55, 65, 75, 85, 95 };
 				break;
