@@ -66,8 +66,11 @@ namespace Example
 
 			// the prop lesson: the single and multi clear props, their marks and fingers
 			help.gam4 = Build.UI(bg, "gam4", 0, -560, 720, 120).gameObject;
-			help.daojuDan = Button(help.gam4.transform, "daojuDan", -120, 0, help, "ClickDan").gameObject;
-			help.daojuDuo = Button(help.gam4.transform, "daojuDuo", 120, 0, help, "ClickDuo1").gameObject;
+			// each prop button arms the board's prop (free in help) and moves the lesson's finger
+			help.daojuDan = Button(help.gam4.transform, "daojuDan", -120, 0, bg.GetComponent<SetArray>(), "mDaoJu选中道具", 0).gameObject;
+			help.daojuDan.GetComponent<Button>().onClick.AddPersistentListener(help, "ClickDan");
+			help.daojuDuo = Button(help.gam4.transform, "daojuDuo", 120, 0, bg.GetComponent<SetArray>(), "mDaoJu选中道具", 1).gameObject;
+			help.daojuDuo.GetComponent<Button>().onClick.AddPersistentListener(help, "ClickDuo1");
 			help.xuanxianDan = Image(bg, "xuanxianDan", 0, 0, 60, 60).gameObject;
 			help.xuanxianDuo = Image(bg, "xuanxianDuo", 0, 0, 600, 600).gameObject;
 			help.shouzhiDan = Finger(bg, "shouzhiDan", -120, -600, false, false);

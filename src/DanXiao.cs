@@ -43,6 +43,7 @@ public class DanXiao : MonoBehaviour, IPointerDownHandler
                     SetArray.Instance.mDes列消(aY);
                     if (SlotPanel.Instance.gameMode == GameMode.HelpMode)
                     {
+                        Help.Instance.m改变模式();
                     }
                     else
                     {

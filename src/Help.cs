@@ -336,6 +336,7 @@ public class Help : MonoBehaviour
         daojuDuo.SetActive(true);
         gam4.SetActive(true);
         shouzhiDan.gameObject.SetActive(true);
+        ChangeObj.Instance.set设置帮助道具棋子();
     }
 
     public void m隐藏横竖消()

@@ -177,7 +177,7 @@ public class SetArray : MonoBehaviour
 	public void mDaoJu选中道具(int num)
 	{
 		int count = num == 0 ? GamePref.sInstance.DaoJu单消道具 : GamePref.sInstance.DaoJu多消道具;
-		if (count <= 0)
+		if (count <= 0 && SlotPanel.Instance.gameMode != GameMode.HelpMode)
 		{
 			return;
 		}
