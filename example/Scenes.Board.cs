@@ -64,7 +64,7 @@ namespace Example
 			RectTransform canvas = Canvas();
 			GlobalInit();
 			RectTransform bg = Image(canvas, "Bg", 0, 0, 720, 1280).rectTransform;
-			bg.gameObject.AddComponent<SceneName>();
+			if (mode != GameMode.HelpMode) bg.gameObject.AddComponent<SceneName>();
 			bg.gameObject.AddComponent<DaoJuCountAd>();
 			RectTransform board = Build.UI(bg, "SlotPanel");
 			for (int i = 0; i < 100; i++)

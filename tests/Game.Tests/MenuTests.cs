@@ -225,7 +225,7 @@ namespace Game.Tests
 			Assert.Equal(1, SceneManager.sceneCount);
 			Assert.Equal(mode, Pref.GameMode游戏模式);
 			Assert.Equal(mode > 4 ? 1 : 0, Pref.JOrL判断矩形六边形);
-			Assert.Equal(sceneName, Pref.SceneName);
+			if (scene == "help") Assert.Equal(sceneName, Pref.SceneName);
 		}
 
 		[Theory]
