@@ -44,6 +44,8 @@ namespace Example
 			// the row and column lessons: their marks and the cells they start from
 			help.row = Image(bg, "row", -11, 70, 600, 60);
 			help.col = Image(bg, "col", -5, 70, 60, 600);
+			help.row.gameObject.SetActive(false);
+			help.col.gameObject.SetActive(false);
 			help.slotPanel棋盘1 = Image(bg, "slotPanel棋盘1", 0, 80, 600, 600).gameObject;
 			help.slotPanel棋盘2 = Image(bg, "slotPanel棋盘2", 0, 80, 600, 600).gameObject;
 			help.shouzhi = Finger(bg, "shouzhi手指1", -199, -415, true, true);
