@@ -19,7 +19,7 @@ public class LShowChooseMode : MonoBehaviour
         GamePool.SpawnAS点击按钮声音();
         GamePref.sInstance.GameMode游戏模式 = 5;
         GamePref.sInstance.JOrL判断矩形六边形 = 1;
-        DDLoadLevel.LoadRoot("LClassicMode");
+        DDLoadLevel.LoadRoot("LClassicMode1");
     }
 
     public void OnBobmBtn爆炸按钮()

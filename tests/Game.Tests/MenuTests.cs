@@ -210,7 +210,7 @@ namespace Game.Tests
 		[InlineData("juxing", "bomb", false, "BoomScene", "BoomScene", 2)]
 		[InlineData("juxing", "rotate", false, "EndLessModeXuanGuan", "main", 3)]
 		[InlineData("juxing", "time", false, "TimeModeXuanGuan", "main", 4)]
-		[InlineData("liubian", "classic", true, "LClassicMode", "main", 5)]
+		[InlineData("liubian", "classic", true, "LClassicMode1", "main", 5)]
 		[InlineData("liubian", "bomb", true, "LBoomMode", "main", 6)]
 		[InlineData("liubian", "rotate", true, "EndLessModeXuanGuan", "main", 7)]
 		[InlineData("liubian", "time", true, "TimeModeXuanGuan", "main", 8)]
