@@ -31,7 +31,7 @@ namespace RENLAVO
 			if (!mSending) {
 				for (int i = 0; i < mCallbacks.Count; ++i) {
 					if (mCallbacks [i].Dirty || !mCallbacks [i].Receiver) {
-						mCallbacks.RemoveAt (i--);
+						mCallbacks.RemoveAt (i);
 					}
 				}
 			}
