@@ -114,6 +114,11 @@ namespace Example
 		{
 			var sb = new StringBuilder("scenes:");
 			for (int i = 0; i < SceneManager.sceneCount; i++) sb.Append(' ').Append(SceneManager.GetSceneAt(i).name);
+			// what can be dragged in the top scene (the tray's pieces, page views)
+			sb.Append("\ndraggable:");
+			foreach (GameObject root in SceneManager.GetSceneAt(SceneManager.sceneCount - 1).GetRootGameObjects())
+				foreach (IDragHandler h in root.GetComponentsInChildren<IDragHandler>())
+					if (((Component)h).gameObject.activeInHierarchy) sb.Append(' ').Append(PathOf(((Component)h).transform));
 			return sb.Append('\n').ToString();
 		}
 

@@ -8,6 +8,8 @@ namespace Example
 	{
 		public static int Main(string[] args)
 		{
+			// a fixed seed, so that a session's input replays the same game
+			UnityEngine.Random.InitState(1);
 			Host.Boot();
 			string line;
 			while ((line = Console.ReadLine()) != null)
