@@ -92,6 +92,7 @@ namespace Example
 			set.DaoJuMaskDan.SetActive(false);
 			set.DaoJuUIDan = Button(canvas, "DaoJuUIDan", 120, -560, set, "mDaoJu选中道具", 0).gameObject;
 			set.DaoJuUIDuo = Button(canvas, "DaoJuUIDuo", 250, -560, set, "mDaoJu选中道具", 1).gameObject;
+			if (mode != GameMode.HelpMode) Button(canvas, "Pause", -300, 560, set, "mPause暂停", null, 80, 80);
 		}
 
 		/// <summary>The result screen: the panel slides in from above with the score, the best score and the buttons.</summary>

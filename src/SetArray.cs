@@ -190,6 +190,14 @@ public class SetArray : MonoBehaviour
 		SlotPanel.Instance.DaoJu棋盘上升();
 	}
 
+	//暂停（暂停按钮）
+	public void mPause暂停()
+	{
+		isClick = false;
+		GamePref.sInstance.TimePause = 1;
+		DDLoadLevel.PushScene("pause");
+	}
+
 	void mDaoJu结束()
 	{
 		isClick = false;

@@ -28,6 +28,20 @@ namespace Game.Tests
 			Engine.Run(0.5f);
 		}
 
+		[Fact]
+		public void ThePauseButtonPausesTheRoundAndResumeGoesBackToIt()
+		{
+			Start();
+			Host.Execute("click Canvas/Pause");
+			Engine.Run(1);
+			Assert.Equal("pause", Play.Top());
+			Assert.Equal(1, GamePref.sInstance.TimePause);
+			Host.Execute("click Canvas/PausePanel/resume");
+			Engine.Run(0.5f);
+			Assert.Equal("ClassicMode", Play.Top());
+			Assert.Equal(0, GamePref.sInstance.TimePause);
+		}
+
 		/// <summary>Replaces the tray with the given pieces (ChangeObj's shape numbers).</summary>
 		static void Deal(params int[] shapes)
 		{
