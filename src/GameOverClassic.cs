@@ -67,6 +67,7 @@ public class GameOverClassic : MonoBehaviour
             {
                 btnOff.SetActive(true);
                 btnOn.SetActive(false);
+                mIsPlayAudio = false;
             }
         }
     }

@@ -283,6 +283,20 @@ namespace Game.Tests
 			Assert.Equal(1, Board()[0, 0]);
 		}
 
+		[Fact]
+		public void WithMusicSavedOffTheResultsMusicButtonTurnsTheSoundOn()
+		{
+			Start();
+			GamePref.sInstance.MusicOff音乐开关 = 0;
+			Fill(Checkerboard());
+			Deal(1, 2, 2);
+			DragTo("011", 0, 1);
+			Engine.Run(3f);
+			Host.Execute("click GameOverCanvas/bgPanel/musicOff");
+			Assert.True(RENLAVO.DDPool.GetAudioEnabled());
+			Assert.NotNull(Host.Find("GameOverCanvas/bgPanel/musicOn"));
+		}
+
 		[Theory]
 		[InlineData("shop", "'shop'")]
 		[InlineData("help", "'help'")]
