@@ -329,7 +329,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
             {
                 if (SlotPanel.Instance.gameMode != GameMode.RotateMode || isCanrotate)
                 {
-                    if (isDowns && !isDargs && (SlotPanel.Instance.gameMode != GameMode.HelpMode || isCanrotate))
+                    if (isDowns && !isDargs)
                     {
                         for (int i = 1; i <= aTwo; i++)
                         {
@@ -492,7 +492,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                 {
                     if (SlotPanel.Instance.gameMode != GameMode.RotateMode || isCanrotate)
                     {
-                        if (isDowns && !isDargs && (SlotPanel.Instance.gameMode != GameMode.HelpMode || isCanrotate))
+                        if (isDowns && !isDargs)
                         {
                             for (int i = 1; i <= aTwo; i++)
                             {

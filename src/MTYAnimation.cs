@@ -69,6 +69,7 @@ public class MTYAnimation : MonoBehaviour
 
             anim.CrossFade("Owl_Skeleton|Owl_Jump_Complete", 0.2f);
             rot += 360;
+            yield return new WaitForSeconds(1f);
 
         }
     }

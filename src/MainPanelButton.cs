@@ -260,6 +260,8 @@ public class MainPanelButton : MonoBehaviour
 			btnOff.SetActive(true);
 			btnOn.SetActive(false);
 			mIsPlayAudio = false;
+			DDPool.SetAudioEnabled(false);
+			DDPool.SetMusicEnabled(false);
 		}
 	}
 

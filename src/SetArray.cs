@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
 using RENLAVO;
@@ -163,7 +164,15 @@ public class SetArray : MonoBehaviour
 			{
 				DestroyImmediate(boom);
 			}
-			item.transform.DOScale(Vector3.zero, 0.3f);
+			if (item.name == "+5s")
+			{
+				//时间道具：放大后飞到时间上
+				item.AddComponent<TimePrefab>();
+			}
+			else
+			{
+				item.transform.DOScale(Vector3.zero, 0.3f);
+			}
 			Destroy(item, 2.5f);
 		}
 	}
@@ -257,26 +266,40 @@ public class SetArray : MonoBehaviour
 		return trays;
 	}
 
-	//土块按托盘里的样子（旋转后的）能否放到棋盘某处
+	//土块按托盘里的样子，或点一下转 90 度后的样子，能否放到棋盘某处
 	bool m能否放下(List<Item> tray)
 	{
 		Vector2 p0 = tray[0].alocalPosition;
-		for (int i = 0; i < 10; i++)
+		for (int turn = 0; turn < 4; turn++)
 		{
-			for (int j = 0; j < 10; j++)
+			for (int i = 0; i < 10; i++)
 			{
-				bool can = true;
-				foreach (Item item in tray)
+				for (int j = 0; j < 10; j++)
 				{
-					int x = i + Mathf.RoundToInt((p0.y - item.alocalPosition.y) / 50);
-					int y = j + Mathf.RoundToInt((item.alocalPosition.x - p0.x) / 50);
-					if (x < 0 || x > 9 || y < 0 || y > 9 || dAarray[x, y] != 0)
+					bool can = true;
+					foreach (Item item in tray)
 					{
-						can = false;
-						break;
+						int dx = Mathf.RoundToInt((p0.y - item.alocalPosition.y) / 50);
+						int dy = Mathf.RoundToInt((item.alocalPosition.x - p0.x) / 50);
+						for (int t = 0; t < turn; t++)
+						{
+							int d = dx;
+							dx = dy;
+							dy = -d;
+						}
+						int x = i + dx;
+						int y = j + dy;
+						if (x < 0 || x > 9 || y < 0 || y > 9 || dAarray[x, y] != 0)
+						{
+							can = false;
+							break;
+						}
+					}
+					if (can)
+					{
+						return true;
 					}
 				}
-				if (can) return true;
 			}
 		}
 		return false;
@@ -294,12 +317,19 @@ public class SetArray : MonoBehaviour
 		List<Item>[] trays = mTray();
 		if (trays[0].Count == 0 && trays[1].Count == 0 && trays[2].Count == 0)
 		{
-			ChangeObj.Instance.mRandomItem();
+			StartCoroutine(mRandomItem下一帧());
 		}
 		else
 		{
 			daojulose();
 		}
+	}
+
+	//下一帧再发：放下的土块在这一帧里还要清理完
+	IEnumerator mRandomItem下一帧()
+	{
+		yield return null;
+		ChangeObj.Instance.mRandomItem();
 	}
 
 	/// <summary>

@@ -30,7 +30,7 @@ namespace RENLAVO
 			DestroyChildren (aGo);
 		}
 
-		public static void ddexDestroyChildren(this Transform aTr)
+		public static void ddexDestroyChildren(Transform aTr)
 		{
 			DestroyChildren (aTr);
 		}

@@ -123,6 +123,7 @@ namespace UnityEngine.EventSystems
 
 		static PointerEventData Down(GameObject target, Vector2 pos)
 		{
+			Engine.StartPending();
 			sOver = target;
 			var data = new PointerEventData(EventSystem.current) { position = pos, pressPosition = pos, pointerEnter = target, eligibleForClick = true };
 			data.pointerCurrentRaycast = data.pointerPressRaycast = new RaycastResult { gameObject = target, screenPosition = pos };

@@ -143,7 +143,7 @@ namespace UnityEngine
 			Time.renderedFrameCount++;
 			Input.BeginFrame();
 
-			foreach (MonoBehaviour b in sBehaviours.ToArray()) if (Runs(b) && !sStarted.Contains(b)) CallStart(b);
+			StartPending();
 			foreach (MonoBehaviour b in sBehaviours.ToArray()) if (Runs(b) && sStarted.Contains(b)) CallNamed(b, "Update");
 
 			foreach (var t in sTimers.ToArray())
@@ -202,6 +202,12 @@ namespace UnityEngine
 				return null;
 			}
 		}
+		/// <summary>Start for the behaviours that have not started: before a frame's updates, and before input reaches them.</summary>
+		internal static void StartPending()
+		{
+			foreach (MonoBehaviour b in sBehaviours.ToArray()) if (Runs(b) && !sStarted.Contains(b)) CallStart(b);
+		}
+
 		static void CallStart(MonoBehaviour b)
 		{
 			sStarted.Add(b);

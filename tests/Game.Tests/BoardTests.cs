@@ -93,12 +93,17 @@ namespace Game.Tests
 		{
 			Start();
 			Assert.Equal(new[] { 0, 1, 2 }, Tray().Select(i => i.name[0] - '0').Distinct().OrderBy(n => n));
-			Deal(1, 1, 1);
+			Deal(1, 1, 2);
 			DragTo("011", 0, 0);
 			DragTo("111", 0, 2);
-			Assert.Equal(new[] { "211" }, Tray().Select(i => i.name));
-			DragTo("211", 0, 4);
+			Assert.Equal(new[] { "221", "222" }, Tray().Select(i => i.name));
+			UnityEngine.Random.InitState(11); // tray 2 is dealt a two-cell piece again
+			DragTo("221", 0, 4);
+			// each tray holds one whole piece, which plays
+			Assert.All(Tray().GroupBy(i => i.name[0]), g => Assert.Equal(g.First().name[1] - '0', g.Count()));
 			Assert.Equal(3, Tray().Select(i => i.name[0]).Distinct().Count());
+			DragTo("221", 5, 5);
+			Assert.Equal(6, SetArray.Instance.score);
 			Assert.Equal("ClassicMode", Play.Top());
 		}
 
@@ -190,18 +195,15 @@ namespace Game.Tests
 			Assert.Equal(0f, GameObject.Find("bgPanel").transform.position.y, 2);
 		}
 
-		[Theory]
-		[InlineData(false, true)]
-		[InlineData(true, false)]
-		public void TheLoseCheckTriesThePieceAsItIsTurned(bool turned, bool lose)
+		[Fact]
+		public void TheLoseCheckTriesEachTurnOfThePiece()
 		{
 			Start();
 			Fill(Enumerable.Range(0, 100).Where(s => s != 0 && s != 10));
-			Deal(2);
-			if (turned) Host.Execute("click Canvas/Bg/021");
+			Deal(2); // lying flat it fits nowhere; a tap would stand it up in the free column
 			SetArray.Instance.daojulose();
 			Engine.Run(0.2f);
-			Assert.Equal(lose, Play.Top() == "gameover");
+			Assert.Equal("ClassicMode", Play.Top());
 		}
 
 		[Fact]

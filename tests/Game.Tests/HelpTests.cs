@@ -52,15 +52,13 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void RowLessonDealsItsPiecesWhichDoNotTurnAndClearingTheRowMovesToTheColumnLesson()
+		public void RowLessonDealsItsPiecesAndClearingTheRowMovesToTheColumnLesson()
 		{
 			Lessons(0);
 			Assert.Equal(new[] { 1, 1, 1, 1, 0, 0, 0, 1, 1, 1 }, Enumerable.Range(0, 10).Select(j => Board[5, j]));
 			Assert.NotNull(Find("Canvas/Bg/shouzhi手指1"));
 			Host.Execute("drag Canvas/Bg/111 34 423");
 			Assert.Equal(0, Board[0, 5]);
-			Host.Execute("click Canvas/Bg/032");
-			Assert.Equal(-249, Find("Canvas/Bg/031").transform.localPosition.x, 0);
 			foreach (string line in Moves[0]) Host.Execute(line);
 			Assert.Equal(new[] { 0, 0, 0, 0, 0, 1, 0, 0, 0, 0 }, Enumerable.Range(0, 10).Select(j => Board[5, j]));
 			Assert.NotNull(Find("Canvas/Bg/text2"));

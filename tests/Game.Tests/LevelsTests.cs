@@ -139,6 +139,20 @@ namespace Game.Tests
 			Assert.Equal(20, Cells(1) + Cells(5));
 		}
 
+		[Fact]
+		public void AClearedPickupAddsTimeAndFliesToTheClock()
+		{
+			TimeMode round = Round(3);
+			for (int j = 0; j < 10; j++) SetArray.Instance.dAarray[j, j] = SetArray.Instance.dAarray[j, 9 - j] = 1;
+			Engine.Run(10.5f);
+			Transform pickup = GameObject.Find("+5s").transform;
+			int timer = round.timer;
+			SetArray.Instance.mDes行消(int.Parse(pickup.parent.name.Substring(4)) / 10);
+			Assert.Equal(timer + round.addTime, round.timer);
+			Engine.Run(1.1f);
+			Assert.Equal((1.5f, GameObject.Find("Time").transform.position), (pickup.localScale.x, pickup.position));
+		}
+
 		[Theory]
 		[InlineData(26, true, 2)]
 		[InlineData(25, true, 1)]

@@ -119,8 +119,9 @@ namespace Game.Tests
 		[InlineData(0)]
 		public void MusicButtonsSwapIconsAndTurnSoundAndMusicOnAndOff(int saved)
 		{
-			ToMain(() => Pref.MusicOff音乐开关 = saved);
+			ToMain(() => { Pref.MusicOff音乐开关 = saved; DDPool.SetAudioEnabled(true); DDPool.SetMusicEnabled(true); });
 			Assert.Equal(saved == 1, Find("Canvas/musicOn") != null);
+			Assert.Equal(saved == 1, DDPool.GetAudioEnabled() || DDPool.GetMusicEnabled());
 			if (saved == 1)
 			{
 				Host.Execute("click Canvas/musicOn");
