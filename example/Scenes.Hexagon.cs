@@ -76,9 +76,9 @@ namespace Example
 			board.DaoJuUIDan = Text(board.DaoJuMask.transform, "DaoJuUIDan", "Tap a block to clear it", 0, 450, 600).gameObject;
 			board.DaoJuUIDuo = Text(board.DaoJuMask.transform, "DaoJuUIDuo", "Tap a block to clear its lines", 0, 450, 600).gameObject;
 			board.DaoJuMask.SetActive(false);
-			Button(canvas, "DaoJuDan", 120, -560, board, "mDaoJu道具", 0);
-			Button(canvas, "DaoJuDuo", 250, -560, board, "mDaoJu道具", 1);
-			Button(canvas, "DaoJuFan", 320, -460, board, "mDaoJu道具", 2, 80, 80);
+			Button(canvas, "DaoJuDan", 120, -560, board, "mDaoJu选中道具", 0);
+			Button(canvas, "DaoJuDuo", 250, -560, board, "mDaoJu选中道具", 1);
+			Button(canvas, "DaoJuFan", 320, -460, board, "mDaoJu选中道具", 2, 80, 80);
 			Button(canvas, "Pause", -300, 560, canvas.gameObject.AddComponent<LPauseBtn>(), "mPause暂停", null, 80, 80);
 			if (mode == LGameMode.BoomMode)
 				board.boomObj = Engine.CreateAsset("Boom", go =>

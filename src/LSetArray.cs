@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using RENLAVO;
 using UnityEngine;
 using UnityEngine.UI;
@@ -114,10 +113,21 @@ public class LSetArray : MonoBehaviour
 					if (mIsCell(i, j) && !mIsCell(i - fangxiang[d, 0], j - fangxiang[d, 1]))
 					{
 						List<int> line = mLine(i, j, fangxiang[d, 0], fangxiang[d, 1]);
-						if (line.All(n => dAarray[n / 25, n % 25] != 0))
+						bool full = true;
+						foreach (int n in line)
+						{
+							full &= dAarray[n / 25, n % 25] != 0;
+						}
+						if (full)
 						{
 							lines++;
-							des.AddRange(line);
+							foreach (int n in line)
+							{
+								if (!des.Contains(n))
+								{
+									des.Add(n);
+								}
+							}
 						}
 					}
 				}
@@ -126,7 +136,6 @@ public class LSetArray : MonoBehaviour
 		if (lines > 0)
 		{
 			GamePref.sInstance.IsDes是否能消除 = 1;
-			des = des.Distinct().ToList();
 			foreach (int n in des)
 			{
 				mClear(n / 25, n % 25);
@@ -189,7 +198,7 @@ public class LSetArray : MonoBehaviour
 	/// <summary>
 	/// 道具按钮：num 0 单消，1 行 + 斜，2 行 + 反斜
 	/// </summary>
-	public void mDaoJu道具(int num)
+	public void mDaoJu选中道具(int num)
 	{
 		if ((num == 0 ? GamePref.sInstance.DaoJu单消道具 : GamePref.sInstance.DaoJu多消道具) <= 0)
 		{
@@ -198,12 +207,19 @@ public class LSetArray : MonoBehaviour
 		isClick = true;
 		daojuNum = num;
 		DaoJuMask.SetActive(true);
-		(num == 0 ? DaoJuUIDan : DaoJuUIDuo).transform.SetAsLastSibling();
+		if (num == 0)
+		{
+			DaoJuUIDan.transform.SetAsLastSibling();
+		}
+		else
+		{
+			DaoJuUIDuo.transform.SetAsLastSibling();
+		}
 		GamePref.sInstance.TimePause = 1;
 		LSlotPanel.Instance.DaoJu棋盘上升();
 	}
 
-	void mDaoJuEnd()
+	void mDaoJu结束()
 	{
 		isClick = false;
 		DaoJuMask.SetActive(false);
@@ -213,14 +229,14 @@ public class LSetArray : MonoBehaviour
 	public void mDes单消(int x, int y)
 	{
 		GamePref.sInstance.DaoJu单消道具--;
-		mDaoJuEnd();
+		mDaoJu结束();
 		GamePool.DaoJu单个消();
 		mClear(x, y);
 	}
 
 	public void mDes行消(int x)
 	{
-		mDaoJuEnd();
+		mDaoJu结束();
 		GamePool.DaoJu行列消();
 		for (int j = 0; j < 25; j++)
 		{

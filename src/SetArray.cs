@@ -71,8 +71,14 @@ public class SetArray : MonoBehaviour
 				row &= dAarray[i, j] != 0;
 				col &= dAarray[j, i] != 0;
 			}
-			if (row) rows.Add(i);
-			if (col) cols.Add(i);
+			if (row)
+			{
+				rows.Add(i);
+			}
+			if (col)
+			{
+				cols.Add(i);
+			}
 		}
 		foreach (int i in rows)
 		{
@@ -91,15 +97,28 @@ public class SetArray : MonoBehaviour
 			score += 10 * lines * lines;
 			m达到分数();
 			if (lines > 1)
+			{
 				GamePool.tongxiao同消();
+			}
 			else
+			{
 				GamePool.SpawnAS消除声音();
+			}
 			if (SlotPanel.Instance.gameMode == GameMode.HelpMode)
 			{
 				//帮助：炸弹课放下第一、二块后换手指，其余课消除后进入下一课
-				if (!Help.Instance.bombText.gameObject.activeSelf) Help.Instance.m改变棋盘();
-				else if (Help.Instance.helpaa == 1) Help.Instance.boomShouzhi();
-				else Help.Instance.boomShouzhi1();
+				if (!Help.Instance.bombText.gameObject.activeSelf)
+				{
+					Help.Instance.m改变棋盘();
+				}
+				else if (Help.Instance.helpaa == 1)
+				{
+					Help.Instance.boomShouzhi();
+				}
+				else
+				{
+					Help.Instance.boomShouzhi1();
+				}
 			}
 		}
 	}
@@ -137,12 +156,18 @@ public class SetArray : MonoBehaviour
 
 	void mDes行(int x)
 	{
-		for (int j = 0; j < 10; j++) mDes格子(x, j);
+		for (int j = 0; j < 10; j++)
+		{
+			mDes格子(x, j);
+		}
 	}
 
 	void mDes列(int y)
 	{
-		for (int i = 0; i < 10; i++) mDes格子(i, y);
+		for (int i = 0; i < 10; i++)
+		{
+			mDes格子(i, y);
+		}
 	}
 
 	//清空一格：棋子、炸弹、障碍都消掉，时间道具加时间
@@ -194,7 +219,14 @@ public class SetArray : MonoBehaviour
 		isClick = true;
 		daojuNum = num;
 		DaoJuMaskDan.SetActive(true);
-		(num == 0 ? DaoJuUIDan : DaoJuUIDuo).transform.SetAsLastSibling();
+		if (num == 0)
+		{
+			DaoJuUIDan.transform.SetAsLastSibling();
+		}
+		else
+		{
+			DaoJuUIDuo.transform.SetAsLastSibling();
+		}
 		GamePref.sInstance.TimePause = 1;
 		SlotPanel.Instance.DaoJu棋盘上升();
 	}
@@ -227,9 +259,15 @@ public class SetArray : MonoBehaviour
 		alose = 0;
 		foreach (List<Item> tray in trays)
 		{
-			if (tray.Count == 0) continue;
+			if (tray.Count == 0)
+			{
+				continue;
+			}
 			count++;
-			if (!m能否放下(tray)) alose++;
+			if (!m能否放下(tray))
+			{
+				alose++;
+			}
 		}
 		if (count > 0 && alose == count)
 		{
@@ -354,7 +392,10 @@ public class SetArray : MonoBehaviour
 		List<int> free = new List<int>();
 		for (int i = 0; i < 100; i++)
 		{
-			if (dAarray[i / 10, i % 10] == 0) free.Add(i);
+			if (dAarray[i / 10, i % 10] == 0)
+			{
+				free.Add(i);
+			}
 		}
 		if (free.Count > 0)
 		{
