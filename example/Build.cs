@@ -1,7 +1,9 @@
 // Helpers the host's scene table uses to create GameObjects as Unity's scene files would: a camera,
-// canvases at scale 0.01 (world units x 100 = canvas units), UI objects with RectTransforms, blank
-// placeholder art, and inspector-style button wiring.
+// canvases at scale 0.01 (world units x 100 = canvas units), both fitted to the screen by RENLAVO's
+// runtime components, UI objects with RectTransforms, blank placeholder art, full-screen backgrounds
+// and inspector-style button wiring.
 using System;
+using RENLAVO;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -23,7 +25,9 @@ namespace Example
 			var go = new GameObject("Main Camera");
 			go.tag = "MainCamera";
 			go.transform.position = new Vector3(0, 0, -10);
-			return go.AddComponent<Camera>();
+			Camera camera = go.AddComponent<Camera>();
+			go.AddComponent<DDCameraSizeRuntime>();
+			return camera;
 		}
 
 		public static GameObject EventSystem()
@@ -45,6 +49,7 @@ namespace Example
 			var scaler = go.AddComponent<CanvasScaler>();
 			scaler.uiScaleMode = CanvasScaler.ScaleMode.ScaleWithScreenSize;
 			go.AddComponent<GraphicRaycaster>();
+			go.AddComponent<DDCanvasRuntime>();
 			return rt;
 		}
 
@@ -64,6 +69,14 @@ namespace Example
 			var img = UI(parent, name, x, y, w, h).gameObject.AddComponent<Image>();
 			img.sprite = Blank(name, (int)w, (int)h);
 			return img;
+		}
+
+		/// <summary>A screen's full-screen background, which DDBg makes fill the screen.</summary>
+		public static Image Background(Transform canvas, string name = "bg")
+		{
+			Image bg = Image(canvas, name, 0, 0, 720, 1280);
+			bg.gameObject.AddComponent<DDBg>();
+			return bg;
 		}
 
 		public static Text Text(Transform parent, string name, string text = "", float x = 0, float y = 0, float w = 200, float h = 50)

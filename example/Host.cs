@@ -20,7 +20,7 @@ namespace Example
 		public const string FirstScene = "boot";
 		public const string Help =
 			"commands: click PATH | drag PATH DX DY | key NAME | answer yes|no | wait SECONDS | scenes | texts | quit\n" +
-			"  PATH is an object's path in the loaded scenes, top scene first, e.g. Canvas/Button";
+			"  PATH is an object's path in the top scene or the kept objects, e.g. Canvas/Button";
 		static bool sRegistered;
 
 		/// <summary>Starts a fresh game: the stand-in forgets every object and scene, PlayerPrefs
@@ -52,8 +52,8 @@ namespace Example
 			{
 				switch (p[0].ToLowerInvariant())
 				{
-					case "click": Pointer.Click(Need(p, 1)); break;
-					case "drag": Pointer.Drag(Need(p, 1), Num(p, 2), Num(p, 3)); break;
+					case "click": Pointer.Click(Need(p, p.Length - 1)); break;
+					case "drag": Pointer.Drag(Need(p, p.Length - 3), Num(p, p.Length - 2), Num(p, p.Length - 1)); break;
 					case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true)); break;
 					case "answer":
 						if (!Alert.Answer(p.Length > 1 && (p[1] == "yes" || p[1] == "y" || p[1] == "ok"))) Console.WriteLine("no dialog is open");
@@ -81,13 +81,16 @@ namespace Example
 		}
 
 		static float Num(string[] p, int i) { return float.Parse(p[i], CultureInfo.InvariantCulture); }
-		static GameObject Need(string[] p, int i)
+		/// <summary>The object at the path of the given number of words after the command; a touch reaches only the top scene and the kept objects.</summary>
+		static GameObject Need(string[] p, int words)
 		{
-			GameObject go = Find(string.Join(" ", p.Skip(i).TakeWhile((s, k) => k == 0 || !IsNumber(s))));
-			if (go == null) throw new ArgumentException("no active object at " + p[i]);
+			string path = string.Join(" ", p.Skip(1).Take(words));
+			GameObject go = Find(path);
+			if (go == null) throw new ArgumentException("no active object at " + path);
+			Scene top = SceneManager.GetSceneAt(SceneManager.sceneCount - 1);
+			if (go.scene != top && go.scene.name != "DontDestroyOnLoad") throw new ArgumentException(path + " lies in " + go.scene.name + ", covered by " + top.name);
 			return go;
 		}
-		static bool IsNumber(string s) { float f; return float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out f); }
 
 		/// <summary>The active object at a path, searching the loaded scenes from the top one down, then the kept objects.</summary>
 		public static GameObject Find(string path)

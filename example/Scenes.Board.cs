@@ -36,7 +36,7 @@ namespace Example
 			});
 		}
 
-		/// <summary>The bomb: rings 0, 8 and 9, its countdown text 1, break 2, body 5, explosion 6 and 7.</summary>
+		/// <summary>The bomb: rings 0, 8 and 9 (BoomGuangQuan), its countdown text 1, break 2, body 5, explosion 6 and 7.</summary>
 		static GameObject Bomb()
 		{
 			return Engine.CreateAsset("Boom", go =>
@@ -45,11 +45,11 @@ namespace Example
 				go.AddComponent<RectTransform>();
 				go.AddComponent<BoomItem>();
 				go.AddComponent<DanXiao>();
-				Image(go.transform, "guanquan", 0, 0, 60, 60);
+				Image(go.transform, "guanquan", 0, 0, 60, 60).gameObject.AddComponent<BoomGuangQuan>();
 				Text(go.transform, "Text", "10", 0, 0, 60, 60);
 				for (int i = 2; i < 8; i++) Build.UI(go.transform, "part" + i).gameObject.SetActive(i == 5);
-				Image(go.transform, "guanquan1", 0, 0, 60, 60);
-				Image(go.transform, "guanquan2", 0, 0, 60, 60);
+				Image(go.transform, "guanquan1", 0, 0, 60, 60).gameObject.AddComponent<BoomGuangQuan>();
+				Image(go.transform, "guanquan2", 0, 0, 60, 60).gameObject.AddComponent<BoomGuangQuan>();
 			});
 		}
 
@@ -99,7 +99,7 @@ namespace Example
 		static void GameOverScene()
 		{
 			RectTransform canvas = Canvas("GameOverCanvas", 10);
-			Image bg = Image(canvas, "bgImage", 0, 0, 720, 1280);
+			Image bg = Background(canvas, "bgImage");
 			Image(bg.transform, "wait", 0, 0);
 			RectTransform panel = Build.UI(canvas, "bgPanel", 0, 1280, 720, 1280);
 			var over = panel.gameObject.AddComponent<GameOverClassic>();
@@ -114,9 +114,7 @@ namespace Example
 			over.lz1 = Build.UI(panel, "lz1").gameObject;
 			over.lz2 = Build.UI(panel, "lz2").gameObject;
 			foreach (GameObject lz in new[] { over.lz, over.lz1, over.lz2 }) lz.SetActive(false);
-			over.mty = Build.UI(panel, "GOowl").gameObject;
-			over.mty.AddComponent<Animator>();
-			over.mty.AddComponent<MTYAnimation>();
+			over.mty = Owl(panel, "GOowl", 0, 0);
 			over.btnOn = Button(panel, "musicOn", 250, 450, over, "mMusicOff音乐按钮关").gameObject;
 			over.btnOff = Button(panel, "musicOff", 250, 450, over, "mMusicOn音乐按钮开").gameObject;
 			Button(panel, "continue", 0, -250, over, "m返回游戏界面");

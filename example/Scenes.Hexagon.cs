@@ -69,7 +69,8 @@ namespace Example
 				}
 			for (int k = 0; k < 3; k++) Build.UI(bg, "ItemPanel" + (k + 1), -199 + 199 * k, -372);
 			tray.item = new GameObject[6];
-			for (int k = 0; k < 6; k++) tray.item[k] = HexPrefab("item" + k, go => { go.AddComponent<LItem>(); go.AddComponent<ItemPos>(); });
+			// a piece's mesh stands upright (LKeepItemRotate) whichever way the piece turns
+			for (int k = 0; k < 6; k++) tray.item[k] = HexPrefab("item" + k, go => { go.AddComponent<LItem>(); go.AddComponent<ItemPos>(); go.transform.GetChild(0).gameObject.AddComponent<LKeepItemRotate>(); });
 			board.scoreText = Text(canvas, "Score", "0", 0, 560);
 			board.highText = Text(canvas, "Best", "0", 250, 560);
 			board.DaoJuMask = Image(canvas, "DaoJuMask", 0, 0, 720, 1280).gameObject;
@@ -88,8 +89,11 @@ namespace Example
 					{
 						GameObject child = k == 1 ? Text(go.transform, "count").gameObject : Image(go.transform, "boom" + k, 0, 0, 52, 52).gameObject;
 						child.SetActive(k != 2 && k != 6 && k != 7);
+						if (k == 0 || k == 8 || k == 9) child.AddComponent<BoomGuangQuan>();
 					}
 					go.AddComponent<BoomItem>();
+					go.AddComponent<LDaoJu>();
+					go.AddComponent<LUnBlockDaoJu>();
 				});
 			if (mode == LGameMode.TimedMode || mode == LGameMode.EndlessMode) HexRound(canvas, bg.gameObject, mode == LGameMode.TimedMode);
 		}
@@ -97,11 +101,19 @@ namespace Example
 		/// <summary>The level round on Bg: LTimeMode (time levels) or LNTimeMode (endless levels) with their target panel, blocks and pickups.</summary>
 		static void HexRound(RectTransform canvas, GameObject bg, bool timed)
 		{
-			Text target = Text(canvas, "Target", "0", -250, 560);
+			Text time = Text(canvas, "Time", timed ? "01:00" : "", 0, 500);
+			Text target;
+			if (timed)
+			{
+				// the time and the target's label in the player's language
+				var look = canvas.gameObject.AddComponent<weltetix_TimeMode>();
+				look.timeText = time;
+				target = Target(canvas, out look.Target, out look.Target_sprite);
+			}
+			else target = Text(canvas, "Target", "0", -250, 560);
 			GameObject targetPanel = Build.UI(canvas, "TargetPanel", 0, 0, 720, 200).gameObject;
 			GameObject targetbg = Image(targetPanel.transform, "targetbg", 0, 0, 750, 100).gameObject;
 			GameObject targetbgText = Text(targetbg.transform, "targetbgText", "", 750, 0, 400).gameObject;
-			Text time = Text(canvas, "Time", timed ? "01:00" : "", 0, 500);
 			Text faguang = Text(time.transform, "faguang", "", 0, 0);
 			GameObject add15 = Image(canvas, "add15", 0, 1280, 100, 60).gameObject;
 			GameObject pickup = HexPrefab("+5s", go => go.AddComponent<LTimeItem>());
@@ -156,7 +168,8 @@ namespace Example
 					b.onClick.AddPersistentListener(page, "mButtonClick");
 					Text(Build.UI(go.transform, "face", 0, 0, 120, 120), "label", "", 0, 0, 100, 60);
 				}
-				Image(go.transform, "lock", 0, 0, 120, 120);
+				// the lock takes the taps of a locked level
+				Button(go.transform, "lock", 0, 0, null, null, null, 120, 120);
 			});
 			if (endless) ((LNPageView)page).BtnObj = btn; else ((LPageViewAI)page).BtnObj = btn;
 		}
@@ -176,11 +189,11 @@ namespace Example
 			Text target = Text(manager.Lgo.transform, "target", "", 0, 380);
 			MonoBehaviour result = timed ? (MonoBehaviour)manager.Lgo.AddComponent<LGameOverTime>() : manager.Lgo.AddComponent<LNGameOverTime>();
 			var pos = new RectTransform[3];
-			string[] titles = { "Game over", "Passed", "Wonderful" };
+			var titles = new Image[3];
 			for (int k = 0; k < 3; k++)
 			{
 				pos[k] = Build.UI(manager.Lgo.transform, "pos" + (k + 1), 0, 1280, 720, 900);
-				Text(pos[k], "title", titles[k], 0, 200, 400);
+				titles[k] = Image(pos[k], "title", 0, 200, 400, 80);
 				Button(pos[k], "Again", -200, -200, result, "mAgainGame重新游戏");
 				Button(pos[k], "Home", 200, -200, result, "CloseBtn关闭");
 				if (k == 0)
@@ -192,6 +205,9 @@ namespace Example
 			}
 			if (timed) { var r = (LGameOverTime)result; r.pos1 = pos[0]; r.pos2 = pos[1]; r.pos3 = pos[2]; r.targetScore = target; }
 			else { var r = (LNGameOverTime)result; r.pos1 = pos[0]; r.pos2 = pos[1]; r.pos3 = pos[2]; r.targetScore = target; }
+			// the titles in the player's language, as on the rectangle's results
+			if (timed) { var look = manager.Lgo.AddComponent<weltetix_GameOverjishi>(); Titles(titles, out look.GameOver, out look.GSprite, out look.Wonderful, out look.WSprite, out look.Succeed, out look.SSprite); }
+			else { var look = manager.Lgo.AddComponent<weltetix_EndlessGameOver>(); Titles(titles, out look.GameOver, out look.GSprite, out look.Wonderful, out look.WSprite, out look.Succeed, out look.SSprite); }
 		}
 	}
 }

@@ -1,8 +1,8 @@
 // The rectangle level scenes: the time levels' select "TimeModeXuanGuan" (PageViewAI) and the endless
 // levels' select "EndLessModeXuanGuan" (NPageView, NxuanGuan on each level button), both paging with
 // DDPageView on "Scroll View"; the rounds "TimeMode" (TimeMode, TimePre) and "EndlessMode" (NTimeMode)
-// on the rectangle board's scene; and the time round's result "gameoverjishi" (GameOverBtn,
-// GameOverManager, weltetix_GameOverjishi).
+// on the rectangle board's scene; and the results "gameoverjishi" (GameOverBtn, weltetix_GameOverjishi) and
+// "Ngameover" (NGameOverBtn, weltetix_EndlessGameOver), both with GameOverManager.
 using RENLAVO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -17,24 +17,10 @@ namespace Example
 		{
 			SceneManager.Table["TimeModeXuanGuan"] = TimeLevelsScene;
 			SceneManager.Table["EndLessModeXuanGuan"] = EndlessLevelsScene;
-			SceneManager.Table["gameoverjishi"] = TimeResultScene;
+			SceneManager.Table["gameoverjishi"] = () => ResultScene(false);
 			SceneManager.Table["TimeMode"] = TimeRoundScene;
 			SceneManager.Table["EndlessMode"] = EndlessRoundScene;
-			SceneManager.Table["Ngameover"] = EndlessResultScene;
-		}
-
-		/// <summary>The endless level's result: NGameOverBtn slides in the panel of its outcome (NGG过关).</summary>
-		static void EndlessResultScene()
-		{
-			Camera();
-			RectTransform canvas = Canvas();
-			Image(canvas, "bg", 0, 0, 720, 1280);
-			var result = canvas.gameObject.AddComponent<NGameOverBtn>();
-			Image title;
-			result.pos1 = ResultPanel(canvas, "lose", result, out title, "mAgainGame重新游戏", "m返回游戏界面", "CloseBtn关闭");
-			result.pos2 = ResultPanel(canvas, "win1", result, out title, "mAgainGame重新游戏", "m下一关", "CloseBtn关闭按钮", "CloseBtn关闭");
-			result.pos3 = ResultPanel(canvas, "win2", result, out title, "mAgainGame重新游戏", "m下一关", "CloseBtn关闭按钮", "CloseBtn关闭");
-			result.targetScore = Text(canvas, "targetScore", "", 0, 450, 200, 50);
+			SceneManager.Table["Ngameover"] = () => ResultScene(true);
 		}
 
 		/// <summary>The pages' "Scroll View": a ScrollRect with its Viewport and Content and DDPageView, which makes the six pages.</summary>
@@ -66,7 +52,7 @@ namespace Example
 			Camera();
 			RectTransform canvas = Canvas();
 			GlobalInit();
-			Image(canvas, "bg", 0, 0, 720, 1280);
+			Background(canvas);
 			PageView(canvas);
 			var levels = Build.UI(canvas, "xuanguanGam", 0, 0, 0, 0).gameObject.AddComponent<PageViewAI>();
 			levels.BtnObj = TimeLevelButton(levels);
@@ -93,7 +79,7 @@ namespace Example
 			Camera();
 			RectTransform canvas = Canvas();
 			GlobalInit();
-			Image(canvas, "bg", 0, 0, 720, 1280);
+			Background(canvas);
 			PageView(canvas);
 			Build.UI(canvas, "xuanguanGam", 0, 0, 0, 0).gameObject.AddComponent<NPageView>().BtnObj = EndlessLevelButton();
 		}
@@ -122,10 +108,7 @@ namespace Example
 			round.timefaguang = Text(time.transform, "faguang", "", 0, 0, 240, 50);
 			var look = canvas.gameObject.AddComponent<weltetix_TimeMode>();
 			look.timeText = time;
-			look.Target = Image(canvas, "Target", -200, 460, 120, 37);
-			look.Target.gameObject.AddComponent<DDPosition>();
-			look.Target_sprite = Sprites("Target");
-			round.targetScore = Text(look.Target.transform, "targetScore", "", 100, 0, 100, 40);
+			round.targetScore = Target(canvas, out look.Target, out look.Target_sprite);
 			round.TargetPanel = Build.UI(canvas, "TargetPanel", 0, 0, 720, 1280).gameObject;
 			round.targetbg = Image(round.TargetPanel.transform, "targetbg", 0, 0, 750, 100).gameObject;
 			round.targetbgText = Text(round.TargetPanel.transform, "targetText", "", -750, 0, 400, 80).gameObject;
@@ -139,6 +122,15 @@ namespace Example
 			round.addTime = 5;
 		}
 
+		/// <summary>A round's target: its label in the player's language (placed by DDPosition) and the score to reach on it.</summary>
+		static Text Target(Transform canvas, out Image label, out Sprite[] sprites)
+		{
+			label = Image(canvas, "Target", -200, 460, 120, 37);
+			label.gameObject.AddComponent<DDPosition>();
+			sprites = Sprites("Target");
+			return Text(label.transform, "targetScore", "", 100, 0, 100, 40);
+		}
+
 		/// <summary>The endless level's round: the rectangle board's scene with NTimeMode on its "Bg", the target and the obstacles' prefabs.</summary>
 		static void EndlessRoundScene()
 		{
@@ -146,10 +138,7 @@ namespace Example
 			Transform canvas = GameObject.Find("Canvas").transform;
 			var round = GameObject.Find("Bg").AddComponent<NTimeMode>();
 			var look = canvas.gameObject.AddComponent<weltetix_EndlessMode>();
-			look.Target = Image(canvas, "Target", -200, 460, 120, 37);
-			look.Target.gameObject.AddComponent<DDPosition>();
-			look.Target_sprite = Sprites("Target");
-			round.targetScore = Text(look.Target.transform, "targetScore", "", 100, 0, 100, 40);
+			round.targetScore = Target(canvas, out look.Target, out look.Target_sprite);
 			round.TargetPanel = Build.UI(canvas, "TargetPanel", 0, 0, 720, 1280).gameObject;
 			round.targetbg = Image(round.TargetPanel.transform, "targetbg", 0, 0, 750, 100).gameObject;
 			round.targetbgText = Text(round.TargetPanel.transform, "targetText", "", -750, 0, 400, 80).gameObject;
@@ -159,41 +148,58 @@ namespace Example
 			for (int i = 0; i < 6; i++) round.block[i] = Block("Block" + i);
 		}
 
-		/// <summary>A result panel above the screen (y 1280) that GameOverBtn slides in, with its title and buttons.</summary>
-		static RectTransform ResultPanel(RectTransform canvas, string name, MonoBehaviour buttons, out Image title, params string[] methods)
+		/// <summary>The panels of a level's outcome (lose, win1, win2) above the screen (y 1280) that the result slides in,
+		/// each with its title and buttons: a lost level goes on (continue), a won one to the next level or back to it (close).</summary>
+		static RectTransform[] ResultPanels(RectTransform canvas, MonoBehaviour buttons, Image[] titles)
 		{
-			RectTransform panel = Build.UI(canvas, name, 0, 1280, 640, 900);
-			title = Image(panel, "Title", 0, 380, 400, 80);
 			string[] names = { "again", "next", "continue", "close", "home" };
 			string[] all = { "mAgainGame重新游戏", "m下一关", "m返回游戏界面", "CloseBtn关闭按钮", "CloseBtn关闭" };
-			for (int i = 0; i < all.Length; i++)
-				if (System.Array.IndexOf(methods, all[i]) >= 0) Button(panel, names[i], -240 + 120 * i, -300, buttons, all[i], null, 100, 100);
-			return panel;
+			var panels = new RectTransform[3];
+			for (int k = 0; k < 3; k++)
+			{
+				panels[k] = Build.UI(canvas, k == 0 ? "lose" : "win" + k, 0, 1280, 640, 900);
+				titles[k] = Image(panels[k], "Title", 0, 380, 400, 80);
+				for (int i = 0; i < all.Length; i++)
+					if (i == 0 || i == 4 || (k == 0) == (i == 2)) Button(panels[k], names[i], -240 + 120 * i, -300, buttons, all[i], null, 100, 100);
+			}
+			return panels;
 		}
 
-		static void TimeResultScene()
+		/// <summary>A result's titles (lose, win1, win2) with their English and Chinese sprites, for its weltetix.</summary>
+		static void Titles(Image[] titles, out Image[] gameOver, out Sprite[] g, out Image[] wonderful, out Sprite[] w, out Image[] succeed, out Sprite[] su)
+		{
+			gameOver = new[] { titles[0] };
+			wonderful = new[] { titles[1] };
+			succeed = new[] { titles[2] };
+			g = Sprites("GameOver");
+			w = Sprites("Wonderful");
+			su = Sprites("Succeed");
+		}
+
+		/// <summary>A level's result: GameOverBtn (time levels) or NGameOverBtn (endless levels) slides in the panel of its
+		/// outcome, whose titles weltetix_GameOverjishi or weltetix_EndlessGameOver show in the player's language; GameOverManager
+		/// shows the score and holds the music, share, shop and help buttons.</summary>
+		static void ResultScene(bool endless)
 		{
 			Camera();
 			RectTransform canvas = Canvas();
-			Image(canvas, "bg", 0, 0, 720, 1280);
-			var result = canvas.gameObject.AddComponent<GameOverBtn>();
-			var look = canvas.gameObject.AddComponent<weltetix_GameOverjishi>();
-			look.GameOver = new Image[1];
-			look.Wonderful = new Image[1];
-			look.Succeed = new Image[1];
-			result.pos1 = ResultPanel(canvas, "lose", result, out look.GameOver[0], "mAgainGame重新游戏", "m返回游戏界面", "CloseBtn关闭");
-			result.pos2 = ResultPanel(canvas, "win1", result, out look.Wonderful[0], "mAgainGame重新游戏", "m下一关", "CloseBtn关闭按钮", "CloseBtn关闭");
-			result.pos3 = ResultPanel(canvas, "win2", result, out look.Succeed[0], "mAgainGame重新游戏", "m下一关", "CloseBtn关闭按钮", "CloseBtn关闭");
-			look.GSprite = Sprites("GameOver");
-			look.WSprite = Sprites("Wonderful");
-			look.SSprite = Sprites("Succeed");
-			result.targetScore = Text(canvas, "targetScore", "", 0, 450, 200, 50);
+			Background(canvas);
+			var titles = new Image[3];
+			MonoBehaviour result = endless ? (MonoBehaviour)canvas.gameObject.AddComponent<NGameOverBtn>() : canvas.gameObject.AddComponent<GameOverBtn>();
+			RectTransform[] pos = ResultPanels(canvas, result, titles);
+			Text target = Text(canvas, "targetScore", "", 0, 450, 200, 50);
+			if (endless) { var r = (NGameOverBtn)result; r.pos1 = pos[0]; r.pos2 = pos[1]; r.pos3 = pos[2]; r.targetScore = target; }
+			else { var r = (GameOverBtn)result; r.pos1 = pos[0]; r.pos2 = pos[1]; r.pos3 = pos[2]; r.targetScore = target; }
+			if (endless) { var look = canvas.gameObject.AddComponent<weltetix_EndlessGameOver>(); Titles(titles, out look.GameOver, out look.GSprite, out look.Wonderful, out look.WSprite, out look.Succeed, out look.SSprite); }
+			else { var look = canvas.gameObject.AddComponent<weltetix_GameOverjishi>(); Titles(titles, out look.GameOver, out look.GSprite, out look.Wonderful, out look.WSprite, out look.Succeed, out look.SSprite); }
 
 			var manager = canvas.gameObject.AddComponent<GameOverManager>();
 			manager.go = Build.UI(canvas, "score", 0, 520, 300, 60).gameObject;
 			manager.currentScore = Text(manager.go.transform, "currentScore", "", 0, 0, 200, 50);
 			manager.Lgo = Build.UI(canvas, "Lscore", 0, 520, 300, 60).gameObject;
 			manager.LcurrentScore = Text(manager.Lgo.transform, "LcurrentScore", "", 0, 0, 200, 50);
+			// the time result's owl flies out of the score onto the screen
+			if (!endless) Owl(manager.go.transform, "jishiowl", 0, 0);
 			manager.btnOn = Button(canvas, "musicOn", -270, -560, manager, "mMusicOff音乐按钮关", null, 80, 80).gameObject;
 			manager.btnOff = Button(canvas, "musicOff", -270, -560, manager, "mMusicOn音乐按钮开", null, 80, 80).gameObject;
 			manager.btnOff.SetActive(false);

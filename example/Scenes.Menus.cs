@@ -1,7 +1,8 @@
-// The menu scenes: "main" (MainPanelButton, MainUI, weltetix_Main, SceneName, SignInTime and the kept
-// DontDestroy object), the daily sign-in "signin", the mode pickers "juxingxuanguan" and
-// "liubianxingxuanguan", the "shop" and the game's "pause" popup, with the sounds they play and the
-// project's user layers (Tags and Layers settings) that the popup layers of DDLayerMask look up.
+// The menu scenes: "main" (MainPanelButton, MainUI, weltetix_Main, SceneName, SignInTime, the title's
+// MainTittleAnimation1 and the kept DontDestroy object), the daily sign-in "signin", the mode pickers
+// "juxingxuanguan" and "liubianxingxuanguan", the "shop" and the game's "pause" popup, with the owls
+// (MTYAnimation) of the sign-in and the shop, the sounds they play and the project's user layers (Tags
+// and Layers settings) that the popup layers of DDLayerMask look up.
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -46,6 +47,7 @@ namespace Example
 
 			var main = canvas.gameObject.AddComponent<weltetix_Main>();
 			main.Title = Image(canvas, "Title", 0, 380, 664, 387);
+			main.Title.gameObject.AddComponent<MainTittleAnimation1>();
 			main.TSprite = Sprites("Title");
 			main.XingXing = new Image[4];
 			for (int i = 0; i < 4; i++) main.XingXing[i] = Image(main.Title.transform, "xing" + i, 0, 0, 40, 40);
@@ -75,6 +77,15 @@ namespace Example
 			for (int i = 0; i < 7; i++) main.DaojuText[i] = Text(rewards, "day" + (i + 1), "", -300 + 100 * i, 0, 100, 40);
 		}
 
+		/// <summary>The owl mascot: its Animator, played by MTYAnimation after the owl's name.</summary>
+		static GameObject Owl(Transform parent, string name, float x, float y)
+		{
+			GameObject owl = Build.UI(parent, name, x, y).gameObject;
+			owl.AddComponent<Animator>();
+			owl.AddComponent<MTYAnimation>();
+			return owl;
+		}
+
 		/// <summary>A flying reward copy: a Text on the root, the prop icon(s) on the children.</summary>
 		static GameObject Reward(string name, string text, params string[] icons)
 		{
@@ -91,7 +102,7 @@ namespace Example
 			Camera();
 			RectTransform canvas = Canvas();
 			var sign = canvas.gameObject.AddComponent<Sign>();
-			sign.bgPanel = Image(canvas, "bg", 0, 0, 720, 1280);
+			sign.bgPanel = Background(canvas);
 			RectTransform panel = Build.UI(canvas, "SignPanel", 0, 1280, 640, 900);
 			sign.pos = panel;
 			var look = canvas.gameObject.AddComponent<weltetix_Signin>();
@@ -105,6 +116,7 @@ namespace Example
 			look.Signin = new Text[8];
 			look.Signin[0] = label;
 			sign.daojutext = Text(panel, "daojutext", "", 0, -300, 500, 40);
+			Owl(panel, "signowl", 220, 330);
 
 			var stamps = new GameObject[7];
 			var marks = new Text[7];
@@ -132,7 +144,7 @@ namespace Example
 		/// (English and Chinese sprites) and the close button.</summary>
 		static void Picker(RectTransform canvas, MonoBehaviour picker, out Image[] titles, out Sprite[] cn, out Sprite[] en)
 		{
-			Image(canvas, "bg", 0, 0, 720, 1280).transform.SetAsFirstSibling();
+			Background(canvas).transform.SetAsFirstSibling();
 			var panel = (RectTransform)picker.transform;
 			string[] modes = { "classic", "bomb", "rotate", "time" };
 			string[] methods = { "OnClassicBtn普通按钮", "OnBobmBtn爆炸按钮", "OnRotateBtn旋转按钮", "OnPuzzleBtn时间按钮" };
@@ -177,12 +189,13 @@ namespace Example
 		{
 			Camera();
 			RectTransform canvas = Canvas();
-			Image(canvas, "bg", 0, 0, 720, 1280);
+			Background(canvas);
 			RectTransform panel = Build.UI(canvas, "ShopPanel", 0, 1280, 640, 900);
 			var shop = panel.gameObject.AddComponent<ShopBtn>();
 			var look = panel.gameObject.AddComponent<weltetix_Shop>();
 			look.Title = Image(panel, "Title", 0, 400, 400, 80);
 			look.Title_sprite = Sprites("ShopTitle");
+			Owl(panel, "shopowl", 220, 330);
 			RectTransform items = Build.UI(panel, "Panel", 0, 0, 600, 700);
 			Text(Button(items, "jiage1", 150, 150, shop, "BuyBtn单消", null, 200, 80).transform, "Text", "item01", 0, 0, 200, 80);
 			Text(Button(items, "jiage2", 150, -50, shop, "BuyBtn多消", null, 200, 80).transform, "Text", "item02", 0, 0, 200, 80);
@@ -199,7 +212,7 @@ namespace Example
 		{
 			Camera();
 			RectTransform canvas = Canvas();
-			Image(canvas, "bg", 0, 0, 720, 1280);
+			Background(canvas);
 			RectTransform panel = Build.UI(canvas, "PausePanel", 0, 1280, 640, 900);
 			var pause = panel.gameObject.AddComponent<PauseBtn>();
 			var look = panel.gameObject.AddComponent<weltetix_Pause>();

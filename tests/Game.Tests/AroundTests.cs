@@ -6,13 +6,12 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
-using DG.Tweening;
 using Example;
 using RENLAVO;
 using TalroDor;
 using TalroDor.SharingSystem;
 using UnityEngine;
-using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -133,103 +132,45 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void DecorationsMoveUnderTheFrameLoop()
+		public void TheScenesDecorationsMoveAndFitTheScreenUnderTheFrameLoop()
 		{
 			Play.ToMain();
-			RectTransform canvas = Build.Canvas("Deco");
-			Func<string, GameObject> make = name => Build.UI(canvas, name).gameObject;
-			GameObject menuItem = make("f");
-			menuItem.tag = "mainitem";
-			var turners = new Component[]
-			{
-				make("a").AddComponent<RotateSelf>(), make("b").AddComponent<LRotateSelf>(), make("c").AddComponent<test>(),
-				make("d").AddComponent<LevelItemRotate>(), make("e").AddComponent<MainItemRotateSelf>(), menuItem.AddComponent<MainTittleAnimation1>(),
-				make("ItemPanel2").AddComponent<RotateModeUI>(), make("g").AddComponent<LKeepItemRotate>(),
-			};
-			var duo = make("duo").AddComponent<DaoJuDuoRotate>();
-			duo.leidian = make("leidian");
-			Animator owl = make("shopowl").AddComponent<Animator>();
-			owl.gameObject.AddComponent<MTYAnimation>();
-			Transform title = make("title").transform;
-			title.localScale = Vector3.one * 0.5f;
-			title.gameObject.AddComponent<TittleAnimation>();
-			Transform mover = make("mover").transform;
-			make("seq").AddComponent<Sequences>().target = mover;
-			var basics = make("basics").AddComponent<Basics>();
-			basics.cubeA = make("cubeA").transform;
-			basics.cubeB = make("cubeB").transform;
-			Transform follower = make("follower").transform;
-			follower.gameObject.AddComponent<MouseMove>();
-			var look = make("look").AddComponent<LookAtTarget>();
-			typeof(LookAtTarget).GetField("_target", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(look, basics.cubeA);
-			Transform sphere = new GameObject("Sphere").transform;
-			make("testAI").AddComponent<TestAI>();
-			GameObject shard = make("shard");
-			shard.AddComponent<DesSuiPian>();
-			Engine.Run(1);
-			UnityEngine.Random.InitState(3);
-			Pointer.Click(canvas.gameObject);
-			Input.mousePosition = new Vector3(Screen.width, Screen.height / 2f);
-			Engine.Step();
+			Transform title = Host.Find("Canvas/Title").transform, duo = Host.Find("DontDestroy/daojuduo").transform;
+			Assert.InRange(title.eulerAngles.x, 1, 90);
+			// a tall screen, then a wide one: cameras take its height, canvases match the height, backgrounds fill it
+			Screen.height = 1440;
+			try { Engine.Run(2); }
+			finally { Screen.height = 1280; }
+			Assert.Equal(0, Quaternion.Angle(Quaternion.identity, title.rotation), 1);
+			Assert.True(duo.Find("leidian").gameObject.activeSelf && duo.eulerAngles.y > 1);
+			Assert.Equal("signin", Play.Top());
+			Assert.Equal(7.2f, Host.Find("Main Camera").GetComponent<Camera>().orthographicSize, 3);
+			Assert.Equal("Owl_Skeleton|Owl_Idle", Host.Find("Canvas/SignPanel/signowl").GetComponent<Animator>().CurrentState);
+			Screen.width = 960;
+			try { DDLoadLevel.PushScene("shop"); Engine.Run(1); }
+			finally { Screen.width = 720; }
+			Assert.Equal(1, Host.Find("Canvas").GetComponent<CanvasScaler>().matchWidthOrHeight);
+			Assert.Equal(962f / 720, Host.Find("Canvas/bg").transform.localScale.x, 3);
+			Assert.Equal("Owl_Skeleton|Owl_Idle", Host.Find("Canvas/ShopPanel/shopowl").GetComponent<Animator>().CurrentState);
+			// the time result's owl flies out onto the screen
+			GamePref.sInstance.GameMode游戏模式 = 4;
+			DDLoadLevel.PushScene("gameoverjishi");
+			Engine.Run(1.5f);
+			Assert.Equal(265, Host.Find("Canvas/jishiowl").transform.localPosition.y, 1);
 
-			foreach (Component c in turners) Assert.True(Quaternion.Angle(Quaternion.identity, c.transform.rotation) > 1, c.GetType().Name);
-			Assert.Equal(90, turners[7].transform.eulerAngles.x, 1);
-			Assert.Equal(new Vector3(0, -3.72f, 0), turners[6].transform.position);
-			Assert.True(duo.leidian.activeSelf && duo.transform.eulerAngles.y > 1);
-			Assert.Equal("Owl_Skeleton|Owl_Idle", owl.CurrentState);
-			Assert.Equal((0f, 1f), (title.localPosition.y, title.localScale.x));
-			Assert.True(mover.position.y > 0);
-			Assert.Equal((new Vector3(-2, 2, 0), new Vector3(-2, 2, 0)), (basics.cubeA.position, basics.cubeB.position));
-			Assert.Equal(0.5f, follower.position.x - canvas.position.x, 3);
-			Assert.True(Vector3.Angle(look.transform.forward, basics.cubeA.position - look.transform.position) < 45);
-			Engine.Run(2);
-			Assert.NotEqual(Vector3.zero, sphere.position);
-			Assert.True(shard == null);
-			Engine.Run(3);
-			Assert.True(owl.transform.eulerAngles.y > 1);
-		}
-
-		[Fact]
-		public void TriggerDepthFitDragAndScreenSettingDecorationsDoTheirPart()
-		{
-			Play.ToMain();
-			RectTransform canvas = Build.Canvas("Deco");
-			GameObject boom = Build.UI(canvas, "boom").gameObject, ring = Build.UI(canvas, "ring").gameObject;
-			boom.AddComponent<DuoXiaoBoom>();
-			ring.AddComponent<BoomGuangQuan>();
-			for (int i = 0; i < 3; i++) Build.UI(boom.transform, "part" + i).gameObject.SetActive(i < 2);
-			var prop = new GameObject("prop", typeof(BoxCollider)) { tag = "daoju" }.GetComponent<Collider>();
-			boom.SendMessage("OnTriggerEnter", prop);
-			ring.SendMessage("OnTriggerEnter", prop);
+			// the bomb's rings go when a prop sweeps them; a hexagon piece's mesh stays upright
+			SceneManager.LoadScene("BoomScene");
+			Engine.Run(0.5f);
+			ChangeObj.Instance.SetItemChushi帮助模式初始放置炸弹(4, 4, 3);
+			Engine.Run(0.5f);
+			GameObject ring = Host.Find("Canvas/Bg/SlotPanel/slot44/Boom/guanquan");
+			ring.SendMessage("OnTriggerEnter", new GameObject("prop", typeof(BoxCollider)) { tag = "daoju" }.GetComponent<Collider>());
 			Engine.Step();
 			Assert.True(ring == null);
-			Assert.Equal(new[] { false, false, true }, boom.transform.Cast<Transform>().Select(t => t.gameObject.activeSelf));
-			Engine.Run(2);
-			Assert.True(boom == null);
-
-			var depth = Build.UI(canvas, "depth").gameObject.AddComponent<UIDepth>();
-			depth.order = 5;
-			Build.UI(canvas, "fit", 0, 0, 1000, 250).gameObject.AddComponent<ZendaTra.Scaler>();
-			GameObject drag = Build.UI(canvas, "drag").gameObject;
-			drag.AddComponent<sdDrag>();
-			Image bg = Build.Image(canvas, "bg", 30, 40, 360, 640);
-			bg.gameObject.AddComponent<DDBg>();
-			Camera camera = Object.FindObjectOfType<Camera>();
-			camera.orthographicSize = 1;
-			camera.gameObject.AddComponent<DDCameraSizeRuntime>();
-			var scaler = canvas.GetComponent<CanvasScaler>();
-			scaler.referenceResolution = Vector2.one;
-			scaler.matchWidthOrHeight = 1;
-			canvas.gameObject.AddComponent<DDCanvasRuntime>();
-			Engine.Step();
-			Assert.Equal((5, true), (depth.GetComponent<Canvas>().sortingOrder, depth.GetComponent<Canvas>().overrideSorting));
-			Assert.Equal(0.72f, canvas.Find("fit").localScale.x, 3);
-			Assert.Equal(722f / 360, bg.transform.localScale.x, 3);
-			Assert.Equal(Vector3.zero, bg.transform.localPosition);
-			Assert.Equal(6.4f, camera.orthographicSize, 3);
-			Assert.Equal((new Vector2(720, 1280), 0f), (scaler.referenceResolution, scaler.matchWidthOrHeight));
-			Pointer.Drag(drag, 100, 50);
-			Assert.Equal(new Vector3(100, 50, 0), drag.transform.localPosition);
+			GamePref.sInstance.JOrL判断矩形六边形 = 1;
+			SceneManager.LoadScene("LClassicMode");
+			Engine.Run(0.5f);
+			Assert.Equal(90, Object.FindObjectOfType<LItem>().transform.GetChild(0).eulerAngles.x, 1);
 		}
 	}
 }

@@ -29,13 +29,15 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ThePauseButtonPausesTheRoundAndResumeGoesBackToIt()
+		public void ThePauseButtonPausesTheRoundCoversTheBoardAndResumeGoesBackToIt()
 		{
 			Start();
 			Host.Execute("click Canvas/Pause");
 			Engine.Run(1);
 			Assert.Equal("pause", Play.Top());
 			Assert.Equal(1, GamePref.sInstance.TimePause);
+			DragTo(Tray()[0].name, 4, 4);
+			Assert.Equal(0, SetArray.Instance.score);
 			Host.Execute("click Canvas/PausePanel/resume");
 			Engine.Run(0.5f);
 			Assert.Equal("ClassicMode", Play.Top());

@@ -178,6 +178,22 @@ namespace Game.Tests
 			Assert.Equal("gameover", Play.Top());
 		}
 
+		[Fact]
+		public void ASingleClearOnABombClearsIt()
+		{
+			Hex("LBoomMode", 6);
+			GamePref.sInstance.DaoJu单消道具 = 1;
+			Deal(0, 0, 0);
+			DropAt(Cell(0), Slot(6, 12));
+			BoomItem bomb = Object.FindObjectOfType<BoomItem>();
+			int at = int.Parse(bomb.transform.parent.name.Substring(4));
+			Host.Execute("click Canvas/DaoJuDan");
+			Host.Execute("click Canvas/Bg/SlotPanel/slot" + at + "/Boom");
+			Engine.Run(2.5f);
+			Assert.True(bomb == null);
+			Assert.Equal((0, 0, false), (Board.dAarray[at / 25, at % 25], GamePref.sInstance.DaoJu单消道具, Board.isClick));
+		}
+
 		[Theory]
 		[InlineData("DaoJuDan", new[] { 164, 138 })]
 		[InlineData("DaoJuDuo", new int[0])]
@@ -213,6 +229,8 @@ namespace Game.Tests
 			GamePref.sInstance.JOrL判断矩形六边形 = 1;
 			SceneManager.LoadScene("TimeModeXuanGuan");
 			Engine.Run(0.1f);
+			Host.Execute("click Canvas/Scroll View/Viewport/Content/Page0/4/lock");
+			Assert.Equal("TimeModeXuanGuan", Play.Top());
 			Host.Execute("click Canvas/Scroll View/Viewport/Content/Page0/1");
 			Assert.Equal("LTimeMode", Play.Top());
 			Assert.Equal(1, GamePref.sInstance.LGQ当前关卡);
@@ -259,6 +277,7 @@ namespace Game.Tests
 			Assert.Equal(passed.ToString(), GamePref.sInstance.LNGQ图标);
 			Assert.Equal(next, GamePref.sInstance.LNGQ当前关卡);
 			Assert.Equal(0, Host.Find("Canvas/Lgo/pos" + (passed + 1)).transform.position.y, 2);
+			Assert.Equal("GameOver_en", Host.Find("Canvas/Lgo/pos1/title").GetComponent<Image>().sprite.name);
 		}
 	}
 }

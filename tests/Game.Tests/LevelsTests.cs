@@ -163,9 +163,10 @@ namespace Game.Tests
 		[InlineData("zh-CN", "TimeMode", "Target_cn", "01:00")]
 		[InlineData("en-US", "EndlessMode", "Target_en", null)]
 		[InlineData("zh-CN", "EndlessMode", "Target_cn", null)]
+		[InlineData("en-US", "LTimeMode", "Target_en", "TIME:01:00")]
 		public void TheRoundsShowTheirTextsInThePlayersLanguage(string culture, string scene, string target, string time)
 		{
-			Open(scene, () => { Pref.GQ关卡 = Pref.NGQ关卡 = "2"; }, culture);
+			Open(scene, () => { Pref.GQ关卡 = Pref.NGQ关卡 = Pref.LGQ关卡 = "2"; Pref.JOrL判断矩形六边形 = scene[0] == 'L' ? 1 : 0; }, culture);
 			Assert.Equal(target, Find("Canvas/Target").GetComponent<Image>().sprite.name);
 			if (time != null) Assert.Equal(time, Find("Canvas/Time").GetComponent<Text>().text);
 		}
@@ -192,16 +193,21 @@ namespace Game.Tests
 		[InlineData(170, 2)]
 		public void AnEndlessRoundThatCannotGoOnShowsItsResultGradedByTheTarget(int score, int graded)
 		{
-			Open("EndLessModeXuanGuan", () => { Pref.NGQ关卡 = "123"; Pref.NGQ总关卡 = 3; Pref.NGQ图标 = "22"; });
+			Open("EndLessModeXuanGuan", () => { Pref.GameMode游戏模式 = 3; Pref.NGQ关卡 = "123"; Pref.NGQ总关卡 = 3; Pref.NGQ图标 = "22"; });
 			Host.Execute("click " + Page + "0/1/1");
 			Engine.Run(0.5f);
 			for (int i = 0; i < 10; i++)
 				for (int j = 0; j < 10; j++) SetArray.Instance.dAarray[i, j] = 1;
 			SetArray.Instance.score = score;
+			SetArray.Instance.m达到分数();
 			SetArray.Instance.daojulose();
 			Engine.Run(1);
 			Assert.Equal("Ngameover", Play.Top());
 			Assert.Equal(graded, Pref.NGG过关);
+			Assert.Equal(score.ToString(), Find("Canvas/score/currentScore").GetComponent<Text>().text);
+			Assert.Equal("GameOver_en", Find("Canvas/lose/Title").GetComponent<Image>().sprite.name);
+			Host.Execute("click Canvas/shop");
+			Assert.Equal("shop", Play.Top());
 		}
 
 		/// <summary>A time round's end: the result pushed over the round with the outcome and the level's flags.</summary>
