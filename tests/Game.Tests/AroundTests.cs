@@ -151,7 +151,10 @@ namespace Game.Tests
 			finally { Screen.width = 720; }
 			Assert.Equal(1, Host.Find("Canvas").GetComponent<CanvasScaler>().matchWidthOrHeight);
 			Assert.Equal(962f / 720, Host.Find("Canvas/bg").transform.localScale.x, 3);
-			Assert.Equal("Owl_Skeleton|Owl_Idle", Host.Find("Canvas/ShopPanel/shopowl").GetComponent<Animator>().CurrentState);
+			Animator shopowl = Host.Find("Canvas/ShopPanel/shopowl").GetComponent<Animator>();
+			Assert.Equal("Owl_Skeleton|Owl_Idle", shopowl.CurrentState);
+			Engine.Run(3.5f); // idle, a turn, then a jump that lasts a second
+			Assert.Equal("Owl_Skeleton|Owl_Jump_Complete", shopowl.CurrentState);
 			// the time result's owl flies out onto the screen
 			GamePref.sInstance.GameMode游戏模式 = 4;
 			DDLoadLevel.PushScene("gameoverjishi");
