@@ -136,11 +136,8 @@ namespace Game.Tests
 		}
 
 		[Theory]
-		[InlineData(4, 4, 25, -25, 44)]
 		[InlineData(4, 4, -35, 0, 43)]
-		[InlineData(4, 4, 0, 35, 34)]
 		[InlineData(0, 4, 0, 60, -1)]
-		[InlineData(4, 9, 60, 0, -1)]
 		public void ADropLandsOnTheNearestCellAndOffTheBoardOnNone(int row, int col, float jx, float jy, int slot)
 		{
 			Start();

@@ -3,7 +3,6 @@ using System.Linq;
 using Example;
 using RENLAVO;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -14,13 +13,6 @@ namespace Game.Tests
 		static GamePref Pref { get { return GamePref.sInstance; } }
 		static GameObject Find(string path) { return Host.Find(path); }
 
-		/// <summary>The scenes the lessons finish into are other parts' work: an empty shell stands in where none is registered.</summary>
-		static void Shells()
-		{
-			foreach (string name in new[] { "ClassicMode", "BoomScene", "EndlessMode", "TimeModeXuanGuan", "LClassicMode", "LBoomMode", "LEndlessMode", "EndLessModeXuanGuan" })
-				if (!SceneManager.Table.ContainsKey(name)) SceneManager.Table[name] = () => { };
-		}
-
 		/// <summary>Boots to the main menu with the given saved values and today's sign-in dismissed.</summary>
 		static void ToMain(Action prefs)
 		{
@@ -28,7 +20,6 @@ namespace Game.Tests
 			prefs();
 			Pref.sign未签到关闭时间 = DateTime.Now.Day;
 			Engine.Run(3.5f);
-			Shells();
 		}
 
 		static int[,] Board { get { return SetArray.Instance.dAarray; } }

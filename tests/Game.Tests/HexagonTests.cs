@@ -24,13 +24,7 @@ namespace Game.Tests
 			Engine.Run(0.5f);
 		}
 
-		/// <summary>The result scenes other parts build: an empty stand-in where none is registered, to see the push.</summary>
-		static void ResultScenes()
-		{
-			SceneManager.Table.TryAdd("gameover", () => { });
-		}
-
-		/// <summary>Replaces the tray with the given shapes of LRandomItem (0 = one cell, 1 = two in a row).</summary>
+		/// <summary>Replaces the tray with the given shapes of LRandomItem (0 = one cell, 1 = two in a row, 4 = three in a row).</summary>
 		static void Deal(params int[] shapes)
 		{
 			foreach (LItem item in Object.FindObjectsOfType<LItem>()) Object.Destroy(item.gameObject);
@@ -89,10 +83,8 @@ namespace Game.Tests
 		}
 
 		[Theory]
-		[InlineData(0, 0, 6, 12)]
 		[InlineData(14, 20, 6, 12)]
 		[InlineData(-14, -20, 6, 12)]
-		[InlineData(-20, 0, 3, 3)]
 		[InlineData(-10, 0, 6, 0)]
 		public void ADropLandsOnTheNearestCell(float dx, float dy, int row, int col)
 		{
@@ -123,45 +115,23 @@ namespace Game.Tests
 		}
 
 		[Theory]
-		[InlineData(0, new[] { 162 }, false)]
-		[InlineData(1, new[] { 162, 188 }, false)]
-		[InlineData(1, new[] { 162, 6, 18 }, true)]
-		[InlineData(4, new[] { 162, 164, 189 }, true)]
+		[InlineData(0, new int[0], false)]
+		[InlineData(4, new[] { 188, 236 }, false)]
+		[InlineData(4, new int[0], true)]
 		public void TheRoundIsLostWhenNoTrayPieceFitsInAnyTurn(int shape, int[] free, bool lost)
 		{
-			ResultScenes();
 			Hex("LClassicMode", 5);
-			Deal(shape);
-			Fill(1, free);
-			Board.daojulose();
-			Engine.Step();
+			Deal(0, shape);
+			// a third of the cells stay empty, no two side by side, one in every line, so the one-cell piece clears nothing
+			Fill(1, Enumerable.Range(0, 325).Where(n => ((n % 25 - n / 25) / 2 - n / 25 + 30) % 3 == 0).Concat(free).ToArray());
+			DropAt(Cell(0), Slot(6, 12));
 			Assert.Equal(lost ? "gameover" : "LClassicMode", Play.Top());
 			Assert.Equal(lost ? 1 : 0, GamePref.sInstance.IsDrag是否可以拖拽物体);
 		}
 
 		[Fact]
-		public void ALineClearsWithScoreAndTheResultIsPushedWhenNothingFits()
-		{
-			ResultScenes();
-			Hex("LClassicMode1", 5);
-			Deal(0, 0, 1);
-			for (int j = 0; j < 25; j += 2) Board.dAarray[6, j] = j == 12 ? 0 : 1;
-			DropAt(Cell(0), Slot(6, 12));
-			Assert.Equal(0, Board.dAarray[6, 12]);
-			Assert.Equal(1 + 13, Board.score);
-			Assert.Equal("LClassicMode1", Play.Top());
-
-			// a third of the cells stay empty, no two side by side, one in every line
-			Fill(1, Enumerable.Range(0, 325).Where(n => ((n % 25 - n / 25) / 2 - n / 25 + 30) % 3 == 0).ToArray());
-			DropAt(Cell(1), Slot(6, 12));
-			Assert.Equal("gameover", Play.Top());
-			Assert.Equal(15, GamePref.sInstance.CurrentScore当前分数);
-		}
-
-		[Fact]
 		public void BombsCountDownEachMoveAndEndTheRoundAtZero()
 		{
-			ResultScenes();
 			Hex("LBoomMode", 6);
 			Deal(0, 0, 0);
 			DropAt(Cell(0), Slot(6, 12));

@@ -16,13 +16,6 @@ namespace Game.Tests
 		static int Yesterday { get { return DateTime.Now.AddDays(-1).Day; } }
 		static GameObject Find(string path) { return Host.Find(path); }
 
-		/// <summary>The game scenes the menus load are other parts' work: an empty shell stands in where none is registered.</summary>
-		static void Shells()
-		{
-			foreach (string name in new[] { "help", "ClassicMode", "BoomScene", "EndLessModeXuanGuan", "TimeModeXuanGuan", "LClassicMode", "LBoomMode" })
-				if (!SceneManager.Table.ContainsKey(name)) SceneManager.Table[name] = () => { };
-		}
-
 		/// <summary>Boots, lets the test set its saved values, then waits for the main menu.</summary>
 		static void ToMain(Action prefs, string culture = "en-US")
 		{
@@ -61,7 +54,6 @@ namespace Game.Tests
 		public void MainButtonsOpenTheirSceneAndTheClickLockRefusesASecondPress(string button, string scene)
 		{
 			Play.ToMain();
-			Shells();
 			Host.Execute("click " + button);
 			Assert.Equal(scene, Play.Top());
 			if (scene == "help") { Assert.Equal(9, Pref.GameMode游戏模式); return; }
@@ -94,7 +86,6 @@ namespace Game.Tests
 			string[] direct = { null, "ClassicMode", "BoomScene", "EndLessModeXuanGuan", "TimeModeXuanGuan", "LClassicMode", "LBoomMode", "EndLessModeXuanGuan", "TimeModeXuanGuan" };
 			string[] afterHelp = { null, "ClassicMode", "BoomScene", "EndLessModeXuanGuan", "TimeMode" };
 			Play.ToMain();
-			Shells();
 			var seen = new bool[9, 2];
 			for (int seed = 0; seed < 120; seed++)
 			{
@@ -218,7 +209,6 @@ namespace Game.Tests
 		public void ModePickersSetTheModeAndBoardAndLoadTheModesScene(string picker, string button, bool first, string scene, string sceneName, int mode)
 		{
 			ToMain(() => Pref.IsFristGame是否第一次游戏 = Pref.Is第一次道具模式 = Pref.HelpMode帮助模式1 = first ? 0 : 1);
-			Shells();
 			Host.Execute("click Canvas/" + picker);
 			Engine.Run(1);
 			Host.Execute("click Canvas/ChoosePanel/" + button);
@@ -286,9 +276,10 @@ namespace Game.Tests
 			Assert.Equal(1, Pref.MusicOff音乐开关);
 			Assert.True(DDPool.GetAudioEnabled());
 			Assert.NotNull(Find("Canvas/PausePanel/musicOn"));
+			int before = AndroidJavaObject.Calls.Count;
 			Host.Execute("click Canvas/PausePanel/share");
 			Engine.Run(0.5f);
-			Assert.Contains(AndroidJavaObject.Calls, c => c.EndsWith("LogEvent(share btn)"));
+			Assert.Equal(1, LibraryTests.JavaCalls("LogEvent(share btn)", before));
 		}
 	}
 }
