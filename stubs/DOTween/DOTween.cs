@@ -11,28 +11,20 @@ namespace DG.Tweening
 {
 	public static class DOTween
 	{
-		/// <summary>When true (the default) an exception inside a tween's getter, setter or OnComplete is logged and does not escape.</summary>
+		/// <summary>When true (the default) an exception inside a tween's getter or setter is logged and does not escape.</summary>
 		public static bool useSafeMode = true;
-		public static LogBehaviour logBehaviour = LogBehaviour.ErrorsOnly;
 
 		static readonly List<Tween> sTweens = new List<Tween>();
 		static bool sHooked;
 
 		/// <summary>
 		/// Sets the global options. Tweens are never recycled here, so recycleAllByDefault has no
-		/// effect; useSafeMode and logBehaviour are kept in the fields above.
+		/// effect, nor has logBehaviour; useSafeMode is kept in the field above.
 		/// </summary>
 		public static void Init(bool recycleAllByDefault = false, bool useSafeMode = true, LogBehaviour logBehaviour = LogBehaviour.ErrorsOnly)
 		{
 			DOTween.useSafeMode = useSafeMode;
-			DOTween.logBehaviour = logBehaviour;
 			Hook();
-		}
-
-		/// <summary>Tweens any float reached through a getter and a setter.</summary>
-		public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
-		{
-			return Launch(new ValueTweener<float>(getter, setter, endValue, duration, FloatOps.Instance, null));
 		}
 
 		/// <summary>Tweens any Vector3 reached through a getter and a setter.</summary>
@@ -45,14 +37,6 @@ namespace DG.Tweening
 		public static Sequence Sequence()
 		{
 			return Launch(new Sequence());
-		}
-
-		/// <summary>Number of tweens running on their own (not inside a sequence) and not yet killed.</summary>
-		public static int TotalPlayingTweens()
-		{
-			int n = 0;
-			foreach (Tween t in sTweens) if (!t.killed && t.sequence == null && t.playing) n++;
-			return n;
 		}
 
 		/// <summary>Starts a newly made tween: it joins the frame updates; a zero-duration tweener writes its end value now.</summary>
@@ -75,7 +59,7 @@ namespace DG.Tweening
 		static void Update()
 		{
 			float dt = Time.deltaTime;
-			// Tweens made while this runs (say by an OnComplete) get their first update next frame.
+			// Tweens made while this runs get their first update next frame.
 			int count = sTweens.Count;
 			for (int i = 0; i < count; i++) sTweens[i].Advance(dt);
 			sTweens.RemoveAll(t => t.killed || t.sequence != null);

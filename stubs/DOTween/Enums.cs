@@ -1,5 +1,5 @@
 // Working replacement of the DOTween plug-in's API used by the game, written for this project.
-// The enums and the callback delegate the game's scripts name.
+// The enums the game's scripts name.
 
 namespace DG.Tweening
 {
@@ -35,13 +35,8 @@ namespace DG.Tweening
 	/// <summary>How much the tween engine logs; accepted by DOTween.Init.</summary>
 	public enum LogBehaviour
 	{
-		Default,
-		Verbose,
-		ErrorsOnly
+		ErrorsOnly = 2
 	}
-
-	/// <summary>A callback without arguments (OnComplete).</summary>
-	public delegate void TweenCallback();
 }
 
 namespace DG.Tweening.Core

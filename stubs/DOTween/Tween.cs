@@ -7,7 +7,7 @@
 // Time.timeScale counts). A tweener reads its start value when it first gets time: at the first
 // frame update after it was made, or, inside a sequence, when the sequence reaches it. A tweener
 // of zero duration is the exception: it reads its start and writes its end value as soon as it is
-// made, and completes (OnComplete) at the next frame update.
+// made, and completes at the next frame update.
 
 using System;
 using System.Collections.Generic;
@@ -32,13 +32,12 @@ namespace DG.Tweening
 		internal Ease ease;
 		internal float overshoot = EaseCurves.DefaultOvershoot, period;
 		internal bool isRelative;
-		internal TweenCallback onComplete;
 		/// <summary>The Unity object animated, if any: once it is destroyed the tween dies silently.</summary>
 		internal UnityEngine.Object target;
 		/// <summary>The sequence that drives this tween, or null when it runs on its own.</summary>
 		internal Sequence sequence;
 
-		internal bool started, playing = true, killed, completeFired;
+		internal bool started, killed;
 		/// <summary>Time played, over all loops (independent tweens only).</summary>
 		internal double elapsed;
 		/// <summary>Local time last rendered by the owning sequence (NaN: never).</summary>
@@ -48,32 +47,6 @@ namespace DG.Tweening
 		{
 			ease = defaultEase;
 		}
-
-		// ---- the public controls ----
-
-		/// <summary>Stops the tween for good; with complete true it first jumps to its end and runs OnComplete.</summary>
-		public void Kill(bool complete = false)
-		{
-			if (killed) return;
-			if (complete && !completeFired)
-			{
-				if (RenderEnd()) FireComplete();
-			}
-			MarkKilled();
-		}
-
-		/// <summary>Rewinds to the start value and plays again (nothing once killed, or inside a sequence).</summary>
-		public void Restart()
-		{
-			if (killed || sequence != null) return;
-			elapsed = 0;
-			ResetCompletion();
-			playing = true;
-			SafeRender(0);
-		}
-
-		internal void PlayInternal() { if (!killed && sequence == null) playing = true; }
-		internal void PauseInternal() { if (!killed && sequence == null) playing = false; }
 
 		// ---- what subclasses provide ----
 
@@ -85,7 +58,6 @@ namespace DG.Tweening
 		internal virtual void RelativeChanged() { }
 		/// <summary>Brings duration up to date (a sequence's duration follows its children).</summary>
 		internal virtual void Refresh() { }
-		internal virtual void ResetCompletion() { completeFired = false; }
 		internal virtual void MarkKilled() { killed = true; }
 
 		// ---- time ----
@@ -169,7 +141,7 @@ namespace DG.Tweening
 		/// <summary>Advances an independent tween by dt seconds (called by the engine hook).</summary>
 		internal void Advance(float dt)
 		{
-			if (killed || !playing || sequence != null) return;
+			if (killed || sequence != null) return;
 			if (TargetGone) { MarkKilled(); return; }
 			elapsed += dt;
 			double full = FullDuration;
@@ -178,22 +150,9 @@ namespace DG.Tweening
 				elapsed = full;
 				// A zero-duration tweener already wrote its end value when it was made.
 				if (!(started && duration <= 0 && !(this is Sequence)) && !RenderEnd()) return;
-				FireComplete();
 				MarkKilled();
 			}
 			else SafeRender(elapsed);
-		}
-
-		/// <summary>Runs OnComplete, once.</summary>
-		internal void FireComplete()
-		{
-			if (completeFired) return;
-			completeFired = true;
-			TweenCallback callback = onComplete;
-			if (callback == null) return;
-			if (!DOTween.useSafeMode) { callback(); return; }
-			try { callback(); }
-			catch (Exception e) { UnityEngine.Debug.LogWarning("DOTween: error in OnComplete: " + e); }
 		}
 
 		/// <summary>Called by the settings methods: a zero-duration tweener made this frame shows them at once.</summary>
@@ -292,7 +251,6 @@ namespace DG.Tweening
 			if (t == null || t == this || t.killed || t.sequence != null || killed) return this;
 			if (t is Sequence && Contains((Sequence)t, this)) return this;
 			t.sequence = this;
-			t.playing = true;
 			t.elapsed = 0;
 			mChildren.Add(t);
 			Refresh();
@@ -339,19 +297,12 @@ namespace DG.Tweening
 				if (c.killed || time < mOffsets[i]) continue;
 				double local = Math.Min(time - mOffsets[i], mLengths[i]);
 				if (local != c.sequenceTime || !c.started) RenderChild(c, local, mLengths[i]);
-				if (!c.killed && local >= mLengths[i]) c.FireComplete();
 			}
 		}
 
 		static void RenderChild(Tween c, double local, double length)
 		{
 			if (local >= length ? c.RenderEnd() : c.SafeRender(local)) c.sequenceTime = local;
-		}
-
-		internal override void ResetCompletion()
-		{
-			base.ResetCompletion();
-			foreach (Tween c in mChildren) c.ResetCompletion();
 		}
 
 		internal override void MarkKilled()

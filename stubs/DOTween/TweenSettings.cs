@@ -1,6 +1,6 @@
 // Working replacement of the DOTween plug-in's API used by the game, written for this project.
-// The chainable settings and controls of a tween: SetEase, SetLoops, SetRelative, OnComplete,
-// Play and Pause. Each returns the tween it was called on.
+// The chainable settings of a tween: SetEase, SetLoops and SetRelative. Each returns the tween it
+// was called on.
 
 using System;
 using DG.Tweening.Core.Easing;
@@ -34,13 +34,6 @@ namespace DG.Tweening
 			return t;
 		}
 
-		/// <summary>Plays the tween loops times (-1: for ever) in the given way (Restart by default).</summary>
-		public static T SetLoops<T>(this T t, int loops) where T : Tween
-		{
-			if (t == null || t.killed) return t;
-			return SetLoops(t, loops, t.loopType);
-		}
-
 		/// <summary>
 		/// Plays the tween loops times (-1: for ever): Restart starts each loop again, Yoyo plays
 		/// every second loop backwards, Incremental adds the change once more each loop. A
@@ -65,28 +58,6 @@ namespace DG.Tweening
 				t.RelativeChanged();
 			}
 			t.SettingsChanged();
-			return t;
-		}
-
-		/// <summary>Runs action once, when the tween reaches its end (not when it is killed, unless by Kill(true)).</summary>
-		public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
-		{
-			if (t == null || t.killed) return t;
-			t.onComplete = action;
-			return t;
-		}
-
-		/// <summary>Resumes a paused tween (tweens play from the start without it).</summary>
-		public static T Play<T>(this T t) where T : Tween
-		{
-			if (t != null) t.PlayInternal();
-			return t;
-		}
-
-		/// <summary>Holds the tween where it is until Play.</summary>
-		public static T Pause<T>(this T t) where T : Tween
-		{
-			if (t != null) t.PauseInternal();
 			return t;
 		}
 	}

@@ -31,8 +31,6 @@ namespace MovementEffects
 			public bool Equals(ProcessIndex other) { return seg == other.seg && i == other.i; }
 			public override bool Equals(object other) { return other is ProcessIndex && Equals((ProcessIndex)other); }
 			public override int GetHashCode() { return ((int)seg * 16777619) ^ i; }
-			public static bool operator ==(ProcessIndex a, ProcessIndex b) { return a.Equals(b); }
-			public static bool operator !=(ProcessIndex a, ProcessIndex b) { return !a.Equals(b); }
 			public override string ToString() { return seg + "#" + i; }
 		}
 

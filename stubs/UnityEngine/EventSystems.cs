@@ -11,47 +11,22 @@ namespace UnityEngine.EventSystems
 	public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
 	public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
 	public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
-	public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
-	public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
 	public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
 	public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
 	public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
-	public interface IInitializePotentialDragHandler : IEventSystemHandler { void OnInitializePotentialDrag(PointerEventData eventData); }
-	public interface IDropHandler : IEventSystemHandler { void OnDrop(PointerEventData eventData); }
 
 	public class UIBehaviour : MonoBehaviour
 	{
 		public virtual bool IsActive() { return isActiveAndEnabled; }
 	}
 
-	public class BaseEventData
+	public class PointerEventData
 	{
-		public EventSystem currentInputModule;
-		public GameObject selectedObject { get { return EventSystem.current == null ? null : EventSystem.current.currentSelectedGameObject; } }
-		public bool used { get; private set; }
-		public void Use() { used = true; }
-	}
-
-	public struct RaycastResult
-	{
-		public GameObject gameObject;
-		public Vector3 worldPosition;
-		public Vector2 screenPosition;
-		public bool isValid { get { return gameObject != null; } }
-	}
-
-	public class PointerEventData : BaseEventData
-	{
-		public enum InputButton { Left, Right, Middle }
 		public PointerEventData(EventSystem eventSystem) { }
-		public Vector2 position, delta, pressPosition;
-		public GameObject pointerEnter, pointerPress, pointerDrag, rawPointerPress, lastPress;
-		public RaycastResult pointerCurrentRaycast, pointerPressRaycast;
+		public Vector2 position, delta;
+		public GameObject pointerPress, pointerDrag;
 		public Camera enterEventCamera, pressEventCamera;
-		public InputButton button;
-		public int pointerId = -1, clickCount;
-		public float clickTime;
-		public bool dragging, eligibleForClick, useDragThreshold = true;
+		public bool dragging;
 	}
 
 	public class EventSystem : UIBehaviour
@@ -63,20 +38,12 @@ namespace UnityEngine.EventSystems
 			set { sCurrent = value; }
 		}
 		public GameObject currentSelectedGameObject { get; private set; }
-		public GameObject firstSelectedGameObject;
-		public int pixelDragThreshold = 10;
-		public bool sendNavigationEvents = true;
 		public void SetSelectedGameObject(GameObject go) { currentSelectedGameObject = go; }
-		public void SetSelectedGameObject(GameObject go, BaseEventData data) { currentSelectedGameObject = go; }
-		public bool IsPointerOverGameObject() { return Pointer.sOver != null; }
-		public bool IsPointerOverGameObject(int pointerId) { return IsPointerOverGameObject(); }
 		void OnEnable() { if (sCurrent == null) sCurrent = this; }
 		void OnDisable() { if (sCurrent == this) sCurrent = null; }
 	}
 
-	public class BaseInputModule : UIBehaviour { }
-	public class StandaloneInputModule : BaseInputModule { }
-	public class PhysicsRaycaster : UIBehaviour { }
+	public class StandaloneInputModule : UIBehaviour { }
 
 	public static class ExecuteEvents
 	{
@@ -111,7 +78,6 @@ namespace UnityEngine.EventSystems
 	/// <summary>The host's touch screen: presses, clicks and drags on a named object, delivered in Unity's order.</summary>
 	public static class Pointer
 	{
-		internal static GameObject sOver;
 		public const int DragSteps = 10;
 
 		/// <summary>The screen point of an object's position (canvas units are world units x 100, the screen centre the origin).</summary>
@@ -124,14 +90,12 @@ namespace UnityEngine.EventSystems
 		static PointerEventData Down(GameObject target, Vector2 pos)
 		{
 			Engine.StartPending();
-			sOver = target;
-			var data = new PointerEventData(EventSystem.current) { position = pos, pressPosition = pos, pointerEnter = target, eligibleForClick = true };
-			data.pointerCurrentRaycast = data.pointerPressRaycast = new RaycastResult { gameObject = target, screenPosition = pos };
+			var data = new PointerEventData(EventSystem.current) { position = pos };
 			Input.mousePosition = pos;
 			Input.PressKey(KeyCode.Mouse0);
 			GameObject press = ExecuteEvents.ExecuteHierarchy<IPointerDownHandler>(target, data, (h, d) => h.OnPointerDown(d));
 			if (press == null) press = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
-			data.pointerPress = data.rawPointerPress = press;
+			data.pointerPress = press;
 			if (EventSystem.current != null) EventSystem.current.SetSelectedGameObject(press ?? target);
 			data.pointerDrag = ExecuteEvents.GetEventHandler<IDragHandler>(target);
 			return data;
@@ -144,7 +108,6 @@ namespace UnityEngine.EventSystems
 			if (click && data.pointerPress == clickHandler) ExecuteEvents.Execute<IPointerClickHandler>(clickHandler, data, (h, d) => h.OnPointerClick(d));
 			if (data.dragging) ExecuteEvents.Execute<IEndDragHandler>(data.pointerDrag, data, (h, d) => h.OnEndDrag(d));
 			Input.mousePosition = data.position;
-			sOver = null;
 		}
 
 		/// <summary>A tap on the object: down this frame, up and click the next.</summary>
@@ -165,7 +128,6 @@ namespace UnityEngine.EventSystems
 			Engine.Step();
 			Input.HoldKey(KeyCode.Mouse0);
 			data.dragging = true;
-			data.eligibleForClick = false;
 			ExecuteEvents.Execute<IBeginDragHandler>(data.pointerDrag, data, (h, d) => h.OnBeginDrag(d));
 			Vector2 step = new Vector2(dx, dy) / DragSteps;
 			for (int i = 1; i <= DragSteps; i++)

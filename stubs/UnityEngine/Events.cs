@@ -16,7 +16,6 @@ namespace UnityEngine.Events
 		internal readonly List<Tuple<Object, string, object>> mPersistent = new List<Tuple<Object, string, object>>();
 		/// <summary>Adds an inspector-style listener: the method of target named methodName, with an optional argument.</summary>
 		public void AddPersistentListener(Object target, string methodName, object argument = null) { mPersistent.Add(Tuple.Create(target, methodName, argument)); }
-		public int GetPersistentEventCount() { return mPersistent.Count; }
 		protected void InvokePersistent(object[] args)
 		{
 			foreach (var p in mPersistent.ToArray())
@@ -41,8 +40,6 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> mCalls = new List<UnityAction>();
 		public void AddListener(UnityAction call) { mCalls.Add(call); }
-		public void RemoveListener(UnityAction call) { mCalls.Remove(call); }
-		public void RemoveAllListeners() { mCalls.Clear(); }
 		public void Invoke()
 		{
 			InvokePersistent(null);
@@ -52,14 +49,9 @@ namespace UnityEngine.Events
 
 	public class UnityEvent<T0> : UnityEventBase
 	{
-		readonly List<UnityAction<T0>> mCalls = new List<UnityAction<T0>>();
-		public void AddListener(UnityAction<T0> call) { mCalls.Add(call); }
-		public void RemoveListener(UnityAction<T0> call) { mCalls.Remove(call); }
-		public void RemoveAllListeners() { mCalls.Clear(); }
 		public void Invoke(T0 arg0)
 		{
 			InvokePersistent(new object[] { arg0 });
-			foreach (UnityAction<T0> a in mCalls.ToArray()) a(arg0);
 		}
 	}
 }

@@ -12,51 +12,31 @@ using System.Net.Http;
 
 namespace UnityEngine
 {
-	public enum LogType { Error, Assert, Warning, Log, Exception }
-
 	public static class Debug
 	{
-		public static bool isDebugBuild = true;
 		public static void Log(object message) { Engine.LogSink("" + message); }
-		public static void Log(object message, Object context) { Log(message); }
 		public static void LogWarning(object message) { Engine.LogSink("Warning: " + message); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Engine.LogSink("Error: " + message); }
 		public static void LogError(object message, Object context) { LogError(message); }
 		public static void LogException(Exception exception) { Engine.LogSink("Exception: " + exception); }
-		public static void LogException(Exception exception, Object context) { LogException(exception); }
-		public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
-		public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
-		public static void Assert(bool condition) { if (!condition) LogError("Assertion failed"); }
-		public static void Assert(bool condition, object message) { if (!condition) LogError("Assertion failed: " + message); }
-		public static void Break() { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17 }
+	public enum RuntimePlatform { IPhonePlayer = 8, Android = 11 }
 
 	public enum SystemLanguage
 	{
-		Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese,
-		Finnish, French, German, Greek, Hebrew, Hugarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian,
-		Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish,
-		Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown, Hungarian = 18
+		Arabic = 1, Chinese = 6, English = 10, French = 14, German, Indonesian = 20, Italian, Japanese, Korean,
+		Portuguese = 28, Russian = 30, Spanish = 34, Thai = 36, Turkish, Vietnamese = 39, ChineseSimplified, ChineseTraditional
 	}
 
 	public static class Application
 	{
 		public static bool isPlaying = true;
-		public static bool isEditor = false;
-		public static bool isMobilePlatform = true;
 		public static RuntimePlatform platform = RuntimePlatform.Android;
 		public static string identifier = "com.example.blockpuzzle";
-		public static string bundleIdentifier { get { return identifier; } }
 		public static string productName = "Block Puzzle";
-		public static string companyName = "Example";
 		public static string version = "1.0";
 		public static string unityVersion = "2018.4.0f1";
-		public static int targetFrameRate = 60;
-		public static bool runInBackground;
 		static string sData;
 		/// <summary>Where PlayerPrefs and the game's files live; the host or a test may point it elsewhere.</summary>
 		public static string persistentDataPath
@@ -65,9 +45,6 @@ namespace UnityEngine
 			set { sData = value; Directory.CreateDirectory(value); }
 		}
 		public static string dataPath { get { return Path.Combine(persistentDataPath, "Data"); } }
-		public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
-		public static string temporaryCachePath { get { return Path.Combine(persistentDataPath, "Cache"); } }
-		public static NetworkReachability internetReachability = NetworkReachability.NotReachable;
 		public static SystemLanguage systemLanguage
 		{
 			get
@@ -91,11 +68,8 @@ namespace UnityEngine
 		/// <summary>Every URL the game opens (the host prints them).</summary>
 		public static readonly List<string> OpenedUrls = new List<string>();
 		public static void OpenURL(string url) { OpenedUrls.Add(url); Debug.Log("OpenURL " + url); }
-		public static void Quit() { Debug.Log("Application.Quit"); }
 		public static void CaptureScreenshot(string filename) { ScreenCapture.CaptureScreenshot(filename); }
 	}
-
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
 	public static class ScreenCapture
 	{
@@ -106,22 +80,13 @@ namespace UnityEngine
 		}
 	}
 
-	public struct Resolution { public int width, height, refreshRate; }
-	public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+	public struct Resolution { }
 
 	public static class Screen
 	{
 		public static int width = 720, height = 1280;
-		public static float dpi = 320;
-		public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
-		public static ScreenOrientation orientation = ScreenOrientation.Portrait;
-		public static int sleepTimeout;
-		public static bool fullScreen = true;
-		public static Rect safeArea { get { return new Rect(0, 0, width, height); } }
-		public static void SetResolution(int w, int h, bool full) { width = w; height = h; }
+		public static Resolution currentResolution { get { return new Resolution(); } }
 	}
-
-	public static class SleepTimeout { public const int NeverSleep = -1; }
 
 	/// <summary>A dictionary saved to a file under Application.persistentDataPath.</summary>
 	public static class PlayerPrefs
@@ -181,8 +146,6 @@ namespace UnityEngine
 		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 		public static Object Load(string path, Type type) { Object o = Load(path); return type.IsInstanceOfType(o) ? o : null; }
 		public static T[] FindObjectsOfTypeAll<T>() where T : Object { return Object.FindObjectsOfType<T>(); }
-		public static void UnloadUnusedAssets() { }
-		public static void UnloadAsset(Object o) { }
 	}
 
 	public class TextAsset : Object
@@ -193,14 +156,12 @@ namespace UnityEngine
 		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(mText); } }
 	}
 
-	public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32, Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9, A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Mouse0 = 323, Mouse1, Mouse2 }
+	public enum KeyCode { Escape = 27, Alpha0 = 48, Alpha1, Mouse0 = 323 }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public struct Touch
 	{
 		public int fingerId;
-		public Vector2 position, deltaPosition, rawPosition;
-		public float deltaTime;
-		public int tapCount;
+		public Vector2 position, deltaPosition;
 		public TouchPhase phase;
 	}
 
@@ -212,8 +173,6 @@ namespace UnityEngine
 		static readonly List<Touch> sTouches = new List<Touch>();
 		public static Vector3 mousePosition;
 		public static Vector3 acceleration;
-		public static bool multiTouchEnabled = true;
-		public static bool touchSupported = true;
 
 		internal static void ResetAll() { sHeld.Clear(); sDown.Clear(); sUp.Clear(); sNextDown.Clear(); sNextUp.Clear(); sTouches.Clear(); }
 		/// <summary>Presses a key now; it is down this coming frame and released the frame after.</summary>
@@ -236,7 +195,6 @@ namespace UnityEngine
 		}
 		internal static void EndFrame() { }
 
-		public static bool GetKey(KeyCode key) { return sHeld.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return sDown.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return sUp.Contains(key); }
 		public static bool GetMouseButton(int button) { return sHeld.Contains(KeyCode.Mouse0 + button); }
@@ -244,63 +202,21 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button) { return sUp.Contains(KeyCode.Mouse0 + button); }
 		public static int touchCount { get { return sTouches.Count; } }
 		public static Touch GetTouch(int index) { return sTouches[index]; }
-		public static Touch[] touches { get { return sTouches.ToArray(); } }
-		public static float GetAxis(string name) { return 0; }
-		public static bool anyKeyDown { get { return sDown.Count > 0; } }
 	}
-
-	public enum CameraClearFlags { Skybox = 1, Color = 2, Depth = 3, Nothing = 4 }
 
 	public class Camera : Behaviour
 	{
-		public static Camera main { get { return Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera")) ?? Object.FindObjectOfType<Camera>(); } }
-		public static Camera current { get { return main; } }
-		public static Camera[] allCameras { get { return Object.FindObjectsOfType<Camera>(); } }
 		public bool orthographic = true;
 		public float orthographicSize = 6.4f;
-		public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000, depth;
+		public float depth;
 		public int cullingMask = -1;
-		public Color backgroundColor;
-		public CameraClearFlags clearFlags;
-		public RenderTexture targetTexture;
-		public float aspect { get { return (float)Screen.width / Screen.height; } }
-		public int pixelWidth { get { return Screen.width; } }
-		public int pixelHeight { get { return Screen.height; } }
-		float UnitsPerPixel { get { return orthographicSize * 2 / Screen.height; } }
-		public Vector3 ScreenToWorldPoint(Vector3 p)
-		{
-			Vector3 c = transform.position;
-			return new Vector3(c.x + (p.x - Screen.width / 2f) * UnitsPerPixel, c.y + (p.y - Screen.height / 2f) * UnitsPerPixel, c.z + p.z);
-		}
-		public Vector3 WorldToScreenPoint(Vector3 p)
-		{
-			Vector3 c = transform.position;
-			return new Vector3((p.x - c.x) / UnitsPerPixel + Screen.width / 2f, (p.y - c.y) / UnitsPerPixel + Screen.height / 2f, p.z - c.z);
-		}
-		public Vector3 ScreenToViewportPoint(Vector3 p) { return new Vector3(p.x / Screen.width, p.y / Screen.height, p.z); }
-		public Vector3 ViewportToWorldPoint(Vector3 p) { return ScreenToWorldPoint(new Vector3(p.x * Screen.width, p.y * Screen.height, p.z)); }
-		public void Render() { }
 	}
-
-	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
 
 	public class Canvas : Behaviour
 	{
-		public RenderMode renderMode = RenderMode.ScreenSpaceCamera;
-		public Camera worldCamera;
-		public int sortingOrder, sortingLayerID;
-		public string sortingLayerName = "Default";
-		public bool overrideSorting, pixelPerfect;
-		public float planeDistance = 100, scaleFactor = 1;
+		public int sortingOrder;
+		public bool overrideSorting;
 		public Canvas rootCanvas { get { Canvas c = this; for (Transform t = transform.parent; t != null; t = t.parent) { Canvas p = t.GetComponent<Canvas>(); if (p != null) c = p; } return c; } }
-		public bool isRootCanvas { get { return rootCanvas == this; } }
-		public static void ForceUpdateCanvases() { }
-	}
-
-	public class CanvasGroup : Behaviour
-	{
-		public float alpha = 1;
-		public bool interactable = true, blocksRaycasts = true, ignoreParentGroups;
 	}
 
 	public static class RectTransformUtility
@@ -322,17 +238,6 @@ namespace UnityEngine
 			worldPoint.z = rect.position.z;
 			return true;
 		}
-		public static Vector2 WorldToScreenPoint(Camera cam, Vector3 worldPoint)
-		{
-			if (cam != null) return cam.WorldToScreenPoint(worldPoint);
-			return new Vector2(worldPoint.x * 100 + Screen.width / 2f, worldPoint.y * 100 + Screen.height / 2f);
-		}
-		public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint, Camera cam)
-		{
-			Vector2 local;
-			ScreenPointToLocalPointInRectangle(rect, screenPoint, cam, out local);
-			return rect.rect.Contains(local);
-		}
 	}
 
 	// ---- assets ----
@@ -340,27 +245,20 @@ namespace UnityEngine
 	{
 		public virtual int width { get; set; }
 		public virtual int height { get; set; }
-		public FilterMode filterMode;
-		public TextureWrapMode wrapMode;
 	}
-	public enum FilterMode { Point, Bilinear, Trilinear }
-	public enum TextureWrapMode { Repeat, Clamp }
-	public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+	public enum TextureFormat { RGB24 = 3, RGBA32 = 4 }
 
 	public class Texture2D : Texture
 	{
 		Color[] mPixels;
-		public TextureFormat format = TextureFormat.RGBA32;
 		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, false) { }
 		public Texture2D(int width, int height, TextureFormat format, bool mipChain)
 		{
-			this.width = width; this.height = height; this.format = format;
+			this.width = width; this.height = height;
 			mPixels = new Color[Math.Max(0, width * height)];
 		}
 		public Color GetPixel(int x, int y) { return mPixels[y * width + x]; }
 		public void SetPixel(int x, int y, Color c) { mPixels[y * width + x] = c; }
-		public Color[] GetPixels() { return (Color[])mPixels.Clone(); }
-		public void SetPixels(Color[] c) { Array.Copy(c, mPixels, Math.Min(c.Length, mPixels.Length)); }
 		public Color[] GetPixels(int x, int y, int w, int h)
 		{
 			var r = new Color[w * h];
@@ -379,11 +277,8 @@ namespace UnityEngine
 		}
 		public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { ReadPixels(source, destX, destY); }
 		public void Apply() { }
-		public bool Resize(int w, int h) { width = w; height = h; mPixels = new Color[w * h]; return true; }
-		public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
 		/// <summary>A real PNG file of the texture's pixels (uncompressed deflate blocks).</summary>
 		public byte[] EncodeToPNG() { return Png.Encode(this); }
-		public byte[] EncodeToJPG() { return EncodeToPNG(); }
 	}
 
 	static class Png
@@ -432,131 +327,68 @@ namespace UnityEngine
 		}
 	}
 
-	public class RenderTexture : Texture
-	{
-		public static RenderTexture active;
-		public int depth;
-		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; this.depth = depth; }
-		public static RenderTexture GetTemporary(int w, int h) { return new RenderTexture(w, h, 0); }
-		public static RenderTexture GetTemporary(int w, int h, int d) { return new RenderTexture(w, h, d); }
-		public static void ReleaseTemporary(RenderTexture t) { }
-		public void Release() { }
-		public bool Create() { return true; }
-	}
+	public class RenderTexture : Texture { }
 
 	public class Sprite : Object
 	{
 		public Texture2D texture;
-		public Rect rect, textureRect;
-		public Vector2 pivot;
-		public float pixelsPerUnit = 100;
+		public Rect rect;
 		public bool packed;
-		public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0)); } }
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
-			return new Sprite { texture = texture, rect = rect, textureRect = rect, pivot = pivot };
-		}
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
-		{
-			return new Sprite { texture = texture, rect = rect, textureRect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit };
+			return new Sprite { texture = texture, rect = rect };
 		}
 	}
 
-	public struct Bounds
-	{
-		public Vector3 center, size;
-		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
-		public Vector3 extents { get { return size * 0.5f; } }
-		public Vector3 min { get { return center - extents; } }
-		public Vector3 max { get { return center + extents; } }
-	}
-
-	public class Shader : Object
-	{
-		public static Shader Find(string name) { return new Shader { name = name }; }
-		public bool isSupported = true;
-	}
+	public class Shader : Object { }
 	public class Material : Object
 	{
-		public Shader shader;
-		public Color color = Color.white;
-		public Texture mainTexture;
 		public int renderQueue = 2000;
-		readonly Dictionary<string, object> mProps = new Dictionary<string, object>();
-		public Material(Shader shader) { this.shader = shader; }
-		public Material(Material source) { shader = source.shader; color = source.color; }
-		public void SetFloat(string name, float value) { mProps[name] = value; }
-		public float GetFloat(string name) { return mProps.TryGetValue(name, out object v) ? (float)v : 0; }
-		public void SetColor(string name, Color value) { mProps[name] = value; }
-		public void SetTexture(string name, Texture value) { mProps[name] = value; }
-		public void SetVector(string name, Vector4 value) { mProps[name] = value; }
+		public Material(Shader shader) { }
 	}
 	public class Font : Object
 	{
 		public Material material = new Material((Shader)null);
-		public static Font CreateDynamicFontFromOSFont(string name, int size) { return new Font { name = name }; }
-		public void RequestCharactersInTexture(string characters, int size, FontStyle style) { }
 		public void RequestCharactersInTexture(string characters, int size) { }
-		public void RequestCharactersInTexture(string characters) { }
 		/// <summary>Every character has a fixed advance of 0.6 of the size: nothing is rasterised.</summary>
 		public bool GetCharacterInfo(char ch, out CharacterInfo info, int size, FontStyle style)
 		{
-			info = new CharacterInfo { index = ch, size = size, style = style, advance = (int)Math.Round(size * 0.6f) };
+			info = new CharacterInfo { advance = (int)Math.Round(size * 0.6f) };
 			return true;
 		}
 		public bool GetCharacterInfo(char ch, out CharacterInfo info, int size) { return GetCharacterInfo(ch, out info, size, FontStyle.Normal); }
-		public bool GetCharacterInfo(char ch, out CharacterInfo info) { return GetCharacterInfo(ch, out info, 14, FontStyle.Normal); }
 	}
 	public struct CharacterInfo
 	{
-		public int index, size, advance, glyphWidth, glyphHeight, minX, maxX, minY, maxY;
-		public FontStyle style;
-		public Vector2 uvBottomLeft, uvBottomRight, uvTopLeft, uvTopRight;
+		public int advance;
 	}
 	public class AudioClip : Object { public float length; }
 	public class Gradient { public Color Evaluate(float t) { return Color.white; } }
 	public class AnimationCurve
 	{
-		public AnimationCurve(params Keyframe[] keys) { }
 		public float Evaluate(float t) { return t; }
-		public static AnimationCurve Linear(float ts, float vs, float te, float ve) { return new AnimationCurve(); }
 	}
-	public struct Keyframe { public Keyframe(float time, float value) { } }
 
 	public static class Graphics
 	{
-		public static void Blit(Texture source, RenderTexture dest) { }
 		public static void Blit(Texture source, RenderTexture dest, Material mat) { }
-		public static void Blit(Texture source, RenderTexture dest, Material mat, int pass) { }
 	}
 
 	// ---- components that hold state and draw, play or simulate nothing ----
 	public class Renderer : Component
 	{
-		public bool enabled = true;
-		public Material material = new Material((Shader)null), sharedMaterial;
-		public Material[] materials = new Material[0], sharedMaterials = new Material[0];
-		public int sortingOrder, sortingLayerID;
-		public string sortingLayerName = "Default";
-		public bool isVisible = true;
+		public Material material = new Material((Shader)null);
+		public int sortingOrder;
 	}
 	public class SpriteRenderer : Renderer
 	{
 		public Sprite sprite;
-		public Color color = Color.white;
-		public bool flipX, flipY;
 	}
-	public class MeshRenderer : Renderer { }
-	public class LineRenderer : Renderer { }
-	public class TrailRenderer : Renderer { }
-	public class ParticleSystemRenderer : Renderer { }
 
 	public class ParticleSystem : Component
 	{
 		bool mPlaying;
 		public bool isPlaying { get { return mPlaying; } }
-		public bool isStopped { get { return !mPlaying; } }
-		public bool isPaused { get; private set; }
 		public bool loop;
 		public float startDelay;
 		public EmissionModule emission { get { return new EmissionModule(this); } }
@@ -567,94 +399,47 @@ namespace UnityEngine
 			public bool enabled { get { return mPs.mEmit; } set { mPs.mEmit = value; } }
 		}
 		internal bool mEmit = true;
-		public float duration = 1, startLifetime = 1, startSpeed = 1, startSize = 1, playbackSpeed = 1, time;
-		public Color startColor = Color.white;
-		public int particleCount { get { return 0; } }
-		public MainModule main { get { return new MainModule(this); } }
+		public float duration = 1, startLifetime = 1, time;
 		public void Play() { Play(true); }
-		public void Play(bool withChildren) { mPlaying = true; isPaused = false; }
+		public void Play(bool withChildren) { mPlaying = true; }
 		public void Stop() { Stop(true); }
 		public void Stop(bool withChildren) { mPlaying = false; }
-		public void Pause() { isPaused = true; }
-		public void Clear() { }
-		public void Simulate(float t) { }
-		public void Emit(int count) { }
-		public struct MainModule
-		{
-			readonly ParticleSystem mPs;
-			internal MainModule(ParticleSystem ps) { mPs = ps; }
-			public bool loop { get { return mPs.loop; } set { mPs.loop = value; } }
-			public float duration { get { return mPs.duration; } }
-			public float simulationSpeed { get { return mPs.playbackSpeed; } set { mPs.playbackSpeed = value; } }
-		}
 	}
 
 	public class Animator : Behaviour
 	{
-		public float speed = 1;
-		readonly Dictionary<string, object> mParams = new Dictionary<string, object>();
 		public string CurrentState;
 		public void Play(string stateName) { CurrentState = stateName; }
 		public void CrossFade(string stateName, float duration) { CurrentState = stateName; }
-		public void CrossFade(string stateName, float duration, int layer) { CurrentState = stateName; }
-		public void CrossFade(string stateName, float duration, int layer, float normalizedTime) { CurrentState = stateName; }
-		public void Play(string stateName, int layer) { CurrentState = stateName; }
-		public void Play(string stateName, int layer, float normalizedTime) { CurrentState = stateName; }
-		public void SetTrigger(string name) { mParams[name] = true; }
-		public void ResetTrigger(string name) { mParams.Remove(name); }
-		public void SetBool(string name, bool v) { mParams[name] = v; }
-		public bool GetBool(string name) { return mParams.TryGetValue(name, out object v) && (bool)v; }
-		public void SetInteger(string name, int v) { mParams[name] = v; }
-		public void SetFloat(string name, float v) { mParams[name] = v; }
 	}
-	public class Animation : Behaviour { public bool isPlaying; public bool Play() { isPlaying = true; return true; } public void Stop() { isPlaying = false; } }
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1, pitch = 1, time;
-		public bool mute, loop, playOnAwake = true;
+		public bool loop;
 		bool mPlaying;
 		float mStartedAt;
 		/// <summary>True while a clip plays: a looping clip plays until stopped, another for its length.</summary>
 		public bool isPlaying { get { return mPlaying && (loop || Time.time - mStartedAt < (clip == null ? 0 : clip.length)); } }
 		public void Play() { mPlaying = true; mStartedAt = Time.time; }
-		public void Play(ulong delay) { Play(); }
-		public void PlayDelayed(float delay) { Play(); }
-		public void Stop() { mPlaying = false; }
-		public void Pause() { mPlaying = false; }
-		public void UnPause() { mPlaying = true; }
-		public void PlayOneShot(AudioClip c) { }
-		public void PlayOneShot(AudioClip c, float volumeScale) { }
 	}
-	public class AudioListener : Behaviour { public static float volume = 1; public static bool pause; }
 
 	public class Collider : Component
 	{
-		public bool enabled = true, isTrigger;
-		public Bounds bounds;
+		public bool enabled = true;
 	}
-	public class BoxCollider : Collider { public Vector3 size = Vector3.one, center; }
-	public class SphereCollider : Collider { public float radius = 0.5f; }
-	public class Collider2D : Component { public bool enabled = true, isTrigger; }
-	public class BoxCollider2D : Collider2D { public Vector2 size = Vector2.one; }
+	public class BoxCollider : Collider { }
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity;
-		public bool isKinematic, useGravity = true;
-		public float mass = 1, drag, angularDrag;
-		public void AddForce(Vector3 force) { velocity += force / mass; }
-		public void AddForce(Vector3 force, ForceMode mode) { velocity += force / mass; }
+		public Vector3 velocity;
+		public float mass = 1;
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier) { AddExplosionForce(explosionForce, explosionPosition, explosionRadius); }
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius)
 		{
 			Vector3 d = transform.position - explosionPosition;
 			if (d.magnitude <= explosionRadius) velocity += d.normalized * explosionForce / mass;
 		}
-		public void AddTorque(Vector3 torque) { angularVelocity += torque; }
 	}
-	public class Rigidbody2D : Component { public Vector2 velocity; public bool isKinematic; public float gravityScale = 1; }
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 
 	public static class Physics
 	{
@@ -663,10 +448,9 @@ namespace UnityEngine
 		{
 			return Object.FindObjectsOfType<Collider>().Where(c => c.enabled && Vector3.Distance(c.transform.position, position) <= radius).ToArray();
 		}
-		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 	}
 
-	public enum DeviceType { Unknown, Handheld, Console, Desktop }
+	public enum DeviceType { Handheld = 1 }
 
 	public static class SystemInfo
 	{
@@ -687,19 +471,16 @@ namespace UnityEngine
 	}
 
 	/// <summary>Hands on to .NET's HttpClient; with no network the request fails with an error, as offline.</summary>
-	public class WWW : IDisposable
+	public class WWW
 	{
 		static readonly HttpClient sClient = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly Task<HttpResponseMessage> mTask;
 		byte[] mBytes;
 		string mError;
 		bool mDone;
-		public string url { get; private set; }
 		public WWW(string url) : this(url, (byte[])null) { }
-		public WWW(string url, WWWForm form) : this(url, form == null ? null : form.data) { }
 		public WWW(string url, byte[] postData)
 		{
-			this.url = url;
 			// a file:// address reads the local file, as Unity's WWW does
 			if (url.StartsWith("file://"))
 			{
@@ -727,33 +508,21 @@ namespace UnityEngine
 				return true;
 			}
 		}
-		public float progress { get { return isDone ? 1 : 0; } }
 		public string error { get { return isDone ? mError : null; } }
 		public byte[] bytes { get { return isDone && mBytes != null ? mBytes : new byte[0]; } }
 		public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
 		public Texture2D texture { get { return new Texture2D(2, 2); } }
 		public static string EscapeURL(string s) { return Uri.EscapeDataString(s ?? ""); }
-		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s ?? ""); }
-		public void Dispose() { }
-	}
-
-	public class WWWForm
-	{
-		readonly List<string> mFields = new List<string>();
-		public void AddField(string name, string value) { mFields.Add(Uri.EscapeDataString(name) + "=" + Uri.EscapeDataString(value ?? "")); }
-		public void AddField(string name, int value) { AddField(name, value.ToString(CultureInfo.InvariantCulture)); }
-		public byte[] data { get { return System.Text.Encoding.UTF8.GetBytes(string.Join("&", mFields)); } }
 	}
 
 	// ---- the phone's Java side: not here. Calls are logged and return plain values. ----
-	public class AndroidJavaException : Exception { public AndroidJavaException(string message) : base(message) { } }
+	public class AndroidJavaException : Exception { }
 
 	public class AndroidJavaObject : IDisposable
 	{
 		/// <summary>Every call made to the Java side, for the host and tests to read.</summary>
 		public static readonly List<string> Calls = new List<string>();
 		protected readonly string mClassName;
-		public AndroidJavaObject(string className, params object[] args) { mClassName = className; Log("<init>", args); }
 		protected AndroidJavaObject(string className, bool quiet) { mClassName = className; }
 
 		protected object Answer(string method, object[] args, Type type)
@@ -776,21 +545,12 @@ namespace UnityEngine
 		public T Call<T>(string method, params object[] args) { return (T)Answer(method, args, typeof(T)); }
 		public void CallStatic(string method, params object[] args) { Answer(method, args, null); }
 		public T CallStatic<T>(string method, params object[] args) { return (T)Answer(method, args, typeof(T)); }
-		public T Get<T>(string field) { return (T)Answer(field, null, typeof(T)); }
 		public T GetStatic<T>(string field) { return (T)Answer(field, null, typeof(T)); }
-		public void Set<T>(string field, T value) { Answer(field, new object[] { value }, null); }
-		public void SetStatic<T>(string field, T value) { Answer(field, new object[] { value }, null); }
 		public void Dispose() { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject
 	{
 		public AndroidJavaClass(string className) : base(className, true) { }
-	}
-
-	public class AndroidJavaProxy
-	{
-		public readonly string javaInterface;
-		public AndroidJavaProxy(string javaInterface) { this.javaInterface = javaInterface; }
 	}
 }

@@ -13,64 +13,33 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float time, deltaTime, unscaledTime, unscaledDeltaTime, realtimeSinceStartup, timeSinceLevelLoad, fixedDeltaTime = 0.02f;
+		public static float time, deltaTime, unscaledTime, realtimeSinceStartup, timeSinceLevelLoad;
 		public static float smoothDeltaTime { get { return deltaTime; } }
 		public static int frameCount, renderedFrameCount;
 		public static float timeScale = 1;
 	}
 
-	public class YieldInstruction { }
-	public class WaitForEndOfFrame : YieldInstruction { }
-	public class WaitForFixedUpdate : YieldInstruction { }
-	public class WaitForSeconds : YieldInstruction
+	public class WaitForEndOfFrame { }
+	public class WaitForSeconds
 	{
 		internal float mSeconds;
 		public WaitForSeconds(float seconds) { mSeconds = seconds; }
 	}
-	public abstract class CustomYieldInstruction : IEnumerator
-	{
-		public abstract bool keepWaiting { get; }
-		public object Current { get { return null; } }
-		public bool MoveNext() { return keepWaiting; }
-		public void Reset() { }
-	}
-	public class WaitForSecondsRealtime : CustomYieldInstruction
-	{
-		readonly float mUntil;
-		public WaitForSecondsRealtime(float time) { mUntil = Time.realtimeSinceStartup + time; }
-		public override bool keepWaiting { get { return Time.realtimeSinceStartup < mUntil; } }
-	}
-	public class WaitUntil : CustomYieldInstruction
-	{
-		readonly Func<bool> mPredicate;
-		public WaitUntil(Func<bool> predicate) { mPredicate = predicate; }
-		public override bool keepWaiting { get { return !mPredicate(); } }
-	}
-	public class WaitWhile : CustomYieldInstruction
-	{
-		readonly Func<bool> mPredicate;
-		public WaitWhile(Func<bool> predicate) { mPredicate = predicate; }
-		public override bool keepWaiting { get { return mPredicate(); } }
-	}
 
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour mOwner;
 		internal IEnumerator mRoutine;
-		internal string mMethodName;
 		internal readonly Stack<IEnumerator> mStack = new Stack<IEnumerator>();
 		internal object mWait;
 		internal float mWaitUntil;
 		internal bool mDone;
 	}
 
-	public class AsyncOperation : YieldInstruction
+	public class AsyncOperation
 	{
-		internal Action mOnActivate;
-		internal bool mActivated;
 		public bool isDone { get; internal set; }
 		public float progress { get; internal set; }
-		public int priority;
 		bool mAllow = true;
 		public bool allowSceneActivation { get { return mAllow; } set { mAllow = value; } }
 		public event Action<AsyncOperation> completed;
@@ -90,7 +59,6 @@ namespace UnityEngine
 		static readonly List<Object> sToDestroy = new List<Object>();
 		static readonly List<Tuple<float, Action>> sTimers = new List<Tuple<float, Action>>();
 		static readonly List<InvokeEntry> sInvokes = new List<InvokeEntry>();
-		static readonly List<Action> sEndOfFrame = new List<Action>();
 		internal static bool sBuildingAsset, sDefer;
 
 		/// <summary>Called once a frame after the behaviours' Update (tween engines hook in here).</summary>
@@ -98,7 +66,7 @@ namespace UnityEngine
 		/// <summary>Everything Debug.Log* prints goes through here; the host and tests may replace it.</summary>
 		public static Action<string> LogSink = Console.WriteLine;
 
-		class InvokeEntry { public MonoBehaviour owner; public string method; public float at; public float repeat; }
+		class InvokeEntry { public MonoBehaviour owner; public string method; public float at; }
 
 		internal static IEnumerable<GameObject> AllObjects() { return sObjects.Where(g => !g.mDestroyed).ToList(); }
 
@@ -122,8 +90,8 @@ namespace UnityEngine
 			// what the last run made is gone, as in a new process: it compares equal to null
 			foreach (GameObject go in sObjects.ToArray()) { foreach (Component c in go.mComponents) c.mDestroyed = true; go.mDestroyed = true; }
 			sObjects.Clear(); sBehaviours.Clear(); sAwoken.Clear(); sStarted.Clear(); sEnabled.Clear();
-			sCoroutines.Clear(); sToDestroy.Clear(); sTimers.Clear(); sInvokes.Clear(); sEndOfFrame.Clear();
-			Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0;
+			sCoroutines.Clear(); sToDestroy.Clear(); sTimers.Clear(); sInvokes.Clear();
+			Time.time = Time.deltaTime = Time.unscaledTime = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0;
 			Time.frameCount = Time.renderedFrameCount = 0;
 			Time.timeScale = 1;
 			SceneManager.ResetAll();
@@ -133,7 +101,6 @@ namespace UnityEngine
 		/// <summary>Runs one frame of the player loop.</summary>
 		public static void Step()
 		{
-			Time.unscaledDeltaTime = FrameStep;
 			Time.deltaTime = FrameStep * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Time.unscaledTime += FrameStep;
@@ -151,8 +118,8 @@ namespace UnityEngine
 			foreach (InvokeEntry e in sInvokes.ToArray())
 			{
 				if (e.owner == null) { sInvokes.Remove(e); continue; }
-				if (Time.time < e.at || !e.owner.isActiveAndEnabled && e.repeat < 0 && !e.owner.gameObject.activeInHierarchy) continue;
-				if (e.repeat >= 0 && e.repeat > 0) e.at += e.repeat; else sInvokes.Remove(e);
+				if (Time.time < e.at || !e.owner.isActiveAndEnabled && !e.owner.gameObject.activeInHierarchy) continue;
+				sInvokes.Remove(e);
 				MethodInfo m = Messages.Find(e.owner.GetType(), e.method, 0);
 				if (m != null) Call(e.owner, m, null);
 			}
@@ -161,7 +128,6 @@ namespace UnityEngine
 
 			foreach (MonoBehaviour b in sBehaviours.ToArray()) if (Runs(b) && sStarted.Contains(b)) CallNamed(b, "LateUpdate");
 			RunCoroutines(true);
-			foreach (Action a in sEndOfFrame.ToArray()) { sEndOfFrame.Remove(a); a(); }
 			FlushDestroy();
 			SceneManager.EndOfFrame();
 			FlushDestroy();
@@ -176,7 +142,6 @@ namespace UnityEngine
 		}
 
 		internal static void After(float realSeconds, Action action) { sTimers.Add(Tuple.Create(Time.realtimeSinceStartup + realSeconds, action)); }
-		internal static void AtEndOfFrame(Action action) { sEndOfFrame.Add(action); }
 
 		static bool Runs(MonoBehaviour b) { return !b.mDestroyed && b.isActiveAndEnabled; }
 
@@ -318,9 +283,9 @@ namespace UnityEngine
 		}
 
 		// ---- coroutines ----
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			var co = new Coroutine { mOwner = owner, mRoutine = routine, mMethodName = methodName };
+			var co = new Coroutine { mOwner = owner, mRoutine = routine };
 			if (routine == null) return co;
 			if (!owner.gameObject.activeInHierarchy)
 			{
@@ -356,7 +321,6 @@ namespace UnityEngine
 				case Coroutine other: return !other.mDone;
 				case AsyncOperation op: return !op.isDone;
 				case WWW www: return !www.isDone;
-				case CustomYieldInstruction cy: return cy.keepWaiting;
 				default: return false;
 			}
 		}
@@ -373,7 +337,7 @@ namespace UnityEngine
 				object y = top.Current;
 				co.mWait = y;
 				if (y is WaitForSeconds w) co.mWaitUntil = Time.time + w.mSeconds;
-				if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { co.mStack.Push(nested); co.mWait = null; continue; }
+				if (y is IEnumerator nested) { co.mStack.Push(nested); co.mWait = null; continue; }
 				return;
 			}
 			co.mDone = true;
@@ -381,12 +345,10 @@ namespace UnityEngine
 		}
 
 		// ---- Invoke ----
-		internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
+		internal static void AddInvoke(MonoBehaviour owner, string method, float time)
 		{
-			sInvokes.Add(new InvokeEntry { owner = owner, method = method, at = Time.time + time, repeat = repeat });
+			sInvokes.Add(new InvokeEntry { owner = owner, method = method, at = Time.time + time });
 		}
-		internal static void CancelInvoke(MonoBehaviour owner, string method) { sInvokes.RemoveAll(e => e.owner == owner && (method == null || e.method == method)); }
-		internal static bool IsInvoking(MonoBehaviour owner, string method) { return sInvokes.Any(e => e.owner == owner && (method == null || e.method == method)); }
 
 		// ---- application events ----
 		/// <summary>Sends OnApplicationPause/OnApplicationFocus to every active behaviour, as a phone does.</summary>

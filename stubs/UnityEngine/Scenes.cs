@@ -15,7 +15,6 @@ namespace UnityEngine.SceneManagement
 		internal static int sNextHandle;
 		internal readonly int handle = ++sNextHandle;
 		internal string name;
-		internal bool loaded;
 	}
 
 	public struct Scene
@@ -23,12 +22,7 @@ namespace UnityEngine.SceneManagement
 		internal SceneData mData;
 		internal Scene(SceneData data) { mData = data; }
 		public string name { get { return mData == null ? null : mData.name; } }
-		public bool isLoaded { get { return mData != null && mData.loaded; } }
 		public int handle { get { return mData == null ? 0 : mData.handle; } }
-		public int buildIndex { get { return mData == null ? -1 : SceneManager.BuildIndex(mData.name); } }
-		public string path { get { return mData == null ? null : "Assets/Scenes/" + mData.name + ".unity"; } }
-		public bool IsValid() { return mData != null; }
-		public int rootCount { get { return GetRootGameObjects().Length; } }
 		public GameObject[] GetRootGameObjects()
 		{
 			SceneData d = mData;
@@ -44,18 +38,15 @@ namespace UnityEngine.SceneManagement
 	{
 		/// <summary>The host's scene table: scene name -> code that creates the scene's objects. As in Unity, a scene name is matched ignoring case.</summary>
 		public static readonly Dictionary<string, Action> Table = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase);
-		/// <summary>Scene names in build order (for buildIndex); the host fills it.</summary>
-		public static readonly List<string> BuildOrder = new List<string>();
 
 		internal static readonly List<SceneData> sLoaded = new List<SceneData>();
-		internal static Scene sDontDestroy = new Scene(new SceneData { name = "DontDestroyOnLoad", loaded = true });
+		internal static Scene sDontDestroy = new Scene(new SceneData { name = "DontDestroyOnLoad" });
 		internal static Scene? sBuildScene;
 		static readonly List<Action> sPending = new List<Action>();
 		static readonly List<Tuple<AsyncOperation, string, LoadSceneMode>> sAsync = new List<Tuple<AsyncOperation, string, LoadSceneMode>>();
 
 		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 		public static event UnityAction<Scene> sceneUnloaded;
-		public static event UnityAction<Scene, Scene> activeSceneChanged;
 
 		internal static void ResetAll()
 		{
@@ -63,17 +54,12 @@ namespace UnityEngine.SceneManagement
 			sLoaded.Clear(); sPending.Clear(); sAsync.Clear(); sBuildScene = null;
 		}
 
-		internal static int BuildIndex(string name) { return BuildOrder.IndexOf(name); }
-
 		public static int sceneCount { get { return sLoaded.Count; } }
-		public static int sceneCountInBuildSettings { get { return BuildOrder.Count; } }
 		public static Scene GetSceneAt(int index) { return new Scene(sLoaded[index]); }
 		public static Scene GetActiveScene() { return sLoaded.Count == 0 ? new Scene() : new Scene(sLoaded[0]); }
 		public static Scene GetSceneByName(string name) { return new Scene(sLoaded.FirstOrDefault(s => s.name == name)); }
-		public static bool SetActiveScene(Scene scene) { return scene.isLoaded; }
 
 		public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
-		public static void LoadScene(int index) { LoadScene(BuildOrder[index], LoadSceneMode.Single); }
 		public static void LoadScene(string sceneName, LoadSceneMode mode)
 		{
 			if (!Exists(sceneName)) return;
@@ -94,7 +80,6 @@ namespace UnityEngine.SceneManagement
 			sPending.Add(() => { Unload(d); op.Complete(); });
 			return op;
 		}
-		public static AsyncOperation UnloadSceneAsync(string sceneName) { return UnloadSceneAsync(GetSceneByName(sceneName)); }
 		public static void MoveGameObjectToScene(GameObject go, Scene scene)
 		{
 			if (go.transform.parent != null) { Debug.LogError("Gameobject is not a root in a scene"); return; }
@@ -134,7 +119,6 @@ namespace UnityEngine.SceneManagement
 			if (d == null || !sLoaded.Contains(d)) return;
 			foreach (GameObject go in new Scene(d).GetRootGameObjects()) Engine.DestroyNow(go);
 			sLoaded.Remove(d);
-			d.loaded = false;
 			sceneUnloaded?.Invoke(new Scene(d));
 		}
 
@@ -143,7 +127,7 @@ namespace UnityEngine.SceneManagement
 			name = Table.Keys.First(k => string.Equals(k, name, StringComparison.OrdinalIgnoreCase));
 			if (mode == LoadSceneMode.Single)
 				foreach (SceneData old in sLoaded.ToArray()) Unload(old);
-			var data = new SceneData { name = name, loaded = true };
+			var data = new SceneData { name = name };
 			sLoaded.Add(data);
 			Scene scene = new Scene(data);
 			Scene? was = sBuildScene;

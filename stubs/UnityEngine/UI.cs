@@ -14,47 +14,29 @@ namespace UnityEngine.UI
 		public bool raycastTarget = true;
 		public Material material;
 		public RectTransform rectTransform { get { return (RectTransform)transform; } }
-		public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
-		public virtual void SetNativeSize() { }
-		public void SetAllDirty() { }
-		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { color = new Color(color.r, color.g, color.b, alpha); }
 	}
-	public abstract class MaskableGraphic : Graphic { public bool maskable = true; }
 
-	public class Image : MaskableGraphic
+	public class Image : Graphic
 	{
-		public enum Type { Simple, Sliced, Tiled, Filled }
-		public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
-		public Sprite sprite, overrideSprite;
+		public enum Type { Filled = 3 }
+		public Sprite sprite;
 		public Type type;
-		public FillMethod fillMethod;
-		public bool preserveAspect, fillClockwise = true;
-		public int fillOrigin;
 		float mFill = 1;
 		public float fillAmount { get { return mFill; } set { mFill = Mathf.Clamp01(value); } }
-		public override void SetNativeSize()
-		{
-			if (sprite != null) rectTransform.sizeDelta = new Vector2(sprite.rect.width, sprite.rect.height);
-		}
 	}
-	public class RawImage : MaskableGraphic { public Texture texture; public Rect uvRect = new Rect(0, 0, 1, 1); }
 
-	public class Text : MaskableGraphic
+	public class Text : Graphic
 	{
 		public string text = "";
 		public Font font;
 		public int fontSize = 14;
-		public FontStyle fontStyle;
 		public TextAnchor alignment;
-		public bool supportRichText = true, resizeTextForBestFit;
-		public float lineSpacing = 1;
+		public bool supportRichText = true;
 		public HorizontalWrapMode horizontalOverflow;
 		public VerticalWrapMode verticalOverflow;
-		public float preferredWidth { get { return (text ?? "").Length * fontSize * 0.6f; } }
-		public float preferredHeight { get { return fontSize * 1.2f; } }
 	}
-	public enum HorizontalWrapMode { Wrap, Overflow }
-	public enum VerticalWrapMode { Truncate, Overflow }
+	public enum HorizontalWrapMode { Overflow = 1 }
+	public enum VerticalWrapMode { Overflow = 1 }
 
 	public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler
 	{
@@ -76,33 +58,15 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class Toggle : Selectable, IPointerClickHandler
-	{
-		public class ToggleEvent : UnityEvent<bool> { }
-		public ToggleEvent onValueChanged = new ToggleEvent();
-		bool mOn;
-		public bool isOn { get { return mOn; } set { if (mOn != value) { mOn = value; onValueChanged.Invoke(value); } } }
-		public void OnPointerClick(PointerEventData eventData) { if (IsActive() && IsInteractable()) isOn = !isOn; }
-	}
-
-	public class Slider : Selectable
-	{
-		public class SliderEvent : UnityEvent<float> { }
-		public SliderEvent onValueChanged = new SliderEvent();
-		public float minValue, maxValue = 1;
-		float mValue;
-		public float value { get { return mValue; } set { float v = Mathf.Clamp(value, minValue, maxValue); if (v != mValue) { mValue = v; onValueChanged.Invoke(v); } } }
-	}
-
 	public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
 	{
-		public enum MovementType { Unrestricted, Elastic, Clamped }
+		public enum MovementType { Elastic = 1, Clamped }
 		public class ScrollRectEvent : UnityEvent<Vector2> { }
 		public RectTransform content, viewport;
 		public Scrollbar horizontalScrollbar, verticalScrollbar;
 		public bool horizontal = true, vertical = true, inertia = true;
 		public MovementType movementType = MovementType.Elastic;
-		public float decelerationRate = 0.135f, elasticity = 0.1f, scrollSensitivity = 1;
+		public float decelerationRate = 0.135f, elasticity = 0.1f;
 		public Vector2 velocity;
 		public ScrollRectEvent onValueChanged = new ScrollRectEvent();
 
@@ -134,7 +98,6 @@ namespace UnityEngine.UI
 		}
 		float TopAligned { get { return View.rect.yMax - content.rect.yMax; } }
 		public Vector2 normalizedPosition { get { return new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition); } }
-		public void StopMovement() { velocity = Vector2.zero; }
 
 		public virtual void OnBeginDrag(PointerEventData eventData) { velocity = Vector2.zero; }
 		public virtual void OnDrag(PointerEventData eventData)
@@ -152,40 +115,24 @@ namespace UnityEngine.UI
 		public virtual void OnEndDrag(PointerEventData eventData) { }
 	}
 
-	public class Scrollbar : Selectable { public float value, size = 0.2f; public int numberOfSteps; }
+	public class Scrollbar : Selectable { }
 
 	public class CanvasScaler : UIBehaviour
 	{
-		public enum ScaleMode { ConstantPixelSize, ScaleWithScreenSize, ConstantPhysicalSize }
-		public enum ScreenMatchMode { MatchWidthOrHeight, Expand, Shrink }
+		public enum ScaleMode { ScaleWithScreenSize = 1 }
 		public ScaleMode uiScaleMode;
-		public ScreenMatchMode screenMatchMode;
 		public Vector2 referenceResolution = new Vector2(720, 1280);
-		public float matchWidthOrHeight, scaleFactor = 1, referencePixelsPerUnit = 100;
+		public float matchWidthOrHeight;
 	}
 	public class GraphicRaycaster : UIBehaviour { }
-	public class Mask : UIBehaviour { public bool showMaskGraphic = true; }
-	public class RectMask2D : UIBehaviour { }
-	public class LayoutGroup : UIBehaviour { public RectOffset padding = new RectOffset(); public TextAnchor childAlignment; }
-	public class GridLayoutGroup : LayoutGroup
+	public class GridLayoutGroup : UIBehaviour
 	{
-		public enum Constraint { Flexible, FixedColumnCount, FixedRowCount }
-		public Vector2 cellSize = new Vector2(100, 100), spacing;
-		public Constraint constraint;
-		public int constraintCount = 2;
+		public Vector2 cellSize = new Vector2(100, 100);
 	}
-	public class HorizontalOrVerticalLayoutGroup : LayoutGroup { public float spacing; }
-	public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
-	public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
-	public class ContentSizeFitter : UIBehaviour { }
-	public class LayoutElement : UIBehaviour { public float minWidth, minHeight, preferredWidth, preferredHeight; }
-	public class Shadow : UIBehaviour { public Color effectColor; public Vector2 effectDistance; }
-	public class Outline : Shadow { }
 }
 
 namespace UnityEngine
 {
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public class RectOffset { public int left, right, top, bottom; }
+	public enum FontStyle { Normal }
+	public enum TextAnchor { MiddleCenter = 4 }
 }

@@ -1,11 +1,9 @@
 // Stand-in for the one call of System.Windows.Forms that DDAssert makes (Clipboard.SetText), which
-// .NET on Linux does not have: it keeps the text in memory.
+// .NET on Linux does not have: nothing reads the text back, so it is dropped.
 namespace System.Windows.Forms
 {
 	public static class Clipboard
 	{
-		static string sText = "";
-		public static void SetText(string text) { sText = text ?? ""; }
-		public static string GetText() { return sText; }
+		public static void SetText(string text) { }
 	}
 }
