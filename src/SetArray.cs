@@ -308,6 +308,13 @@ public class SetArray : MonoBehaviour
 	bool m能否放下(List<Item> tray)
 	{
 		Vector2 p0 = tray[0].alocalPosition;
+		int[] dx = new int[tray.Count];
+		int[] dy = new int[tray.Count];
+		for (int k = 0; k < tray.Count; k++)
+		{
+			dx[k] = Mathf.RoundToInt((p0.y - tray[k].alocalPosition.y) / 50);
+			dy[k] = Mathf.RoundToInt((tray[k].alocalPosition.x - p0.x) / 50);
+		}
 		for (int turn = 0; turn < 4; turn++)
 		{
 			for (int i = 0; i < 10; i++)
@@ -315,18 +322,10 @@ public class SetArray : MonoBehaviour
 				for (int j = 0; j < 10; j++)
 				{
 					bool can = true;
-					foreach (Item item in tray)
+					for (int k = 0; k < tray.Count; k++)
 					{
-						int dx = Mathf.RoundToInt((p0.y - item.alocalPosition.y) / 50);
-						int dy = Mathf.RoundToInt((item.alocalPosition.x - p0.x) / 50);
-						for (int t = 0; t < turn; t++)
-						{
-							int d = dx;
-							dx = dy;
-							dy = -d;
-						}
-						int x = i + dx;
-						int y = j + dy;
+						int x = i + dx[k];
+						int y = j + dy[k];
 						if (x < 0 || x > 9 || y < 0 || y > 9 || dAarray[x, y] != 0)
 						{
 							can = false;
@@ -338,6 +337,13 @@ public class SetArray : MonoBehaviour
 						return true;
 					}
 				}
+			}
+			//转 90 度
+			for (int k = 0; k < tray.Count; k++)
+			{
+				int d = dx[k];
+				dx[k] = dy[k];
+				dy[k] = -d;
 			}
 		}
 		return false;
