@@ -206,8 +206,7 @@ namespace Example
 			if (timed) { var r = (LGameOverTime)result; r.pos1 = pos[0]; r.pos2 = pos[1]; r.pos3 = pos[2]; r.targetScore = target; }
 			else { var r = (LNGameOverTime)result; r.pos1 = pos[0]; r.pos2 = pos[1]; r.pos3 = pos[2]; r.targetScore = target; }
 			// the titles in the player's language, as on the rectangle's results
-			if (timed) { var look = manager.Lgo.AddComponent<weltetix_GameOverjishi>(); Titles(titles, out look.GameOver, out look.GSprite, out look.Wonderful, out look.WSprite, out look.Succeed, out look.SSprite); }
-			else { var look = manager.Lgo.AddComponent<weltetix_EndlessGameOver>(); Titles(titles, out look.GameOver, out look.GSprite, out look.Wonderful, out look.WSprite, out look.Succeed, out look.SSprite); }
+			ResultTitles(manager.Lgo, !timed, titles);
 		}
 	}
 }

@@ -165,6 +165,22 @@ namespace Example
 			return panels;
 		}
 
+		/// <summary>A result's titles (lose, win1, win2) in the player's language: weltetix_EndlessGameOver on an endless
+		/// result, weltetix_GameOverjishi on a time one, with their English and Chinese sprites.</summary>
+		static void ResultTitles(GameObject go, bool endless, Image[] titles)
+		{
+			if (endless)
+			{
+				var look = go.AddComponent<weltetix_EndlessGameOver>();
+				Titles(titles, out look.GameOver, out look.GSprite, out look.Wonderful, out look.WSprite, out look.Succeed, out look.SSprite);
+			}
+			else
+			{
+				var look = go.AddComponent<weltetix_GameOverjishi>();
+				Titles(titles, out look.GameOver, out look.GSprite, out look.Wonderful, out look.WSprite, out look.Succeed, out look.SSprite);
+			}
+		}
+
 		/// <summary>A result's titles (lose, win1, win2) with their English and Chinese sprites, for its weltetix.</summary>
 		static void Titles(Image[] titles, out Image[] gameOver, out Sprite[] g, out Image[] wonderful, out Sprite[] w, out Image[] succeed, out Sprite[] su)
 		{
@@ -190,8 +206,7 @@ namespace Example
 			Text target = Text(canvas, "targetScore", "", 0, 450, 200, 50);
 			if (endless) { var r = (NGameOverBtn)result; r.pos1 = pos[0]; r.pos2 = pos[1]; r.pos3 = pos[2]; r.targetScore = target; }
 			else { var r = (GameOverBtn)result; r.pos1 = pos[0]; r.pos2 = pos[1]; r.pos3 = pos[2]; r.targetScore = target; }
-			if (endless) { var look = canvas.gameObject.AddComponent<weltetix_EndlessGameOver>(); Titles(titles, out look.GameOver, out look.GSprite, out look.Wonderful, out look.WSprite, out look.Succeed, out look.SSprite); }
-			else { var look = canvas.gameObject.AddComponent<weltetix_GameOverjishi>(); Titles(titles, out look.GameOver, out look.GSprite, out look.Wonderful, out look.WSprite, out look.Succeed, out look.SSprite); }
+			ResultTitles(canvas.gameObject, endless, titles);
 
 			var manager = canvas.gameObject.AddComponent<GameOverManager>();
 			manager.go = Build.UI(canvas, "score", 0, 520, 300, 60).gameObject;
