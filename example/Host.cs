@@ -19,7 +19,7 @@ namespace Example
 	{
 		public const string FirstScene = "boot";
 		public const string Help =
-			"commands: click PATH | drag PATH DX DY | key NAME | answer yes|no | wait SECONDS | scenes | texts | quit\n" +
+			"commands: click PATH | drag PATH DX DY [DX DY ...] | key NAME | answer yes|no | wait SECONDS | scenes | texts | quit\n" +
 			"  PATH is an object's path in the top scene or the kept objects, e.g. Canvas/Button";
 		static bool sRegistered;
 
@@ -53,7 +53,7 @@ namespace Example
 				switch (p[0].ToLowerInvariant())
 				{
 					case "click": Pointer.Click(Need(p, p.Length - 1)); break;
-					case "drag": Pointer.Drag(Need(p, p.Length - 3), Num(p, p.Length - 2), Num(p, p.Length - 1)); break;
+					case "drag": Drag(p); break;
 					case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true)); break;
 					case "answer":
 						if (!Alert.Answer(p.Length > 1 && (p[1] == "yes" || p[1] == "y" || p[1] == "ok"))) Console.WriteLine("no dialog is open");
@@ -78,6 +78,18 @@ namespace Example
 			Input.PressKey(key);
 			Engine.Step();
 			Engine.Step();
+		}
+
+		/// <summary>drag PATH DX DY [DX DY ...]: the numbers at the end, in pairs, are the points the finger passes through.</summary>
+		static void Drag(string[] p)
+		{
+			int first = p.Length;
+			while (first > 2 && float.TryParse(p[first - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out _)) first--;
+			first += (p.Length - first) % 2;
+			if (first == p.Length) throw new FormatException("drag takes PATH DX DY [DX DY ...]");
+			var points = new Vector2[(p.Length - first) / 2];
+			for (int i = 0; i < points.Length; i++) points[i] = new Vector2(Num(p, first + 2 * i), Num(p, first + 2 * i + 1));
+			Pointer.Drag(Need(p, first - 1), points);
 		}
 
 		static float Num(string[] p, int i) { return float.Parse(p[i], CultureInfo.InvariantCulture); }

@@ -121,7 +121,11 @@ namespace UnityEngine.EventSystems
 		}
 
 		/// <summary>Presses the object and drags it by (dx, dy) screen units over a few frames, then lets go.</summary>
-		public static void Drag(GameObject target, float dx, float dy)
+		public static void Drag(GameObject target, float dx, float dy) { Drag(target, new Vector2(dx, dy)); }
+
+		/// <summary>Presses the object and moves the finger through each point in turn (each measured from
+		/// where it was pressed), a few frames a leg, then lets go at the last.</summary>
+		public static void Drag(GameObject target, params Vector2[] points)
 		{
 			Vector2 start = ScreenPoint(target);
 			PointerEventData data = Down(target, start);
@@ -129,14 +133,19 @@ namespace UnityEngine.EventSystems
 			Input.HoldKey(KeyCode.Mouse0);
 			data.dragging = true;
 			ExecuteEvents.Execute<IBeginDragHandler>(data.pointerDrag, data, (h, d) => h.OnBeginDrag(d));
-			Vector2 step = new Vector2(dx, dy) / DragSteps;
-			for (int i = 1; i <= DragSteps; i++)
+			Vector2 from = start;
+			foreach (Vector2 point in points)
 			{
-				data.delta = step;
-				data.position = start + step * i;
-				Input.mousePosition = data.position;
-				ExecuteEvents.Execute<IDragHandler>(data.pointerDrag, data, (h, d) => h.OnDrag(d));
-				Engine.Step();
+				Vector2 step = (start + point - from) / DragSteps;
+				for (int i = 1; i <= DragSteps; i++)
+				{
+					data.delta = step;
+					data.position = from + step * i;
+					Input.mousePosition = data.position;
+					ExecuteEvents.Execute<IDragHandler>(data.pointerDrag, data, (h, d) => h.OnDrag(d));
+					Engine.Step();
+				}
+				from = start + point;
 			}
 			data.delta = Vector2.zero;
 			Up(target, data, false);

@@ -135,6 +135,13 @@ namespace Game.Tests
 			Assert.Equal(0, Board()[3, 4]);
 			Assert.Equal(home, GameObject.Find("021").GetComponent<RectTransform>().anchoredPosition);
 			Assert.Equal(2, SetArray.Instance.score);
+
+			// a finger that goes up and comes back drops the upright 1x3 on the cells right above its tray
+			Deal(31);
+			Host.Execute("drag Canvas/Bg/031 0 100 0 0");
+			Engine.Run(0.5f);
+			Assert.Equal(new[] { 1, 1, 1 }, new[] { Board()[7, 1], Board()[8, 1], Board()[9, 1] });
+			Assert.Equal(5, SetArray.Instance.score);
 		}
 
 		[Theory]
