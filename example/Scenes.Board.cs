@@ -1,7 +1,9 @@
 // The rectangle board's scenes: "ClassicMode", "BoomScene", "RotateMode" (a Canvas whose "Bg" holds
 // ChangeObj, SetArray and SlotPanel, the 10x10 slots "slot0".."slot99", the trays "ItemPanel1..3",
-// the score texts and the prop UI with its mask) and the "gameover" screen pushed on top, with the
+// the score texts and the prop UI with its mask; weltetix_ClassicMode and weltetix_BombMode show the
+// mode's name) and the "gameover" screen pushed on top (GameOverClassic, weltetix_GameOver), with the
 // cell, bomb, effect and sound prefabs they load.
+using RENLAVO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -86,6 +88,19 @@ namespace Example
 			var set = bg.gameObject.AddComponent<SetArray>();
 			set.scoreText = Text(bg, "Score", "0", 0, 520);
 			set.highScoreText = Text(bg, "HighScore", "0", 0, 580);
+			// the mode's name and its score or best label in the player's language
+			if (mode == GameMode.ClassicMode)
+			{
+				var look = canvas.gameObject.AddComponent<weltetix_ClassicMode>();
+				look.mode = ModeTitle(canvas, out look.modeFather);
+				look.Fraction = Label(bg, "Fraction", -120, 520, out look.Fraction_sprite);
+			}
+			else if (mode == GameMode.BoomMode)
+			{
+				var look = canvas.gameObject.AddComponent<weltetix_BombMode>();
+				look.mode = ModeTitle(canvas, out look.modeFather);
+				look.Best = Label(bg, "Best", -120, 580, out look.Best_sprite);
+			}
 			bg.gameObject.AddComponent<SlotPanel>().gameMode = mode;
 			set.DaoJuMaskDan = Image(canvas, "DaoJuMaskDan", 0, 0, 720, 1280).gameObject;
 			set.DaoJuMaskDan.AddComponent<WrongTouch>();
@@ -93,6 +108,14 @@ namespace Example
 			set.DaoJuUIDan = Button(canvas, "DaoJuUIDan", 120, -560, set, "mDaoJu选中道具", 0).gameObject;
 			set.DaoJuUIDuo = Button(canvas, "DaoJuUIDuo", 250, -560, set, "mDaoJu选中道具", 1).gameObject;
 			if (mode != GameMode.HelpMode) Button(canvas, "Pause", -300, 560, set, "mPause暂停", null, 80, 80);
+		}
+
+		/// <summary>A board's title: the mode's name on an Image that DDPositionFrom places (with no reference set, at its offsets from the centre).</summary>
+		static Text ModeTitle(Transform canvas, out Image father)
+		{
+			father = Image(canvas, "ModeTitle", 0, 0, 300, 60);
+			father.gameObject.AddComponent<DDPositionFrom>();
+			return Text(father.transform, "mode", "", 0, 0, 300, 60);
 		}
 
 		/// <summary>The result screen: the panel slides in from above with the score, the best score and the buttons.</summary>
@@ -109,6 +132,14 @@ namespace Example
 			over.bestScore = Text(panel, "bestScore", "", 0, 300);
 			over.bestScore.gameObject.SetActive(false);
 			over.adText = Text(panel, "adText", "", 0, -100);
+			// the title, the best label and the new best's art in the player's language
+			var look = panel.gameObject.AddComponent<weltetix_GameOver>();
+			look.Title = Image(panel, "Title", 0, 420, 400, 80);
+			look.Title_sprite = Sprites("GameOverTitle");
+			look.Best = Image(panel, "Best", -200, 100, 124, 50);
+			look.Best_sprite = Sprites("Best");
+			look.HeightMax = Image(over.bestScore.transform, "HeightMax", -200, 0, 124, 50);
+			look.HeightMax_sprite = Sprites("HeightMax");
 			over.lizi = new GameObject[0];
 			over.lz = Build.UI(panel, "lz").gameObject;
 			over.lz1 = Build.UI(panel, "lz1").gameObject;

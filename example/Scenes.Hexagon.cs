@@ -103,14 +103,18 @@ namespace Example
 		{
 			Text time = Text(canvas, "Time", timed ? "01:00" : "", 0, 500);
 			Text target;
+			// the time and the target's label in the player's language
 			if (timed)
 			{
-				// the time and the target's label in the player's language
 				var look = canvas.gameObject.AddComponent<weltetix_TimeMode>();
 				look.timeText = time;
 				target = Target(canvas, out look.Target, out look.Target_sprite);
 			}
-			else target = Text(canvas, "Target", "0", -250, 560);
+			else
+			{
+				var look = canvas.gameObject.AddComponent<weltetix_EndlessMode>();
+				target = Target(canvas, out look.Target, out look.Target_sprite);
+			}
 			GameObject targetPanel = Build.UI(canvas, "TargetPanel", 0, 0, 720, 200).gameObject;
 			GameObject targetbg = Image(targetPanel.transform, "targetbg", 0, 0, 750, 100).gameObject;
 			GameObject targetbgText = Text(targetbg.transform, "targetbgText", "", 750, 0, 400).gameObject;
@@ -184,8 +188,7 @@ namespace Example
 			manager.currentScore = Text(manager.go.transform, "score");
 			manager.Lgo = Build.UI(canvas, "Lgo", 0, 0, 720, 1280).gameObject;
 			manager.LcurrentScore = Text(manager.Lgo.transform, "score", "", 0, 300);
-			manager.btnOn = Image(manager.Lgo.transform, "musicOn", -250, -500, 80, 80).gameObject;
-			manager.btnOff = Image(manager.Lgo.transform, "musicOff", -250, -500, 80, 80).gameObject;
+			ResultButtons(manager.Lgo.transform, manager);
 			Text target = Text(manager.Lgo.transform, "target", "", 0, 380);
 			MonoBehaviour result = timed ? (MonoBehaviour)manager.Lgo.AddComponent<LGameOverTime>() : manager.Lgo.AddComponent<LNGameOverTime>();
 			var pos = new RectTransform[3];

@@ -125,10 +125,17 @@ namespace Example
 		/// <summary>A round's target: its label in the player's language (placed by DDPosition) and the score to reach on it.</summary>
 		static Text Target(Transform canvas, out Image label, out Sprite[] sprites)
 		{
-			label = Image(canvas, "Target", -200, 460, 120, 37);
-			label.gameObject.AddComponent<DDPosition>();
-			sprites = Sprites("Target");
+			label = Label(canvas, "Target", -200, 460, out sprites);
 			return Text(label.transform, "targetScore", "", 100, 0, 100, 40);
+		}
+
+		/// <summary>A label that DDPosition places, with its English and Chinese sprites for its weltetix.</summary>
+		static Image Label(Transform parent, string name, float x, float y, out Sprite[] sprites)
+		{
+			Image label = Image(parent, name, x, y, 120, 37);
+			label.gameObject.AddComponent<DDPosition>();
+			sprites = Sprites(name);
+			return label;
 		}
 
 		/// <summary>The endless level's round: the rectangle board's scene with NTimeMode on its "Bg", the target and the obstacles' prefabs.</summary>
@@ -215,12 +222,18 @@ namespace Example
 			manager.LcurrentScore = Text(manager.Lgo.transform, "LcurrentScore", "", 0, 0, 200, 50);
 			// the time result's owl flies out of the score onto the screen
 			if (!endless) Owl(manager.go.transform, "jishiowl", 0, 0);
-			manager.btnOn = Button(canvas, "musicOn", -270, -560, manager, "mMusicOff音乐按钮关", null, 80, 80).gameObject;
-			manager.btnOff = Button(canvas, "musicOff", -270, -560, manager, "mMusicOn音乐按钮开", null, 80, 80).gameObject;
+			ResultButtons(canvas, manager);
+		}
+
+		/// <summary>A level result's music, share, shop and help buttons along the bottom, wired to its GameOverManager.</summary>
+		static void ResultButtons(Transform parent, GameOverManager manager)
+		{
+			manager.btnOn = Button(parent, "musicOn", -270, -560, manager, "mMusicOff音乐按钮关", null, 80, 80).gameObject;
+			manager.btnOff = Button(parent, "musicOff", -270, -560, manager, "mMusicOn音乐按钮开", null, 80, 80).gameObject;
 			manager.btnOff.SetActive(false);
-			Button(canvas, "share", -90, -560, manager, "mfenxiang分享按钮", null, 80, 80);
-			Button(canvas, "shop", 90, -560, manager, "mShopBtn商店按钮", null, 80, 80);
-			Button(canvas, "help", 270, -560, manager, "mHelp帮助按钮", null, 80, 80);
+			Button(parent, "share", -90, -560, manager, "mfenxiang分享按钮", null, 80, 80);
+			Button(parent, "shop", 90, -560, manager, "mShopBtn商店按钮", null, 80, 80);
+			Button(parent, "help", 270, -560, manager, "mHelp帮助按钮", null, 80, 80);
 		}
 	}
 }

@@ -221,6 +221,22 @@ namespace Game.Tests
 			Assert.Equal(0, GamePref.sInstance.LGG过关);
 			Assert.Equal("0", GamePref.sInstance.LGQ图标);
 			Assert.Equal(0, Host.Find("Canvas/Lgo/pos1").transform.position.y, 2);
+			// the result's music, share, shop and help buttons
+			Host.Execute("click Canvas/Lgo/musicOn");
+			Assert.False(RENLAVO.DDPool.GetAudioEnabled() || RENLAVO.DDPool.GetMusicEnabled());
+			Host.Execute("click Canvas/Lgo/musicOff");
+			Assert.True(RENLAVO.DDPool.GetAudioEnabled() && RENLAVO.DDPool.GetMusicEnabled());
+			Assert.NotNull(Host.Find("Canvas/Lgo/musicOn"));
+			int before = AndroidJavaObject.Calls.Count;
+			Host.Execute("click Canvas/Lgo/share");
+			Engine.Run(0.5f);
+			Assert.Equal(1, LibraryTests.JavaCalls("LogEvent(share btn)", before));
+			Host.Execute("click Canvas/Lgo/shop");
+			Assert.Equal("shop", Play.Top());
+			Host.Execute("click Canvas/ShopPanel/close");
+			Engine.Run(1);
+			Host.Execute("click Canvas/Lgo/help");
+			Assert.Equal("help", Play.Top());
 		}
 
 		[Theory]
@@ -237,7 +253,7 @@ namespace Game.Tests
 			Host.Execute("click Canvas/Scroll View/Viewport/Content/Page0/1/1");
 			Assert.Equal("LEndlessMode", Play.Top());
 			Engine.Run(0.5f);
-			Assert.Equal(GamePref.sInstance.TargetScore目标分.ToString(), GameObject.Find("Target").GetComponent<Text>().text);
+			Assert.Equal(GamePref.sInstance.TargetScore目标分.ToString(), GameObject.Find("targetScore").GetComponent<Text>().text);
 			Board.score = GamePref.sInstance.TargetScore目标分 + over;
 			Fill(1);
 			Board.daojulose();

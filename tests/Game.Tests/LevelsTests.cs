@@ -173,16 +173,23 @@ namespace Game.Tests
 		}
 
 		[Theory]
-		[InlineData("en-US", "TimeMode", "Target_en", "TIME:01:00")]
-		[InlineData("zh-CN", "TimeMode", "Target_cn", "01:00")]
-		[InlineData("en-US", "EndlessMode", "Target_en", null)]
-		[InlineData("zh-CN", "EndlessMode", "Target_cn", null)]
-		[InlineData("en-US", "LTimeMode", "Target_en", "TIME:01:00")]
-		public void TheRoundsShowTheirTextsInThePlayersLanguage(string culture, string scene, string target, string time)
+		[InlineData("en-US", "TimeMode", "Canvas/Target", "Target_en", "Canvas/Time", "TIME:01:00")]
+		[InlineData("zh-CN", "TimeMode", "Canvas/Target", "Target_cn", "Canvas/Time", "01:00")]
+		[InlineData("en-US", "EndlessMode", "Canvas/Target", "Target_en", null, null)]
+		[InlineData("zh-CN", "EndlessMode", "Canvas/Target", "Target_cn", null, null)]
+		[InlineData("en-US", "LTimeMode", "Canvas/Target", "Target_en", "Canvas/Time", "TIME:01:00")]
+		[InlineData("zh-CN", "LEndlessMode", "Canvas/Target", "Target_cn", null, null)]
+		[InlineData("en-US", "ClassicMode", "Canvas/Bg/Fraction", "Fraction_en", "Canvas/ModeTitle/mode", "ClassicMode")]
+		[InlineData("zh-CN", "ClassicMode", "Canvas/Bg/Fraction", "Fraction_cn", "Canvas/ModeTitle/mode", "经典模式")]
+		[InlineData("en-US", "BoomScene", "Canvas/Bg/Best", "Best_en", "Canvas/ModeTitle/mode", "BombMode")]
+		[InlineData("zh-CN", "BoomScene", "Canvas/Bg/Best", "Best_cn", "Canvas/ModeTitle/mode", "炸弹模式")]
+		[InlineData("en-US", "gameover", "GameOverCanvas/bgPanel/Title", "GameOverTitle_en", null, null)]
+		[InlineData("zh-CN", "gameover", "GameOverCanvas/bgPanel/Best", "Best_cn", null, null)]
+		public void TheRoundsShowTheirTextsInThePlayersLanguage(string culture, string scene, string label, string sprite, string textPath, string text)
 		{
-			Open(scene, () => { Pref.GQ关卡 = Pref.NGQ关卡 = Pref.LGQ关卡 = "2"; Pref.JOrL判断矩形六边形 = scene[0] == 'L' ? 1 : 0; }, culture);
-			Assert.Equal(target, Find("Canvas/Target").GetComponent<Image>().sprite.name);
-			if (time != null) Assert.Equal(time, Find("Canvas/Time").GetComponent<Text>().text);
+			Open(scene, () => { Pref.GQ关卡 = Pref.NGQ关卡 = Pref.LGQ关卡 = Pref.LNGQ关卡 = "2"; Pref.JOrL判断矩形六边形 = scene[0] == 'L' ? 1 : 0; }, culture);
+			Assert.Equal(sprite, Find(label).GetComponent<Image>().sprite.name);
+			if (text != null) Assert.Equal(text, Find(textPath).GetComponent<Text>().text);
 		}
 
 		[Theory]
