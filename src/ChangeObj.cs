@@ -245,7 +245,7 @@ public class ChangeObj : MonoBehaviour
 	{
 		for (int i = 0; i < list.Count; i++)
 		{
-			GameObject itemObj = GameObject.Find(list[0]);
+			GameObject itemObj = GameObject.Find(list[i]);
 			if (itemObj != null)
 			{
 				if (itemObj.transform.localPosition.y > -278)

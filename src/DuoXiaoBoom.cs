@@ -1,5 +1,5 @@
 /*
- * When a collider tagged daoju enters the trigger, and the object has more than one child, the
+ * When a collider tagged daoju enters the trigger, and the object has more than two children, the
  * first two children are hidden and the third is shown. The object is destroyed two seconds later.
  */
 using UnityEngine;
@@ -12,7 +12,7 @@ public class DuoXiaoBoom : MonoBehaviour
         if (other.tag == "daoju")
         {
 
-            if (transform.childCount > 1)
+            if (transform.childCount > 2)
             {
                 transform.GetChild(0).gameObject.SetActive(false);
                 transform.GetChild(1).gameObject.SetActive(false);

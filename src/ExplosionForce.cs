@@ -6,12 +6,12 @@ using UnityEngine;
 
 public class ExplosionForce : MonoBehaviour {
 	
-	private float radius;
-	private float power;
+	public float radius;
+	public float power;
 	
 	void Start()
 	{
-		Vector3 explosionPositon = transform.localPosition;
+		Vector3 explosionPositon = transform.position;
 		
 		Collider[] colliders = Physics.OverlapSphere(explosionPositon, radius);
 		

@@ -568,6 +568,13 @@ public class Help : MonoBehaviour
                     GamePref.sInstance.GameMode游戏模式 = 1;
                     DDLoadLevel.LoadRoot("ClassicMode");
                     break;
+                case 2:
+                    GamePref.sInstance.GameMode游戏模式 = 2;
+                    DDLoadLevel.LoadRoot("BoomScene");
+                    break;
+                case 3:
+                    DDLoadLevel.LoadRoot("EndlessMode");
+                    break;
                 case 4:
                     GamePref.sInstance.GameMode游戏模式 = 4;
                     DDLoadLevel.LoadRoot("TimeModeXuanGuan");
@@ -575,6 +582,14 @@ public class Help : MonoBehaviour
                 case 5:
                     GamePref.sInstance.GameMode游戏模式 = 5;
                     DDLoadLevel.LoadRoot("LClassicMode");
+                    break;
+                case 6:
+                    GamePref.sInstance.GameMode游戏模式 = 6;
+                    DDLoadLevel.LoadRoot("LBoomMode");
+                    break;
+                case 7:
+                    GamePref.sInstance.GameMode游戏模式 = 7;
+                    DDLoadLevel.LoadRoot("LEndlessMode");
                     break;
                 case 8:
                     GamePref.sInstance.GameMode游戏模式 = 8;

@@ -703,7 +703,7 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                 if ((pickItem.anchoredPosition.x - (-330 - LSlotPanel.Instance.arrAx)) < 0)
                 {
                     currentX = 0;
-                    if (LSetArray.Instance.dAarray[currentY, currentX] == 12)
+                    if (LSetArray.Instance.dAarray[currentY, currentX] != 0)
                     {
                         //如果摆此位置会残缺则不行
                         isSetShadow = false;
@@ -776,7 +776,7 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                 if ((pickItem.anchoredPosition.x - (-330 - LSlotPanel.Instance.arrAx)) <= 0)
                 {
                     currentX = 0;
-                    if (LSetArray.Instance.dAarray[currentY, currentX] == 12)
+                    if (LSetArray.Instance.dAarray[currentY, currentX] != 0)
                     {
                         //如果摆此位置会残缺则不行
                         isCanPut = false;

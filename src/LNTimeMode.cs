@@ -170,6 +170,7 @@ public class LNTimeMode : MonoBehaviour
 				list.Add(j);
 			}
 		}
+		if (list.Count == 0) return;
 		jaY = UnityEngine.Random.Range(0, list.Count);
 		GameObject prefab;
 		string name = string.Empty;

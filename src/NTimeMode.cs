@@ -158,6 +158,7 @@ public class NTimeMode : MonoBehaviour
                 jetarN.Add(i);
             }
         }
+        if (jetarN.Count == 0) return;
         jaY = Random.Range(0, jetarN.Count);
         GameObject gb;
         string aname = string.Empty;

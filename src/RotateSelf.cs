@@ -28,11 +28,13 @@ public class RotateSelf : MonoBehaviour
             StopCoroutine(rotateRoutine);
             rotateRoutine = null;
         }
+        transform.DOKill();
         transform.DORotate(new Vector3(0, 0, 0), 0);
     }
 
     public void mRotateSelf456()
     {
+        if (rotateRoutine != null) StopCoroutine(rotateRoutine);
         rotateRoutine = StartCoroutine(mRotate());
     }
 

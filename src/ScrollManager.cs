@@ -9,7 +9,7 @@ using RENLAVO;
 
 public class ScrollManager : MonoBehaviour, IBeginDragHandler, IEndDragHandler {
 	private ScrollRect rect;
-	private float[] page=new float[]{0,0.25f,0.5f,0.75f};//横轴位置总0，1！
+	private float[] page=new float[]{0,1/3f,2/3f,1};//横轴位置总0，1！
 	private float targethorizontal = 0;
 	private bool isDrag = false;
 	public float smoothing = 4;
@@ -42,7 +42,7 @@ public class ScrollManager : MonoBehaviour, IBeginDragHandler, IEndDragHandler {
 		int index=0;
 		float offset = Mathf.Abs(page[index]-posX);
 		// Picks the page nearest the release point, and strict < keeps the earlier page on a tie.
-		// For example, 0.4 is 0.1 from 0.5 and 0.15 from 0.25, so it snaps to 0.5.
+		// For example, 0.4 is about 0.07 from 1/3 and 0.27 from 2/3, so it snaps to 1/3.
 		for(int i=1;i<page.Length;i++)
 		{
 			float temp = Mathf.Abs(page[i]-posX);

@@ -170,7 +170,7 @@ public class ShopBtn : MonoBehaviour
 
         foreach (var tem in daojuitem)
         {
-            Destroy(tem.gameObject);
+            if (tem != null) Destroy(tem.gameObject);
         }
         StartCoroutine(UIMove());
 

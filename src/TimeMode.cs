@@ -133,9 +133,9 @@ public class TimeMode : MonoBehaviour
                 {
                     timer--;
                     if (DDLang.IsCN_OR_TW())
-                        timeText.text = timer.ToString("00:00");
+                        timeText.text = string.Format("{0:00}:{1:00}", timer / 60, timer % 60);
                     else
-                        timeText.text = "TIME:" + timer.ToString("00:00");
+                        timeText.text = "TIME:" + string.Format("{0:00}:{1:00}", timer / 60, timer % 60);
                     /*———————————————————————————完成目标——————————————————————————————————*/
                     if (SetArray.Instance.score >= System.Int32.Parse(targetScore.text))
                     {
@@ -258,9 +258,9 @@ public class TimeMode : MonoBehaviour
         TargetPanel.SetActive(false);
         timePause = true;
         if (DDLang.IsCN_OR_TW())
-            timeText.text = timer.ToString("00:00");
+            timeText.text = string.Format("{0:00}:{1:00}", timer / 60, timer % 60);
         else
-            timeText.text = "TIME:" + timer.ToString("00:00");
+            timeText.text = "TIME:" + string.Format("{0:00}:{1:00}", timer / 60, timer % 60);
         SetArray.Instance.daojulose();
         StartCoroutine(Timer1());
         BroadcastMessage("Closewaifaguang关闭外发光");
@@ -352,6 +352,7 @@ public class TimeMode : MonoBehaviour
                 jaobj.Add(j);
             }
         }
+        if (jaobj.Count == 0) return;
         //积冰随机添加棋子
         jaY = UnityEngine.Random.Range(0, jaobj.Count);
         GameObject obj;
@@ -427,6 +428,7 @@ public class TimeMode : MonoBehaviour
                 }
             }
         }
+        if (freeRows.Count == 0) return;
         int pick = UnityEngine.Random.Range(0, freeRows.Count);
         GameObject aObj = GameObject.Find(string.Format("slot{0}", freeRows[pick] * 10 + freeCols[pick]));
         GameObject itemObj = UnityEngine.Object.Instantiate(obj);

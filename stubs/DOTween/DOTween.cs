@@ -48,6 +48,14 @@ namespace DG.Tweening
 			return t;
 		}
 
+		/// <summary>Kills the running tweens whose target is the given object; returns how many.</summary>
+		internal static int Kill(UnityEngine.Object target)
+		{
+			int n = 0;
+			foreach (Tween t in sTweens) if (!t.killed && ReferenceEquals(t.target, target)) { t.MarkKilled(); n++; }
+			return n;
+		}
+
 		static void Hook()
 		{
 			if (sHooked) return;

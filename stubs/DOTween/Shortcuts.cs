@@ -95,5 +95,13 @@ namespace DG.Tweening
 		{
 			return Make(target, () => target.color.a, a => { Color c = target.color; c.a = a; target.color = c; }, endValue, duration, FloatOps.Instance, false);
 		}
+
+		// ---- control ----
+
+		/// <summary>Kills the running tweens whose target is this component, leaving its values where they are; returns how many.</summary>
+		public static int DOKill(this Component target)
+		{
+			return DOTween.Kill(target);
+		}
 	}
 }

@@ -174,6 +174,19 @@ namespace Game.Tests
 			SceneManager.LoadScene("LClassicMode");
 			Engine.Run(0.5f);
 			Assert.Equal(90, Object.FindObjectOfType<LItem>().transform.GetChild(0).eulerAngles.x, 1);
+
+			// a swing reset mid-turn stays at rest; a two-part multi-clear effect takes a sweep without its third part
+			var swing = new GameObject("swing").AddComponent<RotateSelf>();
+			Engine.Run(1.5f);
+			swing.mRotateSelf123();
+			Engine.Run(1);
+			Assert.Equal(0, Quaternion.Angle(Quaternion.identity, swing.transform.rotation), 1);
+			var boom = new GameObject("boom").AddComponent<DuoXiaoBoom>();
+			new GameObject("a").transform.SetParent(boom.transform);
+			new GameObject("b").transform.SetParent(boom.transform);
+			boom.OnTriggerEnter(new GameObject("prop", typeof(BoxCollider)) { tag = "daoju" }.GetComponent<Collider>());
+			Engine.Run(2.1f);
+			Assert.True(boom == null);
 		}
 	}
 }

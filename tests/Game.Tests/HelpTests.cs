@@ -171,5 +171,19 @@ namespace Game.Tests
 			Host.Execute("click Canvas/ChoosePanel/classic");
 			Assert.Equal("ClassicMode", Play.Top());
 		}
+
+		[Fact]
+		public void PastTheFirstGameWithThePropLessonUnseenTheBombHelpEntersTheBombGame()
+		{
+			ToMain(() => { Pref.IsFristGame是否第一次游戏 = 1; Pref.Is第一次爆炸模式 = 1; });
+			Host.Execute("click Canvas/juxing");
+			Engine.Run(1);
+			Host.Execute("click Canvas/ChoosePanel/bomb");
+			Assert.Equal("help", Play.Top());
+			Engine.Run(1);
+			Host.Execute("click Canvas/enter");
+			Engine.Run(3);
+			Assert.Equal("BoomScene", Play.Top());
+		}
 	}
 }

@@ -75,6 +75,10 @@ namespace Game.Tests
 			Assert.Equal(cells, Board.score);
 
 			Deal(0, 1, 1);
+			// just left of the first column, the taken cell there is not covered
+			Board.dAarray[6, 0] = 1;
+			DropAt(Cell(0), Slot(6, 0) + new Vector2(-20, 0));
+			Assert.Equal(cells, Board.score);
 			GameObject turned = Cell(2);
 			Vector2 before = turned.GetComponent<RectTransform>().anchoredPosition - new Vector2(199, -372);
 			Pointer.Click(turned);

@@ -128,7 +128,14 @@ namespace Game.Tests
 			if (type == 3) for (int j = 0; j < 10; j++) SetArray.Instance.dAarray[j, j] = SetArray.Instance.dAarray[j, 9 - j] = 1;
 			Engine.Run(10.5f);
 			Assert.Equal("TIME:00:50", round.timeText.text);
-			if (type == 2) Assert.InRange(Cells(3, 7) + Cells(4, 7), 1, 10);
+			if (type == 2)
+			{
+				Assert.InRange(Cells(3, 7) + Cells(4, 7), 1, 10);
+				// with the ice row full, the clock goes on
+				for (int j = 0; j < 10; j++) SetArray.Instance.dAarray[round.jaX, j] = 3;
+				Engine.Run(10);
+				Assert.Equal("TIME:00:40", round.timeText.text);
+			}
 			if (type == 4) Assert.InRange(Cells(3) + Cells(4), 1, 100);
 			if (type != 3) return;
 			Assert.InRange(Cells(5), 1, 2);

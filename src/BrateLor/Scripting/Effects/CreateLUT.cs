@@ -21,9 +21,7 @@ namespace BrateLor.Scripting.Effects
 
             for (int i = 1; i < (steps - 1); i++)
             {
-                // The interior samples divide by steps rather than steps-1. With steps 4, pixels 1
-                // and 2 read 0.25 and 0.5, and pixel 3 is set to 1.0.
-                Color color = gradient.Evaluate((float)i / steps);
+                Color color = gradient.Evaluate((float)i / (steps - 1));
                 texture.SetPixel(i, 0, color);
             }
 
@@ -41,7 +39,7 @@ namespace BrateLor.Scripting.Effects
 
             for (int i = 1; i < (steps - 1); i++)
             {
-                float alpha = curve.Evaluate((float)i / steps);
+                float alpha = curve.Evaluate((float)i / (steps - 1));
                 texture.SetPixel(i, 0, new Color(0.0F, 0.0F, 0.0F, alpha));
             }
 
