@@ -161,6 +161,7 @@ public class DontDestroy : MonoBehaviour
 
                             if (ran == getran)
                             {
+                                ran = 0;
                                 StartCoroutine(CreateShouzhi4(i, j));
                                 return;
                             }
@@ -207,6 +208,7 @@ public class DontDestroy : MonoBehaviour
 
                             if (ran == getran)
                             {
+                                ran = 0;
                                 StartCoroutine(CreateShouzhi6(i, j));
                                 return;
                             }

@@ -116,8 +116,8 @@ public class LNPageView : MonoBehaviour
     {
         for (int i = 0; i < 120; i++)
         {
-            m随机关卡();
-            GamePref.sInstance.LNGQ图标 = string.Format("{0}{1}", GamePref.sInstance.LNGQ图标, 0);
+            if (GamePref.sInstance.LNGQ关卡.Length < 120) m随机关卡();
+            if (GamePref.sInstance.LNGQ图标.Length < 120) GamePref.sInstance.LNGQ图标 = string.Format("{0}{1}", GamePref.sInstance.LNGQ图标, 0);
         }
 
         GamePref.sInstance.LNGQ总关卡 = 120;

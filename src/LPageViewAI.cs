@@ -142,8 +142,8 @@ public class LPageViewAI : MonoBehaviour
     {
         for (int i = 0; i < 120; i++)
         {
-            m随机关卡();
-            GamePref.sInstance.LGQ图标 = string.Format("{0}{1}", GamePref.sInstance.LGQ图标, 0);
+            if (GamePref.sInstance.LGQ关卡.Length < 120) m随机关卡();
+            if (GamePref.sInstance.LGQ图标.Length < 120) GamePref.sInstance.LGQ图标 = string.Format("{0}{1}", GamePref.sInstance.LGQ图标, 0);
         }
 
         GamePref.sInstance.LGQ总关卡 = 120;

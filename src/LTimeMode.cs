@@ -137,11 +137,11 @@ public class LTimeMode : MonoBehaviour
         timePause = true;
         if (RENLAVO.DDLang.IsCN_OR_TW())
         {
-            timeText.text = timer.ToString("00:00");
+            timeText.text = string.Format("{0:00}:{1:00}", timer / 60, timer % 60);
         }
         else
         {
-            timeText.text = "TIME:" + timer.ToString("00:00");
+            timeText.text = "TIME:" + string.Format("{0:00}:{1:00}", timer / 60, timer % 60);
         }
         LSetArray.Instance.daojulose();
         StartCoroutine(Timer1());
@@ -179,14 +179,13 @@ public class LTimeMode : MonoBehaviour
             if (GamePref.sInstance.TimePause == 0 && timer > 0)
             {
                 timer--;
-                GamePool.Dao倒计时();
                 if (RENLAVO.DDLang.IsCN_OR_TW())
                 {
-                    timeText.text = timer.ToString("00:00");
+                    timeText.text = string.Format("{0:00}:{1:00}", timer / 60, timer % 60);
                 }
                 else
                 {
-                    timeText.text = "TIME:" + timer.ToString("00:00");
+                    timeText.text = "TIME:" + string.Format("{0:00}:{1:00}", timer / 60, timer % 60);
                 }
                 if (LSetArray.Instance.score >= int.Parse(targetScore.text))
                 {
@@ -367,6 +366,7 @@ public class LTimeMode : MonoBehaviour
                 jajaY.Add(i);
             }
         }
+        if (jajaY.Count == 0) return;
         jaY = UnityEngine.Random.Range(0, jajaY.Count);
         GameObject go;
         string name = string.Empty;
@@ -438,6 +438,7 @@ public class LTimeMode : MonoBehaviour
             }
         }
 
+        if (arrayX.Count == 0) return;
         int a = UnityEngine.Random.Range(0, arrayX.Count);
         GameObject slot = GameObject.Find(string.Format("slot{0}", arrayX[a] * 25 + arrayY[a]));
         GameObject ltstp = GameObject.Instantiate(obj);

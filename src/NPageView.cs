@@ -143,8 +143,8 @@ public class NPageView : MonoBehaviour
     {
         for (int i = 0; i < 120; i++)
         {
-            m随机关卡();
-            GamePref.sInstance.NGQ图标 = string.Format("{0}{1}", GamePref.sInstance.NGQ图标, 0);
+            if (GamePref.sInstance.NGQ关卡.Length < 120) m随机关卡();
+            if (GamePref.sInstance.NGQ图标.Length < 120) GamePref.sInstance.NGQ图标 = string.Format("{0}{1}", GamePref.sInstance.NGQ图标, 0);
         }
 
         GamePref.sInstance.NGQ总关卡 = 120;

@@ -143,8 +143,8 @@ public class PageViewAI : MonoBehaviour
     {
         for (int i = 0; i < 120; i++)
         {
-            m随机关卡();
-            GamePref.sInstance.GQ图标 = string.Format("{0}{1}", GamePref.sInstance.GQ图标, 0);
+            if (GamePref.sInstance.GQ关卡.Length < 120) m随机关卡();
+            if (GamePref.sInstance.GQ图标.Length < 120) GamePref.sInstance.GQ图标 = string.Format("{0}{1}", GamePref.sInstance.GQ图标, 0);
         }
 
         GamePref.sInstance.GQ总关卡 = 120;

@@ -18,7 +18,7 @@ public class UIManager : MonoBehaviour {
     private void OnSizeValueChange(int width,int hight)
     {
         scrollView.sizeDelta = new Vector2(width, hight);
-        glg.cellSize = new Vector2(glg.cellSize.x, glg.cellSize.y);
+        glg.cellSize = new Vector2(width, hight);
     }
     void Update()
     {

@@ -80,7 +80,7 @@ public class XGameMode : MonoBehaviour
     public static void XClassicMode(Text Mode, Image ModeFather, Image Fraction, Sprite[] Sprite) {
         if (DDLang.IsCN_OR_TW())
         {
-            Mode.text = "无限模式";
+            Mode.text = "经典模式";
             ModeFather.GetComponent<DDPositionFrom>().offsetX = -15;
             ModeFather.GetComponent<DDPositionFrom>().offsetY = 20;
             Fraction.sprite = Sprite[1];
