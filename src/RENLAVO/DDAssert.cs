@@ -20,7 +20,7 @@ namespace RENLAVO
             var stack = GetStackTraceModelName();
             stack = msg + "，DDAssert 堆栈信息已复制: \n" + stack;
             
-            System.Windows.Forms.Clipboard.SetText(stack);
+            GUIUtility.systemCopyBuffer = stack;
             if (sLastFrame == -1 || sLastFrame + 2 <= Time.renderedFrameCount)
             {
                 sLastFrame = Time.renderedFrameCount;

@@ -32,6 +32,7 @@ namespace RENLAVO
 				for (int i = 0; i < mCallbacks.Count; ++i) {
 					if (mCallbacks [i].Dirty || !mCallbacks [i].Receiver) {
 						mCallbacks.RemoveAt (i);
+						--i;
 					}
 				}
 			}

@@ -54,8 +54,11 @@ namespace RENLAVO
 
 		private static void writeToFullPath(string file, byte[] data){
 			FileStream pFile = File.Open(file, FileMode.Create);
-			pFile.Write(data, 0, data.Length);
-			pFile.Close();
+			try {
+				pFile.Write(data, 0, data.Length);
+			} finally {
+				pFile.Close();
+			}
 		}
 
 		/// <summary>
@@ -74,13 +77,16 @@ namespace RENLAVO
 			int read = 0;
 			int count = (int)pFile.Length;
 			byte[] data = new byte[count];
-			while(count>0)
-			{
-				int cur = pFile.Read(data, read, count);
-				read += cur;
-				count -= cur;
+			try {
+				while(count>0)
+				{
+					int cur = pFile.Read(data, read, count);
+					read += cur;
+					count -= cur;
+				}
+			} finally {
+				pFile.Close();
 			}
-			pFile.Close();
 			return data;
 		}
 

@@ -11,9 +11,14 @@ namespace RENLAVO
 	{
 		static System.Action sEventCallback = null;
 		static bool sIsFirstCall = true;
+		static DDApplicationPause sListenedPause = null;
 		public static void SetFGEventCallback(System.Action aAction)
 		{
 			sEventCallback = aAction;
+			if (sListenedPause == DDApplicationPause.sInstance) {
+				return;
+			}
+			sListenedPause = DDApplicationPause.sInstance;
 			DDApplicationPause.sInstance.AddApplicationPauseCallback ((bool aIsPause) => {
 				if (!aIsPause) {
 					if (sIsFirstCall || sSkipNextBG) { // 进来后不调用

@@ -63,7 +63,7 @@ public class DDFsm<STATE, FSM> : IDDFsm<STATE, FSM>
         }
     }
 
-    private static int sStateSwitchCount状态变更计数 = 0;
+    private int sStateSwitchCount状态变更计数 = 0;
 
     public virtual void SetNextState(STATE aKey, params object[] aData)
     {

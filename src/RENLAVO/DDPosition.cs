@@ -21,6 +21,7 @@ public class DDPosition : DDPositionInterface
 
 	override public Vector3 GetComputePositionDivice100(){
 		var s = getSprite(this.gameObject);
+		if(!s)return Vector3.zero;
         Vector3 p = getSpritePositionInScreenDivice100(s,useIPhoneX,mParentWidth,mParentHeight);
         p.z = 0;
 		return p+ new Vector3(offsetX,offsetY,0)/100;

@@ -17,6 +17,7 @@ public class DDPositionCopy : DDPositionInterface
 			var t = fromGameObject.GetComponent<DDPositionInterface>();
 			if(!t){
 				Debug.LogError("GameObject必须具有DDPositionInterface子类组件",fromGameObject);
+				return Vector3.zero;
 			}
 
 			var pos = t.GetComputePositionDivice100();

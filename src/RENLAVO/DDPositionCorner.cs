@@ -62,6 +62,10 @@ namespace RENLAVO
 			}
 			Vector2 ret = DDPositionAt.getPositionAt(hh,vh,true);
 			Sprite sprite = DDPosition.getSprite(gameObject);
+			if (!sprite)
+			{
+				return ret / 100;
+			}
 			float flh;
 			float flv;
 			// The inward shift has the opposite sign to the edge: left or bottom adds half the

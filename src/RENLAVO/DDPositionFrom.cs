@@ -55,11 +55,13 @@ namespace RENLAVO
 				if (!dDPosition0)
 				{
 					Debug.LogError("GameObject必须具有DDPositionInterface子类组件", newAnchorGameObject);
+					return Vector3.zero;
 				}
 				DDPositionInterface dDPosition1 = fromGameObject.GetComponent<DDPositionInterface>();
 				if (!dDPosition1)
 				{
 					Debug.LogError("GameObject必须具有DDPositionInterface子类组件", fromGameObject);
+					return Vector3.zero;
 				}
 				result = dDPosition0.GetComputePositionDivice100() - dDPosition1.GetComputePositionDivice100();
 			}

@@ -17,8 +17,11 @@ namespace RENLAVO
         public static string ComputeSha1LowerCase(byte[] data)
         {
             StringBuilder stringBuilder = new StringBuilder();
-            SHA1CryptoServiceProvider provider = new SHA1CryptoServiceProvider();
-            byte[] output = provider.ComputeHash(data);
+            byte[] output;
+            using (SHA1CryptoServiceProvider provider = new SHA1CryptoServiceProvider())
+            {
+                output = provider.ComputeHash(data);
+            }
             stringBuilder.Remove(0, stringBuilder.Length);
             for (int i = 0; i < output.Length; i++)
             {

@@ -169,7 +169,7 @@ namespace RENLAVO
 		    return Array.Find(components, (T item)=>{return item.name == name;});
 		}
 
-        public static void ddexSetChildrenLayer(this Transform transform, Transform transforms, LayerMask layer)
+        public static void ddexSetChildrenLayer(this Transform transform, Transform transforms, int layer)
         {
             foreach (Transform child in transform)
             {

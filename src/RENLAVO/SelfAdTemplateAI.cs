@@ -62,6 +62,7 @@ namespace RENLAVO
 					}
 					catch(Exception ex)
 					{
+						Debug.LogException(ex);
 					}
 					sBonusAction = null;
 				}
@@ -230,7 +231,7 @@ namespace RENLAVO
 			{
 				mLastTimeDelta = GetNowTime();
 				var currentSprite = this.GetComponent<Image>().sprite;
-				if(currentSprite == mSprites[0])
+				if(currentSprite == GetSprite(0))
 				{
 					GetComponent<Image>().sprite = GetSprite(1);
 				}

@@ -99,7 +99,7 @@ internal class _DDUploadInfo
 			var local = System.DateTime.Now;
 			var utc = System.DateTime.UtcNow;
 			var deltaMinute = (local - utc).TotalMinutes;
-			return (int)(deltaMinute + 0.5f);
+			return (int)System.Math.Round(deltaMinute);
 		}
 
 		public static string GetLocalTime()

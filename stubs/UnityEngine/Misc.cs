@@ -1,7 +1,8 @@
 // Stand-in for the rest of UnityEngine that the game touches: Debug, Application, Screen,
 // PlayerPrefs (a dictionary saved to a file), Resources (the host's table), Input (fed by the
-// host), Camera, Canvas and the asset, audio, rendering and physics types. Rendering, audio output,
-// physics and particles are not rebuilt: these types hold their state and draw or play nothing.
+// host), Camera, Canvas, the clipboard and the asset, audio, rendering and physics types. Rendering,
+// audio output, physics and particles are not rebuilt: these types hold their state and draw or
+// play nothing.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -238,6 +239,12 @@ namespace UnityEngine
 			worldPoint.z = rect.position.z;
 			return true;
 		}
+	}
+
+	/// <summary>The system clipboard: the text is kept here, nothing outside reads it.</summary>
+	public static class GUIUtility
+	{
+		public static string systemCopyBuffer { get; set; }
 	}
 
 	// ---- assets ----
