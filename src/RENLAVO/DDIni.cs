@@ -37,7 +37,7 @@ namespace RENLAVO
 			Dictionary<string, string> def;
             if(mSections.TryGetValue(DEFAULT_SECTION, out def)){
 				foreach (var item in def) {
-					wStringBuilder.Append(item.Key).Append('=').AppendLine(item.Value);
+					wStringBuilder.Append(EscapeLine(item.Key)).Append('=').AppendLine(EscapeLine(item.Value));
 				}
 				if(def.Count > 0){
 					wStringBuilder.AppendLine();
@@ -51,7 +51,7 @@ namespace RENLAVO
 				wStringBuilder.Append('[').Append(wSectionPair.Key).Append(']').AppendLine();
 				foreach (var wKeyPair in wSectionPair.Value)
 				{
-					wStringBuilder.Append(wKeyPair.Key).Append('=').AppendLine(wKeyPair.Value);
+					wStringBuilder.Append(EscapeLine(wKeyPair.Key)).Append('=').AppendLine(EscapeLine(wKeyPair.Value));
 				}
 				wStringBuilder.AppendLine();
 			}
@@ -111,6 +111,7 @@ namespace RENLAVO
 						wStringWriter.Write(' ');
 					}else{
 						wStringWriter.Write('\\');
+						if(i + 1 >= line.Length || line[i+1] != '\\'){ continue; }
 					}
 
 					i ++;
@@ -120,6 +121,16 @@ namespace RENLAVO
 			}
 
 			return wStringWriter.ToString();
+		}
+
+		///<summary>
+		///ParseLine的反向: 反斜杠写成\\, 换行写成\n, 首尾空格写成\@, 读回时不变.
+		///</summary>
+		public static string EscapeLine(string line){
+			line = line.Replace("\\", "\\\\").Replace("\n", "\\n");
+			if(line.StartsWith(" ")){ line = "\\@" + line.Substring(1); }
+			if(line.EndsWith(" ")){ line = line.Substring(0, line.Length - 1) + "\\@"; }
+			return line;
 		}
 
 
@@ -152,12 +163,12 @@ namespace RENLAVO
                     if (!wLine.StartsWith("[")) {
 						sectionName = DEFAULT_SECTION;
 					}else {
-                        sectionName = ParseSectionName(wLine);
+                        sectionName = ParseSectionName(wLine) ?? DEFAULT_SECTION;
 					}
 				}else {
                     if (wLine.StartsWith("["))
                     {
-                        sectionName = ParseSectionName(wLine);
+                        sectionName = ParseSectionName(wLine) ?? DEFAULT_SECTION;
                     }
 				}
 
@@ -212,7 +223,7 @@ namespace RENLAVO
 
 			try
 			{
-				FileStream fileStream = File.Open(path, FileMode.Create);
+				using FileStream fileStream = File.Open(path, FileMode.Create);
 				fileStream.WriteByte(0xEF);
 				fileStream.WriteByte(0xBB);
 				fileStream.WriteByte(0xBF);
@@ -244,7 +255,7 @@ namespace RENLAVO
 
 		private string ParseSectionName(string aLine)
 		{
-			aLine = aLine.TrimEnd();
+			aLine = aLine.Substring(0, aLine.LastIndexOf(']') + 1);
 			if (!aLine.StartsWith("["))
 				return null;
 			if (!aLine.EndsWith("]"))

@@ -72,6 +72,7 @@ public class DDLang
             foreach (var item in wDDIni.Sections["strings"])
             {
                 var di = item.Key.IndexOf(".");
+                if (di < 0) { continue; }
                 string key_0 = item.Key.Substring(0, di);
                 string key_1 = item.Key.Substring(di + 1);
 
@@ -85,7 +86,7 @@ public class DDLang
             }
         }
 
-        if (sDictStrings.Count > 0)
+        if (sDictStrings.ContainsKey(sLangTypeDefault))
         {
             var j = sDictStrings[sLangTypeDefault];
 			foreach (var item in sDictStrings)
@@ -237,7 +238,7 @@ public class DDLang
         Init();
         CheckValid是否初始化成功();
         var tType = sLangTypeReal;
-        while (true)
+        for (int i = 0; i <= sDictTypeMapType.Count; i++)
         {
             Dictionary<string, string> dictRes;
             string val;

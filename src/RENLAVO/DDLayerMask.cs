@@ -186,6 +186,7 @@ namespace RENLAVO
                         }
                     }
 
+                    if (cameras.Length == 0) continue;
                     cameras[0].cullingMask = (1 << DDLayerMask.getLayerMask(maskType));
                     cameras[0].depth = DDLayerMask.getLayerMask(maskType);
                 }

@@ -100,7 +100,7 @@ namespace RENLAVO
             lock (mExecuteOnMainThread)
             {
                 mExecuteOnMainThread.Remove(e);
-                mBehaviour.StopCoroutine(e);
+                mExecuteOnMainThread[e] = () => { mBehaviour.StopCoroutine(e); };
             }
         }
     }//class

@@ -312,7 +312,9 @@ namespace RENLAVO
             float particleSystemTime = GetParticleSystemLength(firstPs);
 
             // The root must carry a ParticleSystem; the despawn is scheduled through DelayCall
-            // after the computed length, returning the effect to its scene's pool.
+            // after the computed length, returning the effect to its scene's pool. A looping
+            // effect (length -1) stays until its caller despawns it.
+            if (particleSystemTime < 0) return firstPs;
             firstPs.DelayCall(particleSystemTime, () =>
             {
                 Despawn(firstPs.gameObject);

@@ -72,7 +72,7 @@ public class DDPosition : DDPositionInterface
 		var winw = DDPositionCenter.GetFullScreenWidth新旧分辨率通用() ;
 		var winh = DDPositionCenter.GetFullScreenHeight新旧分辨率通用();
 
-		var lh = DDPositionCenter.GetNotchHeight求LH刘海高度();
+		var lh = aIsUseIPhoneX ? DDPositionCenter.GetNotchHeight求LH刘海高度() : 0;
 		if(aIsUseIPhoneX){
 			winh-=lh;
 		} 

@@ -52,7 +52,7 @@ public class DDPositionAt : DDPositionInterface
     public static Vector2 getPositionAtDivice100考虑刘海广告条(float xPercent, float yPercent, bool aIsUseIPhoneX = true){
         float winW = DDPositionCenter.GetFullScreenWidth新旧分辨率通用() ;
 		float winH = DDPositionCenter.GetFullScreenHeight新旧分辨率通用();
-		var lh = DDPositionCenter.GetNotchHeight求LH刘海高度();
+		var lh = aIsUseIPhoneX ? DDPositionCenter.GetNotchHeight求LH刘海高度() : 0;
 		winH-=lh;
         winH-=DDPositionCenter.BOTTOM_BANNER_HEIGHT;
 		

@@ -13,7 +13,7 @@ namespace RENLAVO
         static AndroidJavaClass clz = null;
         public static  void Vibrate毫秒(int ms = 50)
         {
-            if (sNeedFailedVibrate) { Handheld.Vibrate(); }
+            if (sNeedFailedVibrate) { Handheld.Vibrate(); return; }
             try
             {
                 if (clz == null) { clz = new AndroidJavaClass("com.dd.vibrator.DDVibrator"); }
@@ -22,6 +22,8 @@ namespace RENLAVO
             }
             catch (Exception ex)
             {
+                sNeedFailedVibrate = true;
+                Handheld.Vibrate();
                 DDMsg.msgBox("震动失效，请检查 Assets\\DD\\Plugins\\Android\\DDVibrator.jar, ex=" + ex);
             }
         }

@@ -2,8 +2,9 @@
  * A generic state machine keyed by a struct enum. The machine owns a dictionary of states, and
  * each state carries enter, exit and update callbacks. CreateState makes a state and registers it
  * under its enum value. ChangeState looks up the target, runs the old state's exit callback with
- * the new state, runs the new state's enter callback with the old state, and only then swaps the
- * current state. OnUpdate runs the current state's update callback each time it is called.
+ * the new state, runs the new state's enter callback with the old state (each only if it is set),
+ * and only then swaps the current state. OnUpdate runs the current state's update callback each
+ * time it is called.
  */
 using System;
 using System.Collections.Generic;
@@ -41,11 +42,11 @@ namespace RENLAVO
             var tmpState = mDictionary状态集合[aState];
             if (mCurrentState当前状态 != null)
             {
-                mCurrentState当前状态.OnExit退出状态事件(tmpState);
+                mCurrentState当前状态.OnExit退出状态事件?.Invoke(tmpState);
             }
             // On the first change there is no current state, so the enter callback receives null
             // as the previous state.
-            tmpState.OnEnter进入状态事件(mCurrentState当前状态);
+            tmpState.OnEnter进入状态事件?.Invoke(mCurrentState当前状态);
 
 
             mCurrentState当前状态 = tmpState;

@@ -26,6 +26,8 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { mSeconds = seconds; }
 	}
 
+	public class UnityException : Exception { public UnityException(string message) : base(message) { } }
+
 	public sealed class Coroutine
 	{
 		internal MonoBehaviour mOwner;
@@ -60,6 +62,8 @@ namespace UnityEngine
 		static readonly List<Tuple<float, Action>> sTimers = new List<Tuple<float, Action>>();
 		static readonly List<InvokeEntry> sInvokes = new List<InvokeEntry>();
 		internal static bool sBuildingAsset, sDefer;
+		/// <summary>The thread that resets and steps the loop: Unity's main thread.</summary>
+		static int sMainThread;
 
 		/// <summary>Called once a frame after the behaviours' Update (tween engines hook in here).</summary>
 		public static event Action OnUpdate;
@@ -94,6 +98,7 @@ namespace UnityEngine
 			Time.time = Time.deltaTime = Time.unscaledTime = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0;
 			Time.frameCount = Time.renderedFrameCount = 0;
 			Time.timeScale = 1;
+			sMainThread = Environment.CurrentManagedThreadId;
 			SceneManager.ResetAll();
 			Input.ResetAll();
 		}
@@ -101,6 +106,7 @@ namespace UnityEngine
 		/// <summary>Runs one frame of the player loop.</summary>
 		public static void Step()
 		{
+			sMainThread = Environment.CurrentManagedThreadId;
 			Time.deltaTime = FrameStep * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Time.unscaledTime += FrameStep;
@@ -297,7 +303,12 @@ namespace UnityEngine
 			Advance(co);
 			return co;
 		}
-		internal static void StopCoroutines(MonoBehaviour owner, Func<Coroutine, bool> which) { StopCoroutines(co => co.mOwner == owner && which(co)); }
+		internal static void StopCoroutines(MonoBehaviour owner, Func<Coroutine, bool> which)
+		{
+			// as in Unity, a behaviour's coroutines are stopped from the main thread only
+			if (sMainThread != 0 && Environment.CurrentManagedThreadId != sMainThread) throw new UnityException("StopCoroutine can only be called from the main thread.");
+			StopCoroutines(co => co.mOwner == owner && which(co));
+		}
 		static void StopCoroutines(Func<Coroutine, bool> which)
 		{
 			foreach (Coroutine co in sCoroutines.Where(which).ToList()) { co.mDone = true; sCoroutines.Remove(co); }

@@ -38,6 +38,10 @@ namespace Game.Tests
 			Assert.True(sparks.isPlaying);
 			Engine.Run(2.1f);
 			Assert.False(sparks.gameObject.activeSelf);
+			UnityEngine.Resources.Table["looping"] = () => Engine.CreateAsset("looping", go => go.AddComponent<ParticleSystem>().loop = true);
+			ParticleSystem looping = DDPool.SpawnPS(canvas.gameObject.scene, "looping");
+			Engine.Run(2.1f);
+			Assert.True(looping.gameObject.activeSelf);
 
 			GamePool.SpawnASBackgroundMusic背景声音();
 			GamePool.Game背景音();
