@@ -13,8 +13,8 @@ public class BoomItem : MonoBehaviour
     private bool isBig = true;
     private bool isBigMore;
     public bool isYC = false;
-    int aName;
-    int aX, aY, aaX, aaY;
+    int slotIndex;
+    int rectX, rectY, hexX, hexY;
 
     /// <summary>
     /// 判断是否显示红包炸弹出现倒数时的显示光圈
@@ -39,12 +39,12 @@ public class BoomItem : MonoBehaviour
         guanquan1.gameObject.SetActive(false);
         guanquan2.gameObject.SetActive(false);
         pName = transform.parent.name;
-        aName = int.Parse(pName.Remove(0, 4));
-        aX = aName / 10;
-        aY = aName % 10;
+        slotIndex = int.Parse(pName.Remove(0, 4));
+        rectX = slotIndex / 10;
+        rectY = slotIndex % 10;
 
-        aaX = aName / 25;
-        aaY = aName % 25;
+        hexX = slotIndex / 25;
+        hexY = slotIndex % 25;
 
         if (index <= 4 && !isShow显示光圈)//添加isShow显示光圈的判断，为了定义一次这个函数
         {
@@ -183,17 +183,17 @@ public class BoomItem : MonoBehaviour
                 {
                     if (GamePref.sInstance.JOrL判断矩形六边形 == 0)
                     {
-                        SetArray.Instance.dAarray[aX, aY] = 0;
+                        SetArray.Instance.dAarray[rectX, rectY] = 0;
                     }
                     else
                     {
                         if (GamePref.sInstance.HelpMode帮助模式3 == 0)
                         {
-                            LSetArray.Instance.dAarray[aaX, aaY] = 0;
+                            LSetArray.Instance.dAarray[hexX, hexY] = 0;
                         }
                         else
                         {
-                            LSetArray.Instance.dAarray[aaX, aaY] = 0;
+                            LSetArray.Instance.dAarray[hexX, hexY] = 0;
                         }
                     }
 
