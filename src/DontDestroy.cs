@@ -21,8 +21,8 @@ public class DontDestroy : MonoBehaviour
     public Text danxiaoText单消道具本文;
     public GameObject duoAd;
     public GameObject danAd;
-    private int ran = 0;
-    private int getran;
+    private int count = 0;
+    private int pick;
     public bool clickitem1 = true;
     public bool clickitem2 = true;
     public bool clickitem3 = true;
@@ -67,20 +67,20 @@ public class DontDestroy : MonoBehaviour
     /// <returns></returns>
     public bool IsCan能否同时点击物体(int aone)
     {
-        bool boo = true;
+        bool canClick = true;
         switch (aone)
         {
             case 0:
                 if (!clickitem1)
                 {
-                    boo = false;
+                    canClick = false;
                 }
                 else
                 {
                     clickitem1 = true;
                     clickitem2 = false;
                     clickitem3 = false;
-                    boo = true;
+                    canClick = true;
                 }
                 break;
             case 1:
@@ -93,25 +93,25 @@ public class DontDestroy : MonoBehaviour
                     clickitem1 = false;
                     clickitem2 = true;
                     clickitem3 = false;
-                    boo = true;
+                    canClick = true;
                 }
                 
                 break;
             case 2:
                 if(!clickitem3)
                 {
-                    boo = false;
+                    canClick = false;
                 }
                else
                    {
                     clickitem1 = false;
                     clickitem2 = false;
                     clickitem3 = true;
-                    boo = true;
+                    canClick = true;
                 }
                 break;
         }
-        return boo;
+        return canClick;
     }
     public void AllCanClick()
     {
@@ -146,12 +146,12 @@ public class DontDestroy : MonoBehaviour
                     {
                         if (SetArray.Instance.dAarray[i, j] == 1)
                         {
-                            ran += 1;
+                            count += 1;
                         }
                     }
                 }
-                getran = UnityEngine.Random.Range(0, ran);
-                ran = 0;
+                pick = UnityEngine.Random.Range(0, count);
+                count = 0;
                 for (int i = 0; i < 10; i++)
                 {
                     for (int j = 0; j < 10; j++)
@@ -159,17 +159,17 @@ public class DontDestroy : MonoBehaviour
                         if (SetArray.Instance.dAarray[i, j] == 1)
                         {
 
-                            if (ran == getran)
+                            if (count == pick)
                             {
-                                ran = 0;
+                                count = 0;
                                 StartCoroutine(CreateShouzhi4(i, j));
                                 return;
                             }
-                            ran += 1;
+                            count += 1;
                         }
                     }
                 }
-                ran = 0;
+                count = 0;
             }
         }
         else
@@ -193,12 +193,12 @@ public class DontDestroy : MonoBehaviour
                     {
                         if (LSetArray.Instance.dAarray[i, j] != 12 && LSetArray.Instance.dAarray[i, j] != 0)
                         {
-                            ran += 1;
+                            count += 1;
                         }
                     }
                 }
-                getran = UnityEngine.Random.Range(0, ran);
-                ran = 0;
+                pick = UnityEngine.Random.Range(0, count);
+                count = 0;
                 for (int i = 0; i < 13; i++)
                 {
                     for (int j = 0; j < 25; j++)
@@ -206,17 +206,17 @@ public class DontDestroy : MonoBehaviour
                         if (LSetArray.Instance.dAarray[i, j] != 12 && LSetArray.Instance.dAarray[i, j] != 0)
                         {
 
-                            if (ran == getran)
+                            if (count == pick)
                             {
-                                ran = 0;
+                                count = 0;
                                 StartCoroutine(CreateShouzhi6(i, j));
                                 return;
                             }
-                            ran += 1;
+                            count += 1;
                         }
                     }
                 }
-                ran = 0;
+                count = 0;
             }
         }
     }
