@@ -227,7 +227,7 @@ public class DontDestroy : MonoBehaviour
         Debug.Log(888);
         GameObject slot = GameObject.Find(string.Format("slot{0}", (i * 25) + j));
 
-        GameObject go = (GameObject)Instantiate(shouzhi);
+        GameObject go = Instantiate(shouzhi);
         go.transform.SetParent(slot.transform);
         go.transform.localPosition = new Vector3(28.53f, -21.73f, -140f);
         go.transform.localScale = Vector3.one;
@@ -239,7 +239,7 @@ public class DontDestroy : MonoBehaviour
         yield return new WaitForSeconds(1.4f);
         GameObject slotgo = GameObject.Find(string.Format("slot{0}", i * 10 + j));
         Debug.Log(slotgo.transform.name);
-        GameObject go = (GameObject)Instantiate(shouzhi);
+        GameObject go = Instantiate(shouzhi);
         go.transform.SetParent(slotgo.transform);
         go.transform.localPosition = new Vector3(25, -15f, -140f);
         go.transform.localScale = Vector3.one;
@@ -255,7 +255,7 @@ public class DontDestroy : MonoBehaviour
     private IEnumerator GetDaoju()
     {
         isClick道具动画前不能点击棋子 = false;
-        GameObject go = (GameObject)Instantiate(duoxiaoPrefab);
+        GameObject go = Instantiate(duoxiaoPrefab);
         go.transform.SetParent(this.transform);
         go.transform.localScale = Vector3.zero;
         go.transform.DOScale(Vector3.one * 1.2f, 0.7f).SetEase(Ease.OutBack, 3f);

@@ -135,7 +135,7 @@ public class GameOverClassic : MonoBehaviour
         bool ismove = true;
         while (ismove)
         {
-            GameObject go = (GameObject)Instantiate(lizi[UnityEngine.Random.Range(0,3)]);
+            GameObject go = Instantiate(lizi[UnityEngine.Random.Range(0,3)]);
             go.transform.SetParent(this.transform.parent);
             go.ddexSetLayer把父Layer赋给本对象及其子孙();
             go.transform.localScale = Vector3.one;
