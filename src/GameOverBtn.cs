@@ -236,16 +236,16 @@ public class GameOverBtn : MonoBehaviour
     /// </summary>
     public void m随机关卡()
     {
-        int getran;
-        getran = UnityEngine.Random.Range(1, 5);
-        if (GamePref.sInstance.GQ当前关卡模式 == getran)
+        int mode;
+        mode = UnityEngine.Random.Range(1, 5);
+        if (GamePref.sInstance.GQ当前关卡模式 == mode)
         {
             m随机关卡();
         }
         else
         {
-            GamePref.sInstance.GQ当前关卡模式 = getran;
-            GamePref.sInstance.GQ关卡 = string.Format("{0}{1}", GamePref.sInstance.GQ关卡, getran);
+            GamePref.sInstance.GQ当前关卡模式 = mode;
+            GamePref.sInstance.GQ关卡 = string.Format("{0}{1}", GamePref.sInstance.GQ关卡, mode);
             return;
         }
     }

@@ -231,15 +231,15 @@ public class NGameOverBtn : MonoBehaviour
 	#endregion
 	public void m随机关卡()
 	{
-		int a = UnityEngine.Random.Range(1, 4);
-		if (GamePref.sInstance.NGQ当前关卡模式 == a)
+		int mode = UnityEngine.Random.Range(1, 4);
+		if (GamePref.sInstance.NGQ当前关卡模式 == mode)
 		{
 			m随机关卡();
 		}
 		else
 		{
-			GamePref.sInstance.NGQ当前关卡模式 = a;
-			GamePref.sInstance.NGQ关卡 = string.Format("{0}{1}", GamePref.sInstance.NGQ关卡, a);
+			GamePref.sInstance.NGQ当前关卡模式 = mode;
+			GamePref.sInstance.NGQ关卡 = string.Format("{0}{1}", GamePref.sInstance.NGQ关卡, mode);
 		}
 
 	}
