@@ -258,8 +258,6 @@ public class GameOverBtn : MonoBehaviour
     /// <returns></returns>
     public string Replace(string s, int a当前关卡, string newstring)
     {
-        string result = string.Empty;
-        result = s.Substring(0, a当前关卡 - 1) + newstring + s.Substring(a当前关卡);
-        return result;
+        return s.Substring(0, a当前关卡 - 1) + newstring + s.Substring(a当前关卡);
     }
 }

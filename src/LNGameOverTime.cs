@@ -251,8 +251,6 @@ public class LNGameOverTime : MonoBehaviour
 
 	public string Replace(string s, int a当前关卡, string newstring)
 	{
-		var result = string.Empty;
-		result = s.Substring(0, a当前关卡 - 1) + newstring + s.Substring(a当前关卡);
-		return result;
+		return s.Substring(0, a当前关卡 - 1) + newstring + s.Substring(a当前关卡);
 	}
 }

@@ -246,8 +246,6 @@ public class NGameOverBtn : MonoBehaviour
 
 	public string Replace(string s, int a当前关卡, string newstring)
 	{
-		string a = string.Empty;
-		a = s.Substring(0, a当前关卡 - 1) + newstring + s.Substring(a当前关卡);
-		return a;
+		return s.Substring(0, a当前关卡 - 1) + newstring + s.Substring(a当前关卡);
 	}
 }
