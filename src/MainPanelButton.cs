@@ -146,9 +146,9 @@ public class MainPanelButton : MonoBehaviour
 		{
 			is是否能点击为了避免一块按下出错 = false;
 			GamePool.SpawnAS点击按钮声音();//点击按钮声音
-			int a = UnityEngine.Random.Range(1, 9);
+			int mode = UnityEngine.Random.Range(1, 9);
 
-			switch (a)
+			switch (mode)
 			{
 				case 1:
 					GamePref.sInstance.JOrL判断矩形六边形 = 0;
