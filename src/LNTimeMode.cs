@@ -174,8 +174,8 @@ public class LNTimeMode : MonoBehaviour
 		jaY = UnityEngine.Random.Range(0, list.Count);
 		GameObject prefab;
 		string name = string.Empty;
-		int ran = UnityEngine.Random.Range (3, 5);
-		if (ran == 3) {
+		int cellState = UnityEngine.Random.Range (3, 5);
+		if (cellState == 3) {
 			blockIndex = UnityEngine.Random.Range (0, 6);
 			prefab = block [blockIndex];
 			name = "Block";
@@ -184,20 +184,20 @@ public class LNTimeMode : MonoBehaviour
 			prefab = ublock;
 			name = "uBlock";
 		}
-		GameObject gameobj = GameObject.Find(string.Format("slot{0}", jaX * 25 + list[jaY]));
-		if (gameobj != null)
+		GameObject slot = GameObject.Find(string.Format("slot{0}", jaX * 25 + list[jaY]));
+		if (slot != null)
 		{
-			GameObject slot = GameObject.Instantiate(prefab);
-			slot.transform.SetParent(gameobj.transform);
-			slot.transform.localPosition = new Vector3(0, 0, -23);
-			slot.transform.localScale = Vector3.one;
-			slot.transform.GetChild(0).transform.localScale =new Vector3(23,46,23);
-			slot.transform.GetChild(0).transform.localPosition =new Vector3(0,0,0);
-			slot.transform.name = name;
-			slot.ddexSetLayer把父Layer赋给本对象及其子孙();
-			LSetArray.Instance.dAarray[jaX, list[jaY]] = ran;
+			GameObject block = GameObject.Instantiate(prefab);
+			block.transform.SetParent(slot.transform);
+			block.transform.localPosition = new Vector3(0, 0, -23);
+			block.transform.localScale = Vector3.one;
+			block.transform.GetChild(0).transform.localScale =new Vector3(23,46,23);
+			block.transform.GetChild(0).transform.localPosition =new Vector3(0,0,0);
+			block.transform.name = name;
+			block.ddexSetLayer把父Layer赋给本对象及其子孙();
+			LSetArray.Instance.dAarray[jaX, list[jaY]] = cellState;
 			LSetArray.Instance.CAarray [jaX, list [jaY]] = blockIndex;
-			LSetArray.Instance.mDes(gameobj.transform.position,0,0);
+			LSetArray.Instance.mDes(slot.transform.position,0,0);
 		}
 		list.Clear ();
 	}
@@ -227,7 +227,7 @@ public class LNTimeMode : MonoBehaviour
 	/// <param name="obj">Object Prefab.</param>
 	/// <param name="aname">Aname.</param> 物体名
 	/// <param name="index">Index.</param> 添加控制
-	public void mSetGameItem添加游戏物体(GameObject obj, string aname, int index,int sp = 6)
+	public void mSetGameItem添加游戏物体(GameObject obj, string aname, int index,int color = 6)
 	{
 		List<int> x = new List<int>();
 		List<int> y = new List<int>();
@@ -243,18 +243,18 @@ public class LNTimeMode : MonoBehaviour
 			}
 		}
 		int ran = UnityEngine.Random.Range(0, x.Count);
-		GameObject gameobj = GameObject.Find(string.Format("slot{0}", x[ran] * 25 + y[ran]));
-		GameObject slot = GameObject.Instantiate(obj);
-		slot.transform.SetParent(gameobj.transform);
-		slot.transform.localPosition = new Vector3(0, 0, -23);
-		slot.transform.localScale = Vector3.one;
-		slot.transform.GetChild(0).transform.localScale =new Vector3(23,46,23);
-		slot.transform.GetChild(0).transform.localPosition =new Vector3(0,0,0);
-		slot.transform.name = aname;
-		slot.ddexSetLayer把父Layer赋给本对象及其子孙();
+		GameObject slot = GameObject.Find(string.Format("slot{0}", x[ran] * 25 + y[ran]));
+		GameObject block = GameObject.Instantiate(obj);
+		block.transform.SetParent(slot.transform);
+		block.transform.localPosition = new Vector3(0, 0, -23);
+		block.transform.localScale = Vector3.one;
+		block.transform.GetChild(0).transform.localScale =new Vector3(23,46,23);
+		block.transform.GetChild(0).transform.localPosition =new Vector3(0,0,0);
+		block.transform.name = aname;
+		block.ddexSetLayer把父Layer赋给本对象及其子孙();
 		LSetArray.Instance.dAarray[x[ran], y[ran]] = index;
-		LSetArray.Instance.CAarray [x [ran], y [ran]] = sp;
-		LSetArray.Instance.mDes(gameobj.transform.position,0,0);
+		LSetArray.Instance.CAarray [x [ran], y [ran]] = color;
+		LSetArray.Instance.mDes(slot.transform.position,0,0);
 		x.Clear ();
 		y.Clear ();
 	}
@@ -279,13 +279,13 @@ public class LNTimeMode : MonoBehaviour
 		if (x.Count > 10&&GamePref.sInstance.IsDes是否能消除==0)
 		{
 			int ran = UnityEngine.Random.Range(0, x.Count);
-			GameObject gameobj = GameObject.Find(string.Format("slot{0}", x[ran] * 25 + y[ran]));
-			GameObject slot = GameObject.Instantiate(timeItem);
-			slot.transform.SetParent(gameobj.transform);
-			slot.transform.localScale = Vector2.one;
-			slot.transform.localPosition = new Vector3(0, 0, -50);
-			slot.transform.name = "+5s";
-			slot.ddexSetLayer把父Layer赋给本对象及其子孙();
+			GameObject slot = GameObject.Find(string.Format("slot{0}", x[ran] * 25 + y[ran]));
+			GameObject addTime = GameObject.Instantiate(timeItem);
+			addTime.transform.SetParent(slot.transform);
+			addTime.transform.localScale = Vector2.one;
+			addTime.transform.localPosition = new Vector3(0, 0, -50);
+			addTime.transform.name = "+5s";
+			addTime.ddexSetLayer把父Layer赋给本对象及其子孙();
 			LSetArray.Instance.dAarray[x[ran], y[ran]] = 5;
 			x.Clear();
 			y.Clear();

@@ -142,48 +142,48 @@ public class NTimeMode : MonoBehaviour
 
     public void mAddBlock()
     {
-        int aran = Random.Range(0, 6);
-        mSetGameItem添加游戏物体(block[aran], "Block", 3, aran);
+        int index = Random.Range(0, 6);
+        mSetGameItem添加游戏物体(block[index], "Block", 3, index);
     }
 
     public void mAddjieji()
     {
-        int aran = Random.Range(0, 6);
+        int blockIndex = Random.Range(0, 6);
         mJax();
-        List<int> jetarN = new List<int>();
+        List<int> list = new List<int>();
         for (int i = 0; i < 10; i++)
         {
             if (SetArray.Instance.dAarray[jaX, i] == 0)
             {
-                jetarN.Add(i);
+                list.Add(i);
             }
         }
-        if (jetarN.Count == 0) return;
-        jaY = Random.Range(0, jetarN.Count);
-        GameObject gb;
+        if (list.Count == 0) return;
+        jaY = Random.Range(0, list.Count);
+        GameObject prefab;
         string aname = string.Empty;
-        int aran1 = Random.Range(3, 5);
-        if (aran1 == 3)
+        int cellState = Random.Range(3, 5);
+        if (cellState == 3)
         {
-            gb = block[aran];
+            prefab = block[blockIndex];
             aname = "Block";
         }
         else
         {
-            gb = ublock[0];
+            prefab = ublock[0];
             aname = "uBlock";
         }
-        GameObject gb1 = GameObject.Find(string.Format("slot{0}", jaX * 10 + jetarN[jaY]));
-        if (gb1 != null)
+        GameObject slot = GameObject.Find(string.Format("slot{0}", jaX * 10 + list[jaY]));
+        if (slot != null)
         {
-            GameObject block = Instantiate(gb);
-            block.transform.SetParent(gb1.transform);
-            if (gb == ublock[0])
+            GameObject block = Instantiate(prefab);
+            block.transform.SetParent(slot.transform);
+            if (prefab == ublock[0])
             {
                 block.transform.localScale = new Vector3(1, 1, 1);
                 block.transform.localPosition = new Vector3(0, 0, 0);
                 block.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
-                SetArray.Instance.CAarray[jaX, jetarN[jaY]] = 6;
+                SetArray.Instance.CAarray[jaX, list[jaY]] = 6;
             }
             else
             {
@@ -191,28 +191,28 @@ public class NTimeMode : MonoBehaviour
                 block.transform.localScale = new Vector3(1, 1, 1);
                 block.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
                 block.transform.GetChild(2).gameObject.SetActive(true);
-                SetArray.Instance.CAarray[jaX, jetarN[jaY]] = aran;
+                SetArray.Instance.CAarray[jaX, list[jaY]] = blockIndex;
             }
             block.transform.name = "block";
-            SetArray.Instance.dAarray[jaX, jetarN[jaY]] = aran1;
+            SetArray.Instance.dAarray[jaX, list[jaY]] = cellState;
         }
-        SetArray.Instance.mDes(gb1.transform.position, 0, 0);
-        jetarN.Clear();
+        SetArray.Instance.mDes(slot.transform.position, 0, 0);
+        list.Clear();
     }
     public int[] jax;
     public int h;
     public int jaX = 7;
     public void mJax()
     {
-        int jax1 = 0;
+        int count = 0;
         for (int i = 0; i < 10; i++)
         {
             if (SetArray.Instance.dAarray[jaX, i] == 4)
             {
-                jax1++;
+                count++;
             }
         }
-        if (jax1 >= jax[h])
+        if (count >= jax[h])
         {
             jaX--;
             h++;
@@ -220,31 +220,31 @@ public class NTimeMode : MonoBehaviour
     }
 
 
-    public void mSetGameItem添加游戏物体(GameObject obj, string aname, int index, int ran)
+    public void mSetGameItem添加游戏物体(GameObject obj, string aname, int index, int color)
     {
-        List<int> forx = new List<int>();
-        List<int> foryy = new List<int>();
-        for (int x = 0; x < 10; x++)
+        List<int> x = new List<int>();
+        List<int> y = new List<int>();
+        for (int i = 0; i < 10; i++)
         {
-            for (int y = 0; y < 10; y++)
+            for (int j = 0; j < 10; j++)
             {
-                if (SetArray.Instance.dAarray[x, y] == 0)
+                if (SetArray.Instance.dAarray[i, j] == 0)
                 {
-                    forx.Add(x);
-                    foryy.Add(y);
+                    x.Add(i);
+                    y.Add(j);
                 }
             }
         }
-        int fory = Random.Range(0, forx.Count);
-        GameObject gb = GameObject.Find(string.Format("slot{0}", forx[fory] * 10 + foryy[fory]));
+        int ran = Random.Range(0, x.Count);
+        GameObject slot = GameObject.Find(string.Format("slot{0}", x[ran] * 10 + y[ran]));
         GameObject block = Instantiate(obj);
-        block.transform.SetParent(gb.transform);
+        block.transform.SetParent(slot.transform);
         if (obj == ublock[0])
         {
             block.transform.localScale = new Vector3(1, 1, 1);
             block.transform.localPosition = new Vector3(0, 0, 0);
             block.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
-            SetArray.Instance.CAarray[forx[fory], foryy[fory]] = ran;
+            SetArray.Instance.CAarray[x[ran], y[ran]] = color;
         }
         else
         {
@@ -252,76 +252,76 @@ public class NTimeMode : MonoBehaviour
             block.transform.localScale = new Vector3(1, 1, 1);
             block.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
             block.transform.GetChild(2).gameObject.SetActive(true);
-            SetArray.Instance.CAarray[forx[fory], foryy[fory]] = ran;
+            SetArray.Instance.CAarray[x[ran], y[ran]] = color;
         }
         block.transform.name = "block";
-        SetArray.Instance.dAarray[forx[fory], foryy[fory]] = index;
-        SetArray.Instance.mDes(gb.transform.position, 0, 0);
-        forx.Clear();
-        foryy.Clear();
+        SetArray.Instance.dAarray[x[ran], y[ran]] = index;
+        SetArray.Instance.mDes(slot.transform.position, 0, 0);
+        x.Clear();
+        y.Clear();
     }
 
     public void mSetTimeItem添加时间物体1()
     {
-        List<int> forx = new List<int>();
-        List<int> foryy = new List<int>();
-        for (int x = 0; x < 10; x++)
+        List<int> x = new List<int>();
+        List<int> y = new List<int>();
+        for (int i = 0; i < 10; i++)
         {
-            for (int y = 0; y < 10; y++)
+            for (int j = 0; j < 10; j++)
             {
-                if (SetArray.Instance.dAarray[x, y] == 1)
+                if (SetArray.Instance.dAarray[i, j] == 1)
                 {
-                    forx.Add(x);
-                    foryy.Add(y);
+                    x.Add(i);
+                    y.Add(j);
                 }
             }
         }
-        if (forx.Count > 10 && GamePref.sInstance.IsDes是否能消除 == 0)
+        if (x.Count > 10 && GamePref.sInstance.IsDes是否能消除 == 0)
         {
-            int fory = Random.Range(0, forx.Count);
-            GameObject gb1 = GameObject.Find(string.Format("slot{0}", forx[fory] * 10 + foryy[fory]));
+            int ran = Random.Range(0, x.Count);
+            GameObject slot = GameObject.Find(string.Format("slot{0}", x[ran] * 10 + y[ran]));
             GameObject addTime = Instantiate(timeItem);
-            addTime.transform.SetParent(gb1.transform);
-            gb1.transform.GetChild(0).transform.DORotate(new Vector3(0, 0, 90), 0.5f);
-            gb1.transform.GetChild(0).transform.DOScale(new Vector3(0, 0, 0), 1f);
-            Destroy(gb1.transform.GetChild(0).gameObject, 1f);
+            addTime.transform.SetParent(slot.transform);
+            slot.transform.GetChild(0).transform.DORotate(new Vector3(0, 0, 90), 0.5f);
+            slot.transform.GetChild(0).transform.DOScale(new Vector3(0, 0, 0), 1f);
+            Destroy(slot.transform.GetChild(0).gameObject, 1f);
             addTime.transform.localScale = Vector2.one;
             addTime.transform.localPosition = new Vector3(0, 0, -30);
             addTime.name = "+5s";
-            SetArray.Instance.dAarray[forx[fory], foryy[fory]] = 5;
-            forx.Clear();
-            foryy.Clear();
+            SetArray.Instance.dAarray[x[ran], y[ran]] = 5;
+            x.Clear();
+            y.Clear();
         }
     }
 
 
     public void mSetTimeItem添加时间物体()
     {
-        List<int> forx = new List<int>();
-        List<int> foryy = new List<int>();
-        for (int x = 0; x < 10; x++)
+        List<int> x = new List<int>();
+        List<int> y = new List<int>();
+        for (int i = 0; i < 10; i++)
         {
-            for (int y = 0; y < 10; y++)
+            for (int j = 0; j < 10; j++)
             {
-                if (SetArray.Instance.dAarray[x, y] == 1)
+                if (SetArray.Instance.dAarray[i, j] == 1)
                 {
-                    forx.Add(x);
-                    foryy.Add(y);
+                    x.Add(i);
+                    y.Add(j);
                 }
             }
         }
-        if (forx.Count > 10 && GamePref.sInstance.IsDes是否能消除 == 0)
+        if (x.Count > 10 && GamePref.sInstance.IsDes是否能消除 == 0)
         {
-            int fory = Random.Range(0, forx.Count);
-            GameObject gb1 = GameObject.Find(string.Format("slot{0}", forx[fory] * 10 + foryy[fory]));
+            int ran = Random.Range(0, x.Count);
+            GameObject slot = GameObject.Find(string.Format("slot{0}", x[ran] * 10 + y[ran]));
             GameObject addTime = Instantiate(timeItem);
-            addTime.transform.SetParent(gb1.transform);
+            addTime.transform.SetParent(slot.transform);
             addTime.transform.localScale = Vector2.one;
             addTime.transform.localPosition = new Vector3(0, 0, -30);
             addTime.name = "+5s";
-            SetArray.Instance.dAarray[forx[fory], foryy[fory]] = 5;
-            forx.Clear();
-            foryy.Clear();
+            SetArray.Instance.dAarray[x[ran], y[ran]] = 5;
+            x.Clear();
+            y.Clear();
         }
     }
 
