@@ -236,16 +236,16 @@ public class GameOverBtn : MonoBehaviour
     /// </summary>
     public void m随机关卡()
     {
-        int getran;
-        getran = UnityEngine.Random.Range(1, 5);
-        if (GamePref.sInstance.GQ当前关卡模式 == getran)
+        int mode;
+        mode = UnityEngine.Random.Range(1, 5);
+        if (GamePref.sInstance.GQ当前关卡模式 == mode)
         {
             m随机关卡();
         }
         else
         {
-            GamePref.sInstance.GQ当前关卡模式 = getran;
-            GamePref.sInstance.GQ关卡 = string.Format("{0}{1}", GamePref.sInstance.GQ关卡, getran);
+            GamePref.sInstance.GQ当前关卡模式 = mode;
+            GamePref.sInstance.GQ关卡 = string.Format("{0}{1}", GamePref.sInstance.GQ关卡, mode);
             return;
         }
     }
@@ -258,8 +258,6 @@ public class GameOverBtn : MonoBehaviour
     /// <returns></returns>
     public string Replace(string s, int a当前关卡, string newstring)
     {
-        string result = string.Empty;
-        result = s.Substring(0, a当前关卡 - 1) + newstring + s.Substring(a当前关卡);
-        return result;
+        return s.Substring(0, a当前关卡 - 1) + newstring + s.Substring(a当前关卡);
     }
 }

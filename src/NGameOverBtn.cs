@@ -231,23 +231,21 @@ public class NGameOverBtn : MonoBehaviour
 	#endregion
 	public void m随机关卡()
 	{
-		int a = UnityEngine.Random.Range(1, 4);
-		if (GamePref.sInstance.NGQ当前关卡模式 == a)
+		int mode = UnityEngine.Random.Range(1, 4);
+		if (GamePref.sInstance.NGQ当前关卡模式 == mode)
 		{
 			m随机关卡();
 		}
 		else
 		{
-			GamePref.sInstance.NGQ当前关卡模式 = a;
-			GamePref.sInstance.NGQ关卡 = string.Format("{0}{1}", GamePref.sInstance.NGQ关卡, a);
+			GamePref.sInstance.NGQ当前关卡模式 = mode;
+			GamePref.sInstance.NGQ关卡 = string.Format("{0}{1}", GamePref.sInstance.NGQ关卡, mode);
 		}
 
 	}
 
 	public string Replace(string s, int a当前关卡, string newstring)
 	{
-		string a = string.Empty;
-		a = s.Substring(0, a当前关卡 - 1) + newstring + s.Substring(a当前关卡);
-		return a;
+		return s.Substring(0, a当前关卡 - 1) + newstring + s.Substring(a当前关卡);
 	}
 }
