@@ -84,7 +84,7 @@ public class LRandomItem : MonoBehaviour
 		int rancolor = Random.Range(0, item.Length);
 		for (int i = 0; i < count; i++)
 		{
-			GameObject item1 = (GameObject)Instantiate(item[rancolor]);
+			GameObject item1 = Instantiate(item[rancolor]);
 			item1.transform.SetParent(transform);
 			item1.transform.localPosition = new Vector3(aX * (1 - mIndex) + array[i, 1] * halflength - cx, aY - array[i, 0] * height - cy, -100f);
 			item1.transform.localScale = Vector3.one;
