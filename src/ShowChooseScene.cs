@@ -140,12 +140,12 @@ public class ShowChooseScene : MonoBehaviour
         DDLoadLevel.PopScene(1);
     }
     //进出门
-    public IEnumerator UIMove(float am1, float am2)
+    public IEnumerator UIMove(float delay, float targetX)
     {
 
-        // Waits am1 seconds, then tweens world X to am2 over 0.1 s.
-        yield return new WaitForSeconds(am1);
-        pos.DOMoveX(am2, 0.1f).SetEase(Ease.InOutBack, 1f, 0f);
+        // Waits delay seconds, then tweens world X to targetX over 0.1 s.
+        yield return new WaitForSeconds(delay);
+        pos.DOMoveX(targetX, 0.1f).SetEase(Ease.InOutBack, 1f, 0f);
     }
 
 }
