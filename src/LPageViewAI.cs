@@ -93,15 +93,15 @@ public class LPageViewAI : MonoBehaviour
     // 设置按钮是否能点击
     public void mSet设置按钮遮罩()
     {
-        int r = GamePref.sInstance.LGQ总关卡;
+        int totalLevels = GamePref.sInstance.LGQ总关卡;
 
-        for (int i = 1; i < r + 1; i++)
+        for (int i = 1; i < totalLevels + 1; i++)
         {
-            GameObject baBox = GameObject.Find(string.Format("{0}", i));
+            GameObject levelBtn = GameObject.Find(string.Format("{0}", i));
 
-            if (baBox != null)
+            if (levelBtn != null)
             {
-                baBox.transform.GetChild(1).gameObject.SetActive(false);
+                levelBtn.transform.GetChild(1).gameObject.SetActive(false);
             }
         }
     }

@@ -96,18 +96,18 @@ public class LXuanGuanTime : MonoBehaviour
 
     public void mSet设置按钮遮罩()//通过关的蒙板取消，第一个关卡自动通过
     {
-        int Lindex = GamePref.sInstance.LGQ总关卡;
+        int totalLevels = GamePref.sInstance.LGQ总关卡;
 
         // Levels 1 through LGQ总关卡 lose their second child, which is the cover; a total of 0
         // uncovers nothing. GameObject.Find returns the first active object with that name
         // anywhere in the scene.
-        for (int i = 1; i < Lindex + 1; i++)
+        for (int i = 1; i < totalLevels + 1; i++)
         {
-            GameObject plv = GameObject.Find(string.Format("{0}", i));
+            GameObject levelBtn = GameObject.Find(string.Format("{0}", i));
 
-            if (plv != null)
+            if (levelBtn != null)
             {
-                plv.transform.GetChild(1).gameObject.SetActive(false);
+                levelBtn.transform.GetChild(1).gameObject.SetActive(false);
             }
 
         }
