@@ -35,11 +35,11 @@ public class LDaoJu : MonoBehaviour, IPointerDownHandler
                         DontDestroy.Instance.isshibai已经失败 = false;
                         if (GamePref.sInstance.Is第一次看广告使用道具 == 0)
                         {
-                            GameObject aObj1 = GameObject.Find("shouzhi");
-                            if (aObj1 != null)
+                            GameObject go = GameObject.Find("shouzhi");
+                            if (go != null)
                             {
                                 GamePref.sInstance.Is第一次看广告使用道具 = 1;
-                                Destroy(aObj1.gameObject);
+                                Destroy(go.gameObject);
                             }
 
                         }
