@@ -15,7 +15,7 @@ namespace RENLAVO
             }
             thisShowTick++;
             GameObject prefab = DDResourcesDD.Load("DDHourGlassCanvas") as GameObject;
-            GameObject go = (GameObject)UnityEngine.Object.Instantiate(prefab);
+            GameObject go = UnityEngine.Object.Instantiate(prefab);
             go.name = "DDHourGlass";
             UnityEngine.Object.DontDestroyOnLoad(go);
 

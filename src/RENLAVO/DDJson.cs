@@ -55,7 +55,7 @@ namespace RENLAVO
 						}
 						wStringBuilder.Append(" => ");
 					}
-					wStringBuilder.Append("(").Append(item.Key).Append(" -> ").Append((object)item.Value).Append(")");
+					wStringBuilder.Append("(").Append(item.Key).Append(" -> ").Append(item.Value).Append(")");
 				}
 				DDLog.LogError(wStringBuilder);
 			}
