@@ -25,8 +25,7 @@ namespace RENLAVO
                 sin = 1;
             }
             float rad = Mathf.Asin(sin);
-            float degrees = rad * Mathf.Rad2Deg;
-            return degrees;
+            return rad * Mathf.Rad2Deg;
         }
 
         /// <summary>
@@ -44,8 +43,7 @@ namespace RENLAVO
                 degree = 90;
             }
             float rad = degree * Mathf.Deg2Rad;
-            float sin = Mathf.Sin(rad);
-            return sin;
+            return Mathf.Sin(rad);
         }
 
         /// <summary>

@@ -20,8 +20,7 @@ namespace RENLAVO
         public static bool IsClickable(GameObject clickedObject)
         {
             // 被点击物体所在的场景
-            int n = SceneManager.sceneCount;
-            return clickedObject.scene == SceneManager.GetSceneAt(n - 1);
+            return clickedObject.scene == SceneManager.GetSceneAt(SceneManager.sceneCount - 1);
         }
     }
 }

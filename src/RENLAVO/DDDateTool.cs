@@ -23,8 +23,7 @@ namespace RENLAVO
         {
             get
             {
-                var d = DateTime.Now;
-                return ToStringDateTime(d);
+                return ToStringDateTime(DateTime.Now);
             }
         }
 
@@ -32,8 +31,7 @@ namespace RENLAVO
         {
             var info = new DateTimeFormatInfo();
             info.FullDateTimePattern = fmt;
-            var ret = Convert.ToDateTime(datetime, info);
-            return ret;
+            return Convert.ToDateTime(datetime, info);
         }
 
         /// <summary>
@@ -49,8 +47,7 @@ namespace RENLAVO
         /// </summary>
         public static DateTime ParseDateTime(string datetime)
         {
-            var d = Parse(datetime, DATETIME_FORMAT);
-            return d;
+            return Parse(datetime, DATETIME_FORMAT);
         }
 
         public static DateTime ParseMsDateTime(string datetime)

@@ -16,8 +16,7 @@ namespace RENLAVO
 
         public static MovementEffects.Timing ___GetTiming(GameObject obj)
         {
-            var scene = obj.scene;
-            return GetTiming(scene);
+            return GetTiming(obj.scene);
         }
 
         static MovementEffects.Timing GetGTiming()

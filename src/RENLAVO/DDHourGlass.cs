@@ -68,8 +68,7 @@ namespace RENLAVO
             }
 
             //设置Rotation属性
-            Quaternion rotation = Quaternion.Euler(0, 0, 360 - mAngle);
-            transform.rotation = rotation;
+            transform.rotation = Quaternion.Euler(0, 0, 360 - mAngle);
 
 
         }

@@ -500,8 +500,7 @@ namespace RENLAVO
 			string wValueString = GetStringWithSection(SectionName, Key, ByteArrayEncode(DefaultValue));
 			try
 			{
-				byte[] wValue = ByteArrayDecode(wValueString);
-				return wValue;
+				return ByteArrayDecode(wValueString);
 			}
 			catch (Exception)
 			{

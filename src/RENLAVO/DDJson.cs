@@ -24,8 +24,7 @@ namespace RENLAVO
 	{
 		public static bool IsSimpleClassForJson<T>()
 		{
-			bool isSimple = IsSimpleClassForJson(typeof(T));
-			return isSimple;
+			return IsSimpleClassForJson(typeof(T));
 		}
 
 		public static bool IsSimpleClassForJson(Type aType)

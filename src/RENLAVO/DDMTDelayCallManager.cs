@@ -73,8 +73,7 @@ namespace RENLAVO
             {
                 foreach (var pair in mExecuteOnMainThread)
                 {
-                    Action act = pair.Value;
-                    act();
+                    pair.Value();
                 }
 
                 mExecuteOnMainThread.Clear();
