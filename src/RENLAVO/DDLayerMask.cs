@@ -181,7 +181,7 @@ namespace RENLAVO
                             DDLog.Log(aIsChangeZ);
                             if (aIsChangeZ)
                             {
-                                item.transform.ddexSetLocalZ((-1000 * ((int)maskType - 9 + 1)));
+                                item.transform.ddexSetLocalZ((-1000 * ((int)maskType - (int)GameLayerMaskType.POPUP1 + 1)));
                             }
                         }
                     }
