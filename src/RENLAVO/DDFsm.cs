@@ -63,14 +63,14 @@ public class DDFsm<STATE, FSM> : IDDFsm<STATE, FSM>
         }
     }
 
-    private int sStateSwitchCount状态变更计数 = 0;
+    private int mStateSwitchCount状态变更计数 = 0;
 
     public virtual void SetNextState(STATE aKey, params object[] aData)
     {
         if (mStates.ContainsKey(aKey))
         {
-            sStateSwitchCount状态变更计数 += 1;
-            int localStateSwitchCount = sStateSwitchCount状态变更计数;
+            mStateSwitchCount状态变更计数 += 1;
+            int localStateSwitchCount = mStateSwitchCount状态变更计数;
 
             mIsCurrentStateFinished = false;
             DDState<STATE, FSM> next = mStates[aKey];
@@ -92,19 +92,19 @@ public class DDFsm<STATE, FSM> : IDDFsm<STATE, FSM>
 
             next.pStateFrameCount = 0;
             next.pStateTime = 0f;
-            bool st = next.EnterState(current, aData);
-            if (localStateSwitchCount == sStateSwitchCount状态变更计数)
+            bool isFinished = next.EnterState(current, aData);
+            if (localStateSwitchCount == mStateSwitchCount状态变更计数)
             {
-                mIsCurrentStateFinished = st;
+                mIsCurrentStateFinished = isFinished;
             }
-            if (st)
+            if (isFinished)
             {
                 return;
             }
-            st = next.UpdateState();
-            if (localStateSwitchCount == sStateSwitchCount状态变更计数)
+            isFinished = next.UpdateState();
+            if (localStateSwitchCount == mStateSwitchCount状态变更计数)
             {
-                mIsCurrentStateFinished = st;
+                mIsCurrentStateFinished = isFinished;
             }
         }
     }
