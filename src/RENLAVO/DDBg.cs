@@ -20,11 +20,11 @@ namespace RENLAVO
             var height = DDPositionCenter.GetFullScreenHeight新旧分辨率通用();
             var sp = DDPosition.getSprite(gameObject);
 
-            var r = 2;
+            var margin = 2;
             // 留几个像素 兼容以前的三星s7
             {
-                width += r;
-                height += r;
+                width += margin;
+                height += margin;
             }
 
             // 双向铺满

@@ -58,9 +58,9 @@ namespace RENLAVO
             lastTime = t;
         }
 
-        void myUpdate(float t)
+        void myUpdate(float deltaTime)
         {
-            mAngle += t * 360 / CIRCLE_TIME;
+            mAngle += deltaTime * 360 / CIRCLE_TIME;
 
             if (mAngle > 360)
             {
