@@ -15,7 +15,7 @@ namespace RENLAVO
             }
             thisShowTick++;
             GameObject prefab = DDResourcesDD.Load("DDHourGlassCanvas") as GameObject;
-            GameObject go = (GameObject)UnityEngine.Object.Instantiate(prefab);
+            GameObject go = UnityEngine.Object.Instantiate(prefab);
             go.name = "DDHourGlass";
             UnityEngine.Object.DontDestroyOnLoad(go);
 
@@ -58,9 +58,9 @@ namespace RENLAVO
             lastTime = t;
         }
 
-        void myUpdate(float t)
+        void myUpdate(float deltaTime)
         {
-            mAngle += t * 360 / CIRCLE_TIME;
+            mAngle += deltaTime * 360 / CIRCLE_TIME;
 
             if (mAngle > 360)
             {
@@ -68,8 +68,7 @@ namespace RENLAVO
             }
 
             //设置Rotation属性
-            Quaternion rotation = Quaternion.Euler(0, 0, 360 - mAngle);
-            transform.rotation = rotation;
+            transform.rotation = Quaternion.Euler(0, 0, 360 - mAngle);
 
 
         }

@@ -24,8 +24,7 @@ namespace RENLAVO
 	{
 		public static bool IsSimpleClassForJson<T>()
 		{
-			bool isSimple = IsSimpleClassForJson(typeof(T));
-			return isSimple;
+			return IsSimpleClassForJson(typeof(T));
 		}
 
 		public static bool IsSimpleClassForJson(Type aType)
@@ -55,7 +54,7 @@ namespace RENLAVO
 						}
 						wStringBuilder.Append(" => ");
 					}
-					wStringBuilder.Append("(").Append(item.Key).Append(" -> ").Append((object)item.Value).Append(")");
+					wStringBuilder.Append("(").Append(item.Key).Append(" -> ").Append(item.Value).Append(")");
 				}
 				DDLog.LogError(wStringBuilder);
 			}
