@@ -14,22 +14,22 @@ public class WELTETIXTest : MonoBehaviour
     private static Action pm;
     void Start()
     {
-        myb();
+        RunSamples();
     }
 
-    private void myb()
+    private void RunSamples()
     {
-        Action<int> pk = (int value) => {
+        Action<int> logPlusHundred = (int value) => {
             DDLog.Log(value+100);
         };
 
-        Func<int, double> pl = (int value) =>{
+        Func<int, double> twice = (int value) =>{
             return value * 2.0;
         };
-        pk(30);
-        pk(60);
-        DDLog.Log(pl(300));
-        DDLog.Log1(pl(400));
+        logPlusHundred(30);
+        logPlusHundred(60);
+        DDLog.Log(twice(300));
+        DDLog.Log1(twice(400));
 
         this.DelayCall(1, () => {
             RENLAVO.DDLog.Log("JJ");
