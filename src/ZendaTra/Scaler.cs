@@ -17,23 +17,23 @@ namespace ZendaTra {
 			// size scales to 0.
 			var parent = transform.parent != null ? transform.parent.GetComponent<RectTransform>() : null;
 			
-			var ret = 1f;
+			var widthScale = 1f;
 			var selfwidth = rect.rect.width;
 			var parentwidth = parent != null ? parent.rect.width : 0f;
 			if (selfwidth > 0f) {
-				ret = Mathf.Min(1f, parentwidth * maxWidth / selfwidth);
+				widthScale = Mathf.Min(1f, parentwidth * maxWidth / selfwidth);
 			}
 			
-			var rethe = 1f;
+			var heightScale = 1f;
 			var selfheight = rect.rect.height;
 			var parentheight = parent != null ? parent.rect.height : 0f;
 			if (selfheight > 0f) {
-				rethe = Mathf.Min(1f, parentheight * maxHeight / selfheight);
+				heightScale = Mathf.Min(1f, parentheight * maxHeight / selfheight);
 			}
 			
 			// The smaller factor wins, so the aspect ratio is kept; e.g. self 200x50 in a 100x100
 			// parent gives 0.5.
-			var scale = Mathf.Min(ret, rethe);
+			var scale = Mathf.Min(widthScale, heightScale);
 			
 			transform.localScale = new Vector3(scale, scale, 1f);
 		}
