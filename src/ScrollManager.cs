@@ -45,11 +45,11 @@ public class ScrollManager : MonoBehaviour, IBeginDragHandler, IEndDragHandler {
 		// For example, 0.4 is about 0.07 from 1/3 and 0.27 from 2/3, so it snaps to 1/3.
 		for(int i=1;i<page.Length;i++)
 		{
-			float temp = Mathf.Abs(page[i]-posX);
-			if(temp<offset)
+			float distance = Mathf.Abs(page[i]-posX);
+			if(distance<offset)
 			{
 				index = i;
-				offset = temp;
+				offset = distance;
 			}
 		}
 		targethorizontal = page[index];
