@@ -11,9 +11,9 @@ public class ExplosionForce : MonoBehaviour {
 	
 	void Start()
 	{
-		Vector3 explosionPositon = transform.position;
+		Vector3 explosionPosition = transform.position;
 		
-		Collider[] colliders = Physics.OverlapSphere(explosionPositon, radius);
+		Collider[] colliders = Physics.OverlapSphere(explosionPosition, radius);
 		
 		foreach (Collider hit in colliders)
 		{
@@ -23,7 +23,7 @@ public class ExplosionForce : MonoBehaviour {
 			// Colliders without a Rigidbody are skipped.
 			if (hit.GetComponent<Rigidbody>())
 			{
-				hit.GetComponent<Rigidbody>().AddExplosionForce(power, explosionPositon, radius, 3.0f);
+				hit.GetComponent<Rigidbody>().AddExplosionForce(power, explosionPosition, radius, 3.0f);
 			}
 			
 		}

@@ -15,10 +15,10 @@ public class UIManager : MonoBehaviour {
     {
         SizeManager.Instance.OnSizeValueChange -= OnSizeValueChange;
     }
-    private void OnSizeValueChange(int width,int hight)
+    private void OnSizeValueChange(int width,int height)
     {
-        scrollView.sizeDelta = new Vector2(width, hight);
-        glg.cellSize = new Vector2(width, hight);
+        scrollView.sizeDelta = new Vector2(width, height);
+        glg.cellSize = new Vector2(width, height);
     }
     void Update()
     {

@@ -9,21 +9,21 @@ public class sdDrag : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHa
     public void OnBeginDrag(PointerEventData eventData)
     {
         isDrag = false;
-        SetDragObjPostion(eventData);
+        SetDragObjPosition(eventData);
     }
 
     public void OnDrag(PointerEventData eventData)
     {
         isDrag = true;
-        SetDragObjPostion(eventData);
+        SetDragObjPosition(eventData);
     }
 
     public void OnEndDrag(PointerEventData eventData)
     {
-        SetDragObjPostion(eventData);
+        SetDragObjPosition(eventData);
     }
 
-    void SetDragObjPostion(PointerEventData eventData)
+    void SetDragObjPosition(PointerEventData eventData)
     {
         RectTransform rect = GetComponent<RectTransform>();
         Vector3 mpos;
