@@ -43,7 +43,7 @@ namespace PathologicalGames
             if (InstantiateDelegates != null)
                 return InstantiateDelegates(prefab, pos, rot
                     );
-            else return (GameObject)GameObject.Instantiate(prefab, pos, rot
+            else return GameObject.Instantiate(prefab, pos, rot
                     );
         }
 
