@@ -15,7 +15,7 @@ public class ItemPos : MonoBehaviour
     private Vector3 itemRotate;
 
     Item itemanchorpos;
-    LItem itemanchorpos1;
+    LItem litemanchorpos;
 
     void Start()
     {
@@ -26,7 +26,7 @@ public class ItemPos : MonoBehaviour
         }
         else
         {
-            itemanchorpos1 = transform.GetComponent<LItem>();
+            litemanchorpos = transform.GetComponent<LItem>();
         }
 
     }
@@ -58,7 +58,7 @@ public class ItemPos : MonoBehaviour
         }
         else
         {
-            transform.position = new Vector3(itemanchorpos1.alocalPosition.x / 100, itemanchorpos1.alocalPosition.y / 100, pos.z);
+            transform.position = new Vector3(litemanchorpos.alocalPosition.x / 100, litemanchorpos.alocalPosition.y / 100, pos.z);
         }
         transform.GetChild(0).transform.localScale = itemScale;
     }
