@@ -5,7 +5,7 @@ using DG.Tweening;
 public class DanXiao : MonoBehaviour, IPointerDownHandler
 {
     private string pName;
-    private int aName;
+    private int slotIndex;
     private int aX;
     private int aY;
     private int ran;
@@ -16,9 +16,9 @@ public class DanXiao : MonoBehaviour, IPointerDownHandler
             GamePref.sInstance.TimePause = 0;
             SlotPanel.Instance.DaoJu棋盘下降();
             pName = transform.parent.name;
-            aName = int.Parse(pName.Remove(0, 4));
-            aX = aName / 10;
-            aY = aName % 10;
+            slotIndex = int.Parse(pName.Remove(0, 4));
+            aX = slotIndex / 10;
+            aY = slotIndex % 10;
             switch (SetArray.Instance.daojuNum)
             {
                 case 0:
@@ -69,9 +69,9 @@ public class DanXiao : MonoBehaviour, IPointerDownHandler
         if (transform.name == "item")
         {
             pName = transform.parent.name;
-            aName = int.Parse(pName.Remove(0, 4));
-            aX = aName / 10;
-            aY = aName % 10;
+            slotIndex = int.Parse(pName.Remove(0, 4));
+            aX = slotIndex / 10;
+            aY = slotIndex % 10;
         }
         if (other.tag == "daoju")
         {

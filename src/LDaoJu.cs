@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 public class LDaoJu : MonoBehaviour, IPointerDownHandler
 {
     string pName;
-    int aName;
+    int slotIndex;
     int aX;
     int aY;
 
@@ -18,9 +18,9 @@ public class LDaoJu : MonoBehaviour, IPointerDownHandler
                 GamePref.sInstance.TimePause = 0;
                 LSlotPanel.Instance.DaoJu棋盘下降();
                 pName = transform.parent.name;
-                aName = int.Parse(pName.Remove(0, 4));
-                aX = aName / 25;
-                aY = aName % 25;
+                slotIndex = int.Parse(pName.Remove(0, 4));
+                aX = slotIndex / 25;
+                aY = slotIndex % 25;
                 switch (LSetArray.Instance.daojuNum)
                 {
                     /* 单道具 */

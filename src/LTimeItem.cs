@@ -6,7 +6,7 @@ using DG.Tweening;
 public class LTimeItem : MonoBehaviour {
     int time = 30;
     string pName = string.Empty;
-    int aName, aX,aY;
+    int slotIndex, aX,aY;
     bool onlyOne;
 
     public void Times() {
@@ -14,9 +14,9 @@ public class LTimeItem : MonoBehaviour {
         if (time <=0)
         {
             pName = transform.parent.name;
-            aName = int.Parse(pName.Remove(0, 4));
-            aX = aName / 25;
-            aY = aName % 25;
+            slotIndex = int.Parse(pName.Remove(0, 4));
+            aX = slotIndex / 25;
+            aY = slotIndex % 25;
             LSetArray.Instance.dAarray[aX, aY] = 1;
             Destroy(gameObject);
         }

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 public class TimePre : MonoBehaviour
 {
     int time = 30;
-    int aName;
+    int slotIndex;
     int aX;
     int aY;
     private string pName = string.Empty;
@@ -18,9 +18,9 @@ public class TimePre : MonoBehaviour
         if (time <= 0)
         {
             pName = transform.parent.name;
-            aName = int.Parse(pName.Remove(0, 4));
-            aX = aName / 10;
-            aY = aName % 10;
+            slotIndex = int.Parse(pName.Remove(0, 4));
+            aX = slotIndex / 10;
+            aY = slotIndex % 10;
             SetArray.Instance.dAarray[aX, aY] = 1;
             Destroy(gameObject);
         }
