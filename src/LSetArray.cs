@@ -185,7 +185,7 @@ public class LSetArray : MonoBehaviour
 		if (GGbushu过关步数 % 5 == 1 && kong.Count > 0)
 		{
 			int n = kong[Random.Range(0, kong.Count)];
-			GameObject boom = (GameObject)Instantiate(boomObj);
+			GameObject boom = Instantiate(boomObj);
 			boom.transform.SetParent(GameObject.Find(string.Format("slot{0}", n)).transform);
 			boom.transform.localPosition = new Vector3(0, 0, -23);
 			boom.transform.localScale = Vector3.one;

@@ -37,7 +37,7 @@ public class LTimeMode : MonoBehaviour
         {
             if (_instance == null)
             {
-                _instance = GameObject.Find("Bg").GetComponent<LTimeMode>() as LTimeMode;
+                _instance = GameObject.Find("Bg").GetComponent<LTimeMode>();
             }
             return _instance;
         }

@@ -346,7 +346,7 @@ public class Sign : MonoBehaviour
     /// </summary>
     public void CreateItem()
     {
-        GameObject item = Instantiate(DaoJuItem) as GameObject;
+        GameObject item = Instantiate(DaoJuItem);
         item.transform.localPosition = new Vector2(0, 0);
         item.transform.localScale = new Vector2(10, 10);
         daojutext.text = string.Format("获得一个单消道具,当前道具数量为:");
@@ -483,7 +483,7 @@ public class Sign : MonoBehaviour
         DontDestroy.Instance.MainPanelmSignIn改变签到颜色();
 
         GameObject itemPanel = GameObject.Find("SignPanel");
-        GameObject item = Instantiate(go) as GameObject;
+        GameObject item = Instantiate(go);
         daojuItem.Add(item);
         item.transform.SetParent(itemPanel.transform);
         item.transform.localScale = Vector3.one;
