@@ -350,55 +350,55 @@ public class LTimeMode : MonoBehaviour
 
     public void mAddBlock()
     {
-        int sp = UnityEngine.Random.Range(0, 6);
-        mSetGameItem添加游戏物体(block[sp], "Block", 3, sp);
+        int blockIndex = UnityEngine.Random.Range(0, 6);
+        mSetGameItem添加游戏物体(block[blockIndex], "Block", 3, blockIndex);
     }
 
     public void mAddjieji()
     {
-        int sp = 0;
+        int blockIndex = 0;
         mJax();
-        List<int> jajaY = new List<int>();
+        List<int> freeCols = new List<int>();
         for (int i = 0; i < 25; i++)
         {
             if (LSetArray.Instance.dAarray[jaX, i] == 0)
             {
-                jajaY.Add(i);
+                freeCols.Add(i);
             }
         }
-        if (jajaY.Count == 0) return;
-        jaY = UnityEngine.Random.Range(0, jajaY.Count);
-        GameObject go;
-        string name = string.Empty;
-        int index = UnityEngine.Random.Range(3, 5);
-        if (index == 3)
+        if (freeCols.Count == 0) return;
+        jaY = UnityEngine.Random.Range(0, freeCols.Count);
+        GameObject obj;
+        string aname = string.Empty;
+        int cellState = UnityEngine.Random.Range(3, 5);
+        if (cellState == 3)
         {
-            sp = UnityEngine.Random.Range(0, 6);
-            go = block[sp];
-            name = "Block";
+            blockIndex = UnityEngine.Random.Range(0, 6);
+            obj = block[blockIndex];
+            aname = "Block";
         }
         else
         {
-            sp = 6;
-            go = ublock;
-            name = "uBlock";
+            blockIndex = 6;
+            obj = ublock;
+            aname = "uBlock";
         }
-        GameObject slot = GameObject.Find(string.Format("slot{0}", jaX * 25 + jajaY[jaY]));
+        GameObject slot = GameObject.Find(string.Format("slot{0}", jaX * 25 + freeCols[jaY]));
         if (slot != null)
         {
-            GameObject ltstp = GameObject.Instantiate(go);
-            ltstp.transform.SetParent(slot.transform);
-            ltstp.transform.localPosition = new Vector3(0, 0, -23);
-            ltstp.transform.localScale = Vector3.one;
-            ltstp.transform.GetChild(0).transform.localScale = new Vector3(23, 46, 23);
-            ltstp.transform.GetChild(0).transform.localPosition = new Vector3(0, 0, 0);
-            ltstp.transform.name = name;
-            ltstp.ddexSetLayer把父Layer赋给本对象及其子孙();
-            LSetArray.Instance.dAarray[jaX, jajaY[jaY]] = index;
-            LSetArray.Instance.CAarray[jaX, jajaY[jaY]] = sp;
+            GameObject itemObj = GameObject.Instantiate(obj);
+            itemObj.transform.SetParent(slot.transform);
+            itemObj.transform.localPosition = new Vector3(0, 0, -23);
+            itemObj.transform.localScale = Vector3.one;
+            itemObj.transform.GetChild(0).transform.localScale = new Vector3(23, 46, 23);
+            itemObj.transform.GetChild(0).transform.localPosition = new Vector3(0, 0, 0);
+            itemObj.transform.name = aname;
+            itemObj.ddexSetLayer把父Layer赋给本对象及其子孙();
+            LSetArray.Instance.dAarray[jaX, freeCols[jaY]] = cellState;
+            LSetArray.Instance.CAarray[jaX, freeCols[jaY]] = blockIndex;
         }
         LSetArray.Instance.mDes(slot.transform.position, 0, 0);
-        jajaY.Clear();
+        freeCols.Clear();
     }
 
     public void mJax()
@@ -420,72 +420,72 @@ public class LTimeMode : MonoBehaviour
     }
 
     /// <summary>
-    /// 设置添加游戏 物体(obj,时间模式物体名字，方块类型，方块sp)
+    /// 设置添加游戏 物体(obj,时间模式物体名字，方块类型，方块color)
     /// </summary>
-    public void mSetGameItem添加游戏物体(GameObject obj, string aname, int index, int sp = 6)
+    public void mSetGameItem添加游戏物体(GameObject obj, string aname, int cellState, int color = 6)
     {
-        List<int> arrayX = new List<int>();
-        List<int> arrayY = new List<int>();
+        List<int> freeRows = new List<int>();
+        List<int> freeCols = new List<int>();
         for (int i = 0; i < 13; i++)
         {
             for (int j = 0; j < 25; j++)
             {
                 if (LSetArray.Instance.dAarray[i, j] == 0)
                 {
-                    arrayX.Add(i);
-                    arrayY.Add(j);
+                    freeRows.Add(i);
+                    freeCols.Add(j);
                 }
             }
         }
 
-        if (arrayX.Count == 0) return;
-        int a = UnityEngine.Random.Range(0, arrayX.Count);
-        GameObject slot = GameObject.Find(string.Format("slot{0}", arrayX[a] * 25 + arrayY[a]));
-        GameObject ltstp = GameObject.Instantiate(obj);
-        ltstp.transform.SetParent(slot.transform);
-        ltstp.transform.localPosition = new Vector3(0, 0, -23);
-        ltstp.transform.localScale = Vector3.one;
-        ltstp.transform.GetChild(0).transform.localScale = new Vector3(23, 46, 23);
-        ltstp.transform.GetChild(0).transform.localPosition = new Vector3(0, 0, 0);
-        ltstp.transform.name = aname;
-        ltstp.ddexSetLayer把父Layer赋给本对象及其子孙();
-        LSetArray.Instance.dAarray[arrayX[a], arrayY[a]] = index;
-        LSetArray.Instance.CAarray[arrayX[a], arrayY[a]] = sp;
+        if (freeRows.Count == 0) return;
+        int pick = UnityEngine.Random.Range(0, freeRows.Count);
+        GameObject slot = GameObject.Find(string.Format("slot{0}", freeRows[pick] * 25 + freeCols[pick]));
+        GameObject itemObj = GameObject.Instantiate(obj);
+        itemObj.transform.SetParent(slot.transform);
+        itemObj.transform.localPosition = new Vector3(0, 0, -23);
+        itemObj.transform.localScale = Vector3.one;
+        itemObj.transform.GetChild(0).transform.localScale = new Vector3(23, 46, 23);
+        itemObj.transform.GetChild(0).transform.localPosition = new Vector3(0, 0, 0);
+        itemObj.transform.name = aname;
+        itemObj.ddexSetLayer把父Layer赋给本对象及其子孙();
+        LSetArray.Instance.dAarray[freeRows[pick], freeCols[pick]] = cellState;
+        LSetArray.Instance.CAarray[freeRows[pick], freeCols[pick]] = color;
         LSetArray.Instance.mDes(slot.transform.position, 0, 0);
-        arrayX.Clear();
-        arrayY.Clear();
+        freeRows.Clear();
+        freeCols.Clear();
     }
     /// <summary>
     /// 设置添加时间物体
     /// </summary>
     public void mSetTimeItem添加时间物体()
     {
-        List<int> arrayX = new List<int>();
-        List<int> arrayY = new List<int>();
+        List<int> filledRows = new List<int>();
+        List<int> filledCols = new List<int>();
         for (int i = 0; i < 13; i++)
         {
             for (int j = 0; j < 25; j++)
             {
                 if (LSetArray.Instance.dAarray[i, j] == 1)
                 {
-                    arrayX.Add(i);
-                    arrayY.Add(j);
+                    filledRows.Add(i);
+                    filledCols.Add(j);
                 }
             }
         }
-        if (arrayX.Count > 10 && GamePref.sInstance.IsDes是否能消除 == 0)
+        if (filledRows.Count > 10 && GamePref.sInstance.IsDes是否能消除 == 0)
         {
-            int a = UnityEngine.Random.Range(0, arrayX.Count);
-            GameObject slot = GameObject.Find(string.Format("slot{0}", arrayX[a] * 25 + arrayY[a]));
-            GameObject ltstp = GameObject.Instantiate(timeItem);
-            ltstp.transform.SetParent(slot.transform);
-            ltstp.transform.localScale = Vector2.one;
-            ltstp.transform.localPosition = new Vector3(0, 0, -50);
-            ltstp.transform.name = "+5s";
-            ltstp.ddexSetLayer把父Layer赋给本对象及其子孙();
-            LSetArray.Instance.dAarray[arrayX[a], arrayY[a]] = 5;
-            arrayX.Clear();
-            arrayY.Clear();
+            int pick = UnityEngine.Random.Range(0, filledRows.Count);
+            GameObject slot = GameObject.Find(string.Format("slot{0}", filledRows[pick] * 25 + filledCols[pick]));
+            GameObject itemObj = GameObject.Instantiate(timeItem);
+            itemObj.transform.SetParent(slot.transform);
+            itemObj.transform.localScale = Vector2.one;
+            itemObj.transform.localPosition = new Vector3(0, 0, -50);
+            itemObj.transform.name = "+5s";
+            itemObj.ddexSetLayer把父Layer赋给本对象及其子孙();
+            LSetArray.Instance.dAarray[filledRows[pick], filledCols[pick]] = 5;
+            filledRows.Clear();
+            filledCols.Clear();
         }
     }
     public IEnumerator TimeFaGuang()

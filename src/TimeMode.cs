@@ -342,25 +342,25 @@ public class TimeMode : MonoBehaviour
     /*———————————积冰下降逻辑!!!!!———————————*/
     public void mAddjieji()
     {
-        int addItemIndex = UnityEngine.Random.Range(0, 6);
+        int blockIndex = UnityEngine.Random.Range(0, 6);
         mJax();
-        List<int> jaobj = new List<int>();
+        List<int> freeCols = new List<int>();
         for (int j = 0; j < 10; j++)
         {
             if (SetArray.Instance.dAarray[jaX, j] == 0)
             {
-                jaobj.Add(j);
+                freeCols.Add(j);
             }
         }
-        if (jaobj.Count == 0) return;
+        if (freeCols.Count == 0) return;
         //积冰随机添加棋子
-        jaY = UnityEngine.Random.Range(0, jaobj.Count);
+        jaY = UnityEngine.Random.Range(0, freeCols.Count);
         GameObject obj;
         string aname = string.Empty;
-        int cnum = UnityEngine.Random.Range(3, 5);
-        if (cnum == 3)
+        int cellState = UnityEngine.Random.Range(3, 5);
+        if (cellState == 3)
         {
-            obj = block[addItemIndex];
+            obj = block[blockIndex];
             aname = "Block";
         }
         else
@@ -368,18 +368,18 @@ public class TimeMode : MonoBehaviour
             obj = ublock[0];
             aname = "uBlock";
         }
-        GameObject slotobj = GameObject.Find(string.Format("slot{0}", jaX * 10 + jaobj[jaY]));
+        GameObject slot = GameObject.Find(string.Format("slot{0}", jaX * 10 + freeCols[jaY]));
         /* 添加一个积冰 */
-        if (slotobj != null)
+        if (slot != null)
         {
             GameObject itemObj = UnityEngine.Object.Instantiate(obj);
-            itemObj.transform.SetParent(slotobj.transform);
+            itemObj.transform.SetParent(slot.transform);
             if (obj == ublock[0])
             {
                 itemObj.transform.localScale = new Vector3(1, 1, 1);
                 itemObj.transform.localPosition = new Vector3(0, 0, 0);
                 itemObj.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
-                SetArray.Instance.CAarray[jaX, jaobj[jaY]] = 6;/* 记录数组 */
+                SetArray.Instance.CAarray[jaX, freeCols[jaY]] = 6;/* 记录数组 */
             }
             else
             {
@@ -387,33 +387,33 @@ public class TimeMode : MonoBehaviour
                 itemObj.transform.localScale = new Vector3(1, 1, 1);
                 itemObj.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
                 itemObj.transform.GetChild(2).gameObject.SetActive(true);
-                SetArray.Instance.CAarray[jaX, jaobj[jaY]] = addItemIndex;      /* 记录数组 */
+                SetArray.Instance.CAarray[jaX, freeCols[jaY]] = blockIndex;      /* 记录数组 */
             }
             itemObj.transform.name = "block";
-            SetArray.Instance.dAarray[jaX, jaobj[jaY]] = cnum;
+            SetArray.Instance.dAarray[jaX, freeCols[jaY]] = cellState;
         }
-        SetArray.Instance.mDes(slotobj.transform.position, 0, 0);
-        jaobj.Clear(); //障碍清空
+        SetArray.Instance.mDes(slot.transform.position, 0, 0);
+        freeCols.Clear(); //障碍清空
     }
     /*———————————积冰添加棋子的那一排改变———————————*/
     public void mJax()
     {
-        int ax = 0;
+        int count = 0;
         for (int j = 0; j < 10; j++)
         {
             if (SetArray.Instance.dAarray[jaX, j] == 4)
             {
-                ax++;
+                count++;
             }
         }
-        if (ax >= jax[h])
+        if (count >= jax[h])
         {
             jaX--;
             h++;
         }
     }
     /*———————————添加物体———————————*/
-    public void mSetGameItem添加游戏物体(GameObject obj, string aname, int index, int ran)
+    public void mSetGameItem添加游戏物体(GameObject obj, string aname, int cellState, int color)
     {
         List<int> freeRows = new List<int>();
         List<int> freeCols = new List<int>();
@@ -430,17 +430,17 @@ public class TimeMode : MonoBehaviour
         }
         if (freeRows.Count == 0) return;
         int pick = UnityEngine.Random.Range(0, freeRows.Count);
-        GameObject aObj = GameObject.Find(string.Format("slot{0}", freeRows[pick] * 10 + freeCols[pick]));
+        GameObject slot = GameObject.Find(string.Format("slot{0}", freeRows[pick] * 10 + freeCols[pick]));
         GameObject itemObj = UnityEngine.Object.Instantiate(obj);
         Debug.Log((freeRows[pick] * 10) + freeCols[pick]);
-        Debug.Log(aObj.transform.name);
-        itemObj.transform.SetParent(aObj.transform);
+        Debug.Log(slot.transform.name);
+        itemObj.transform.SetParent(slot.transform);
         if (obj == ublock[0])
         {
             itemObj.transform.localScale = new Vector3(1, 1, 1);
             itemObj.transform.localPosition = new Vector3(0, 0, 0);
             itemObj.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
-            SetArray.Instance.CAarray[freeRows[pick], freeCols[pick]] = ran;
+            SetArray.Instance.CAarray[freeRows[pick], freeCols[pick]] = color;
         }
         else
         {
@@ -448,77 +448,77 @@ public class TimeMode : MonoBehaviour
             itemObj.transform.localScale = new Vector3(1, 1, 1);
             itemObj.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
             itemObj.transform.GetChild(2).gameObject.SetActive(true);
-            SetArray.Instance.CAarray[freeRows[pick], freeCols[pick]] = ran;
+            SetArray.Instance.CAarray[freeRows[pick], freeCols[pick]] = color;
         }
         itemObj.transform.name = "block";
-        SetArray.Instance.dAarray[freeRows[pick], freeCols[pick]] = index;
-        SetArray.Instance.mDes(aObj.transform.position, 0, 0);
+        SetArray.Instance.dAarray[freeRows[pick], freeCols[pick]] = cellState;
+        SetArray.Instance.mDes(slot.transform.position, 0, 0);
         freeRows.Clear();
         freeCols.Clear();
     }
     /*———————————在场景添加时间道具———————————*/
     public void mSetTimeItem添加时间物体1()
     {
-        List<int> timea = new List<int>();
-        List<int> timeaa = new List<int>();
+        List<int> filledRows = new List<int>();
+        List<int> filledCols = new List<int>();
         for (int i = 0; i < 10; i++)
         {
             for (int j = 0; j < 10; j++)
             {
                 if (SetArray.Instance.dAarray[i, j] == 1)
                 {
-                    timea.Add(i);
-                    timeaa.Add(j);
+                    filledRows.Add(i);
+                    filledCols.Add(j);
                 }
             }
         }
 
-        if (timea.Count > 10 && GamePref.sInstance.IsDes是否能消除 == 0)
+        if (filledRows.Count > 10 && GamePref.sInstance.IsDes是否能消除 == 0)
         {
-            int atime = UnityEngine.Random.Range(0, timea.Count);
-            GameObject aObj = GameObject.Find(string.Format("slot{0}", timea[atime] * 10 + timeaa[atime]));
+            int pick = UnityEngine.Random.Range(0, filledRows.Count);
+            GameObject slot = GameObject.Find(string.Format("slot{0}", filledRows[pick] * 10 + filledCols[pick]));
             GameObject itemObj = UnityEngine.Object.Instantiate(timeItem);
-            itemObj.transform.SetParent(aObj.transform);
+            itemObj.transform.SetParent(slot.transform);
             itemObj.ddexSetLayer把父Layer赋给本对象及其子孙();
-            aObj.transform.GetChild(0).transform.DORotate(new Vector3(0, 0, 90), 0.5f, RotateMode.Fast);
-            aObj.transform.GetChild(0).transform.DOScale(new Vector3(0, 0, 0), 1f);
-            Destroy(aObj.transform.GetChild(0).gameObject, 1f);
+            slot.transform.GetChild(0).transform.DORotate(new Vector3(0, 0, 90), 0.5f, RotateMode.Fast);
+            slot.transform.GetChild(0).transform.DOScale(new Vector3(0, 0, 0), 1f);
+            Destroy(slot.transform.GetChild(0).gameObject, 1f);
             itemObj.transform.localScale = Vector2.one;
             itemObj.transform.localPosition = new Vector3(0, 0, -30);
             itemObj.transform.name = "+5s";
-            SetArray.Instance.dAarray[timea[atime], timeaa[atime]] = 5;
-            timea.Clear();
-            timeaa.Clear();
+            SetArray.Instance.dAarray[filledRows[pick], filledCols[pick]] = 5;
+            filledRows.Clear();
+            filledCols.Clear();
         }
     }
     public void mSetTimeItem添加时间物体()
     {
-        List<int> timea = new List<int>();
-        List<int> timeaa = new List<int>();
+        List<int> filledRows = new List<int>();
+        List<int> filledCols = new List<int>();
         for (int i = 0; i < 10; i++)
         {
             for (int j = 0; j < 10; j++)
             {
                 if (SetArray.Instance.dAarray[i, j] == 1)
                 {
-                    timea.Add(i);
-                    timeaa.Add(j);
+                    filledRows.Add(i);
+                    filledCols.Add(j);
                 }
             }
         }
 
-        if (timea.Count > 10 && GamePref.sInstance.IsDes是否能消除 == 0)
+        if (filledRows.Count > 10 && GamePref.sInstance.IsDes是否能消除 == 0)
         {
-            int atime = UnityEngine.Random.Range(0, timea.Count);
-            GameObject aObj = GameObject.Find(string.Format("slot{0}", timea[atime] * 10 + timeaa[atime]));
+            int pick = UnityEngine.Random.Range(0, filledRows.Count);
+            GameObject slot = GameObject.Find(string.Format("slot{0}", filledRows[pick] * 10 + filledCols[pick]));
             GameObject itemObj = UnityEngine.Object.Instantiate(timeItem);
-            itemObj.transform.SetParent(aObj.transform);
+            itemObj.transform.SetParent(slot.transform);
             itemObj.transform.localScale = Vector2.one;
             itemObj.transform.localPosition = new Vector3(0, 0, -30);
             itemObj.transform.name = "+5s";
-            SetArray.Instance.dAarray[timea[atime], timeaa[atime]] = 5;
-            timea.Clear();
-            timeaa.Clear();
+            SetArray.Instance.dAarray[filledRows[pick], filledCols[pick]] = 5;
+            filledRows.Clear();
+            filledCols.Clear();
         }
     }
     /*———————————倒计时时间的发光———————————*/
