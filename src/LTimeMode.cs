@@ -94,8 +94,8 @@ public class LTimeMode : MonoBehaviour
         timeText = GameObject.Find("Time").GetComponent<Text>();
         GamePref.sInstance.TimePause = 0;
         targetbg.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.width * 1.0f / Screen.height / 0.5625f * 750, 100);
-        timePos1 = GameObject.Find("Time").transform.position.x;
-        timePos2 = GameObject.Find("Time").transform.position.y;
+        timePosX = GameObject.Find("Time").transform.position.x;
+        timePosY = GameObject.Find("Time").transform.position.y;
         StartCoroutine(Timer1());
 
     }
@@ -124,7 +124,7 @@ public class LTimeMode : MonoBehaviour
         addtimepref15.transform.DOScale(Vector3.zero, 0.0f);
         addtimepref15.transform.DOScale(Vector3.one, 1.0f);
         yield return new WaitForSeconds(1.0f);
-        addtimepref15.transform.DOMove(new Vector3(timePos1, timePos2, -5), 0.5f);
+        addtimepref15.transform.DOMove(new Vector3(timePosX, timePosY, -5), 0.5f);
         yield return new WaitForSeconds(0.3f);
         addtimepref15.transform.DOScale(Vector3.zero, 0.2f);
         yield return new WaitForSeconds(0.2f);
@@ -291,8 +291,8 @@ public class LTimeMode : MonoBehaviour
 
     }
     bool iswfg;
-    private float timePos1;
-    private float timePos2;
+    private float timePosX;
+    private float timePosY;
     public GameObject timeAnimation;
     public void TimeAnimation() {
         StartCoroutine(timeanimator());

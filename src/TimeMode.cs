@@ -43,8 +43,8 @@ public class TimeMode : MonoBehaviour
     private bool iswfg;         //警示时间只执行一次
     public GameObject addtimepref15;
     public int mubiaoScore目标分;
-    private float timePos1;
-    private float timePos2;
+    private float timePosX;
+    private float timePosY;
     public GameObject timeAnimation;
     public int[] jax;
     public int h;
@@ -100,8 +100,8 @@ public class TimeMode : MonoBehaviour
         }
         GamePref.sInstance.TimePause = 0;     //时间模式开始计时
         targetbg.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.width * 1f / Screen.height / 0.5625f * 750, 100);
-        timePos1 = GameObject.Find("Time").transform.position.x;                                              //添加时间记录初始位置X
-        timePos2 = GameObject.Find("Time").transform.position.y;                                              //添加时间记录初始位置Y
+        timePosX = GameObject.Find("Time").transform.position.x;                                              //添加时间记录初始位置X
+        timePosY = GameObject.Find("Time").transform.position.y;                                              //添加时间记录初始位置Y
         StartCoroutine(Timer1());                  //时间模式倒计时
     }
 
@@ -247,7 +247,7 @@ public class TimeMode : MonoBehaviour
         addtimepref15.transform.DOScale(Vector3.zero, 0);
         addtimepref15.transform.DOScale(Vector3.one, 1f);
         yield return new WaitForSeconds(1f);
-        addtimepref15.transform.DOMove(new Vector3(timePos1, timePos2, -2.5f), 0.5f);
+        addtimepref15.transform.DOMove(new Vector3(timePosX, timePosY, -2.5f), 0.5f);
         yield return new WaitForSeconds(0.3f);
         addtimepref15.transform.DOScale(Vector3.zero, 0.2f);
         yield return new WaitForSeconds(0.2f);
