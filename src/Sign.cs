@@ -324,9 +324,9 @@ public class Sign : MonoBehaviour
         // DOFade takes alpha on the 0–1 scale, so this fades the background to 100/255 over 0.2 s.
         bgPanel.DOFade(100.0f / 255.0f, 0.2f);
 
-        foreach (var tem in daojuItem)
+        foreach (var item in daojuItem)
         {
-            Destroy(tem.gameObject);
+            Destroy(item.gameObject);
         }
 
         // Only the day of the month is stored, and it is written whether or not a claim was made.
@@ -472,7 +472,7 @@ public class Sign : MonoBehaviour
     /// DontDestroy to refresh the main panel's sign-in button. Then it spawns the floating copy
     /// under the object named SignPanel.
     /// </summary>
-    public void GetItem签到获取道具(GameObject go, Vector3 vec)
+    public void GetItem签到获取道具(GameObject prefab, Vector3 stampPos)
     {
         GamePool.SignIn签到();
 
@@ -483,20 +483,20 @@ public class Sign : MonoBehaviour
         DontDestroy.Instance.MainPanelmSignIn改变签到颜色();
 
         GameObject itemPanel = GameObject.Find("SignPanel");
-        GameObject item = Instantiate(go);
+        GameObject item = Instantiate(prefab);
         daojuItem.Add(item);
         item.transform.SetParent(itemPanel.transform);
         item.transform.localScale = Vector3.one;
-        item.transform.localPosition = vec;
+        item.transform.localPosition = stampPos;
         // The copy sits 100 units right of the day's stamp at the stamp's local Y; for example, a
         // stamp at local (-200, 50) puts it at (-100, 50).
-        item.transform.localPosition = new Vector3(vec.x + 100, item.transform.localPosition.y, item.transform.localPosition.z);
+        item.transform.localPosition = new Vector3(stampPos.x + 100, item.transform.localPosition.y, item.transform.localPosition.z);
 
 
 
         // The world Y target is built from the local Y: a stamp at local Y 50 sends the copy to
         // world Y 0.5 + 2 = 2.5 over 2.5 s.
-        item.transform.DOMoveY(vec.y / 100 + 2f, 2.5f);
+        item.transform.DOMoveY(stampPos.y / 100 + 2f, 2.5f);
         // The prefab must have a Text on its root and an Image on child 0; a second child's Image
         // is faded too when one exists. The 3 s fades outlast the 2.5 s Destroy, so the copy is
         // removed before they finish.
