@@ -380,8 +380,8 @@ public class Help : MonoBehaviour
         gam1.SetActive(false);
         pan.SetActive(false);
         helparray();
-        GameObject Obj = GameObject.Find("slot0");
-        shouzhiDan.transform.DOMove(new Vector3(Obj.transform.position.x + 0.15f, Obj.transform.position.y - 0.28f, -1.5f), 0);
+        GameObject targetSlot = GameObject.Find("slot0");
+        shouzhiDan.transform.DOMove(new Vector3(targetSlot.transform.position.x + 0.15f, targetSlot.transform.position.y - 0.28f, -1.5f), 0);
         xuanxianDan.SetActive(true);
     }
 
@@ -420,8 +420,8 @@ public class Help : MonoBehaviour
         gam1.SetActive(false);
         pan.SetActive(false);
         helparray();
-        GameObject Obj = GameObject.Find("slot22");
-        shouzhiDuo.transform.DOMove(new Vector3(Obj.transform.position.x + 0.15f, Obj.transform.position.y - 0.18f, -5f), 0);
+        GameObject targetSlot = GameObject.Find("slot22");
+        shouzhiDuo.transform.DOMove(new Vector3(targetSlot.transform.position.x + 0.15f, targetSlot.transform.position.y - 0.18f, -5f), 0);
         index++;
     }
 
