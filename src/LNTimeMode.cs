@@ -162,44 +162,44 @@ public class LNTimeMode : MonoBehaviour
 	{
 		int blockIndex = 0;
 		mJax ();
-		List<int> list = new List<int>();
+		List<int> freeCols = new List<int>();
 		for (int j = 0; j < 25; j++)
 		{
 			if (LSetArray.Instance.dAarray[jaX, j] == 0)
 			{
-				list.Add(j);
+				freeCols.Add(j);
 			}
 		}
-		if (list.Count == 0) return;
-		jaY = UnityEngine.Random.Range(0, list.Count);
-		GameObject prefab;
-		string name = string.Empty;
+		if (freeCols.Count == 0) return;
+		jaY = UnityEngine.Random.Range(0, freeCols.Count);
+		GameObject obj;
+		string aname = string.Empty;
 		int cellState = UnityEngine.Random.Range (3, 5);
 		if (cellState == 3) {
 			blockIndex = UnityEngine.Random.Range (0, 6);
-			prefab = block [blockIndex];
-			name = "Block";
+			obj = block [blockIndex];
+			aname = "Block";
 		} else {
 			blockIndex = 6;
-			prefab = ublock;
-			name = "uBlock";
+			obj = ublock;
+			aname = "uBlock";
 		}
-		GameObject slot = GameObject.Find(string.Format("slot{0}", jaX * 25 + list[jaY]));
+		GameObject slot = GameObject.Find(string.Format("slot{0}", jaX * 25 + freeCols[jaY]));
 		if (slot != null)
 		{
-			GameObject block = GameObject.Instantiate(prefab);
-			block.transform.SetParent(slot.transform);
-			block.transform.localPosition = new Vector3(0, 0, -23);
-			block.transform.localScale = Vector3.one;
-			block.transform.GetChild(0).transform.localScale =new Vector3(23,46,23);
-			block.transform.GetChild(0).transform.localPosition =new Vector3(0,0,0);
-			block.transform.name = name;
-			block.ddexSetLayer把父Layer赋给本对象及其子孙();
-			LSetArray.Instance.dAarray[jaX, list[jaY]] = cellState;
-			LSetArray.Instance.CAarray [jaX, list [jaY]] = blockIndex;
+			GameObject itemObj = GameObject.Instantiate(obj);
+			itemObj.transform.SetParent(slot.transform);
+			itemObj.transform.localPosition = new Vector3(0, 0, -23);
+			itemObj.transform.localScale = Vector3.one;
+			itemObj.transform.GetChild(0).transform.localScale =new Vector3(23,46,23);
+			itemObj.transform.GetChild(0).transform.localPosition =new Vector3(0,0,0);
+			itemObj.transform.name = aname;
+			itemObj.ddexSetLayer把父Layer赋给本对象及其子孙();
+			LSetArray.Instance.dAarray[jaX, freeCols[jaY]] = cellState;
+			LSetArray.Instance.CAarray [jaX, freeCols [jaY]] = blockIndex;
 			LSetArray.Instance.mDes(slot.transform.position,0,0);
 		}
-		list.Clear ();
+		freeCols.Clear ();
 	}
 	/// <summary>
 	/// 模式二障碍物
@@ -226,69 +226,69 @@ public class LNTimeMode : MonoBehaviour
 	/// </summary>
 	/// <param name="obj">Object Prefab.</param>
 	/// <param name="aname">Aname.</param> 物体名
-	/// <param name="index">Index.</param> 添加控制
-	public void mSetGameItem添加游戏物体(GameObject obj, string aname, int index,int color = 6)
+	/// <param name="cellState">Cell state.</param> 添加控制
+	public void mSetGameItem添加游戏物体(GameObject obj, string aname, int cellState,int color = 6)
 	{
-		List<int> x = new List<int>();
-		List<int> y = new List<int>();
+		List<int> freeRows = new List<int>();
+		List<int> freeCols = new List<int>();
 		for (int i = 0; i < 13; i++)
 		{
 			for (int j = 0; j < 25; j++)
 			{
 				if (LSetArray.Instance.dAarray[i, j] == 0)
 				{
-					x.Add(i);
-					y.Add(j);
+					freeRows.Add(i);
+					freeCols.Add(j);
 				}
 			}
 		}
-		int ran = UnityEngine.Random.Range(0, x.Count);
-		GameObject slot = GameObject.Find(string.Format("slot{0}", x[ran] * 25 + y[ran]));
-		GameObject block = GameObject.Instantiate(obj);
-		block.transform.SetParent(slot.transform);
-		block.transform.localPosition = new Vector3(0, 0, -23);
-		block.transform.localScale = Vector3.one;
-		block.transform.GetChild(0).transform.localScale =new Vector3(23,46,23);
-		block.transform.GetChild(0).transform.localPosition =new Vector3(0,0,0);
-		block.transform.name = aname;
-		block.ddexSetLayer把父Layer赋给本对象及其子孙();
-		LSetArray.Instance.dAarray[x[ran], y[ran]] = index;
-		LSetArray.Instance.CAarray [x [ran], y [ran]] = color;
+		int pick = UnityEngine.Random.Range(0, freeRows.Count);
+		GameObject slot = GameObject.Find(string.Format("slot{0}", freeRows[pick] * 25 + freeCols[pick]));
+		GameObject itemObj = GameObject.Instantiate(obj);
+		itemObj.transform.SetParent(slot.transform);
+		itemObj.transform.localPosition = new Vector3(0, 0, -23);
+		itemObj.transform.localScale = Vector3.one;
+		itemObj.transform.GetChild(0).transform.localScale =new Vector3(23,46,23);
+		itemObj.transform.GetChild(0).transform.localPosition =new Vector3(0,0,0);
+		itemObj.transform.name = aname;
+		itemObj.ddexSetLayer把父Layer赋给本对象及其子孙();
+		LSetArray.Instance.dAarray[freeRows[pick], freeCols[pick]] = cellState;
+		LSetArray.Instance.CAarray [freeRows [pick], freeCols [pick]] = color;
 		LSetArray.Instance.mDes(slot.transform.position,0,0);
-		x.Clear ();
-		y.Clear ();
+		freeRows.Clear ();
+		freeCols.Clear ();
 	}
 	/// <summary>
 	/// 添加时间物品
 	/// </summary>
 	public void mSetTimeItem添加时间物体()
 	{
-		List<int> x = new List<int>();
-		List<int> y = new List<int>();
+		List<int> filledRows = new List<int>();
+		List<int> filledCols = new List<int>();
 		for (int i = 0; i < 13; i++)
 		{
 			for (int j = 0; j < 25; j++)
 			{
 				if (LSetArray.Instance.dAarray[i, j] == 1)
 				{
-					x.Add(i);
-					y.Add(j);
+					filledRows.Add(i);
+					filledCols.Add(j);
 				}
 			}
 		}
-		if (x.Count > 10&&GamePref.sInstance.IsDes是否能消除==0)
+		if (filledRows.Count > 10&&GamePref.sInstance.IsDes是否能消除==0)
 		{
-			int ran = UnityEngine.Random.Range(0, x.Count);
-			GameObject slot = GameObject.Find(string.Format("slot{0}", x[ran] * 25 + y[ran]));
-			GameObject addTime = GameObject.Instantiate(timeItem);
-			addTime.transform.SetParent(slot.transform);
-			addTime.transform.localScale = Vector2.one;
-			addTime.transform.localPosition = new Vector3(0, 0, -50);
-			addTime.transform.name = "+5s";
-			addTime.ddexSetLayer把父Layer赋给本对象及其子孙();
-			LSetArray.Instance.dAarray[x[ran], y[ran]] = 5;
-			x.Clear();
-			y.Clear();
+			int pick = UnityEngine.Random.Range(0, filledRows.Count);
+			GameObject slot = GameObject.Find(string.Format("slot{0}", filledRows[pick] * 25 + filledCols[pick]));
+			GameObject itemObj = GameObject.Instantiate(timeItem);
+			itemObj.transform.SetParent(slot.transform);
+			itemObj.transform.localScale = Vector2.one;
+			itemObj.transform.localPosition = new Vector3(0, 0, -50);
+			itemObj.transform.name = "+5s";
+			itemObj.ddexSetLayer把父Layer赋给本对象及其子孙();
+			LSetArray.Instance.dAarray[filledRows[pick], filledCols[pick]] = 5;
+			filledRows.Clear();
+			filledCols.Clear();
 		}
 	}
 	#region 结束动画

@@ -150,54 +150,54 @@ public class NTimeMode : MonoBehaviour
     {
         int blockIndex = Random.Range(0, 6);
         mJax();
-        List<int> list = new List<int>();
+        List<int> freeCols = new List<int>();
         for (int i = 0; i < 10; i++)
         {
             if (SetArray.Instance.dAarray[jaX, i] == 0)
             {
-                list.Add(i);
+                freeCols.Add(i);
             }
         }
-        if (list.Count == 0) return;
-        jaY = Random.Range(0, list.Count);
-        GameObject prefab;
+        if (freeCols.Count == 0) return;
+        jaY = Random.Range(0, freeCols.Count);
+        GameObject obj;
         string aname = string.Empty;
         int cellState = Random.Range(3, 5);
         if (cellState == 3)
         {
-            prefab = block[blockIndex];
+            obj = block[blockIndex];
             aname = "Block";
         }
         else
         {
-            prefab = ublock[0];
+            obj = ublock[0];
             aname = "uBlock";
         }
-        GameObject slot = GameObject.Find(string.Format("slot{0}", jaX * 10 + list[jaY]));
+        GameObject slot = GameObject.Find(string.Format("slot{0}", jaX * 10 + freeCols[jaY]));
         if (slot != null)
         {
-            GameObject block = Instantiate(prefab);
-            block.transform.SetParent(slot.transform);
-            if (prefab == ublock[0])
+            GameObject itemObj = Instantiate(obj);
+            itemObj.transform.SetParent(slot.transform);
+            if (obj == ublock[0])
             {
-                block.transform.localScale = new Vector3(1, 1, 1);
-                block.transform.localPosition = new Vector3(0, 0, 0);
-                block.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
-                SetArray.Instance.CAarray[jaX, list[jaY]] = 6;
+                itemObj.transform.localScale = new Vector3(1, 1, 1);
+                itemObj.transform.localPosition = new Vector3(0, 0, 0);
+                itemObj.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
+                SetArray.Instance.CAarray[jaX, freeCols[jaY]] = 6;
             }
             else
             {
-                block.transform.localPosition = new Vector3(0, 0, -15);
-                block.transform.localScale = new Vector3(1, 1, 1);
-                block.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
-                block.transform.GetChild(2).gameObject.SetActive(true);
-                SetArray.Instance.CAarray[jaX, list[jaY]] = blockIndex;
+                itemObj.transform.localPosition = new Vector3(0, 0, -15);
+                itemObj.transform.localScale = new Vector3(1, 1, 1);
+                itemObj.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
+                itemObj.transform.GetChild(2).gameObject.SetActive(true);
+                SetArray.Instance.CAarray[jaX, freeCols[jaY]] = blockIndex;
             }
-            block.transform.name = "block";
-            SetArray.Instance.dAarray[jaX, list[jaY]] = cellState;
+            itemObj.transform.name = "block";
+            SetArray.Instance.dAarray[jaX, freeCols[jaY]] = cellState;
         }
         SetArray.Instance.mDes(slot.transform.position, 0, 0);
-        list.Clear();
+        freeCols.Clear();
     }
     public int[] jax;
     public int h;
@@ -220,108 +220,108 @@ public class NTimeMode : MonoBehaviour
     }
 
 
-    public void mSetGameItem添加游戏物体(GameObject obj, string aname, int index, int color)
+    public void mSetGameItem添加游戏物体(GameObject obj, string aname, int cellState, int color)
     {
-        List<int> x = new List<int>();
-        List<int> y = new List<int>();
+        List<int> freeRows = new List<int>();
+        List<int> freeCols = new List<int>();
         for (int i = 0; i < 10; i++)
         {
             for (int j = 0; j < 10; j++)
             {
                 if (SetArray.Instance.dAarray[i, j] == 0)
                 {
-                    x.Add(i);
-                    y.Add(j);
+                    freeRows.Add(i);
+                    freeCols.Add(j);
                 }
             }
         }
-        int ran = Random.Range(0, x.Count);
-        GameObject slot = GameObject.Find(string.Format("slot{0}", x[ran] * 10 + y[ran]));
-        GameObject block = Instantiate(obj);
-        block.transform.SetParent(slot.transform);
+        int pick = Random.Range(0, freeRows.Count);
+        GameObject slot = GameObject.Find(string.Format("slot{0}", freeRows[pick] * 10 + freeCols[pick]));
+        GameObject itemObj = Instantiate(obj);
+        itemObj.transform.SetParent(slot.transform);
         if (obj == ublock[0])
         {
-            block.transform.localScale = new Vector3(1, 1, 1);
-            block.transform.localPosition = new Vector3(0, 0, 0);
-            block.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
-            SetArray.Instance.CAarray[x[ran], y[ran]] = color;
+            itemObj.transform.localScale = new Vector3(1, 1, 1);
+            itemObj.transform.localPosition = new Vector3(0, 0, 0);
+            itemObj.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
+            SetArray.Instance.CAarray[freeRows[pick], freeCols[pick]] = color;
         }
         else
         {
-            block.transform.localPosition = new Vector3(0, 0, -15);
-            block.transform.localScale = new Vector3(1, 1, 1);
-            block.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
-            block.transform.GetChild(2).gameObject.SetActive(true);
-            SetArray.Instance.CAarray[x[ran], y[ran]] = color;
+            itemObj.transform.localPosition = new Vector3(0, 0, -15);
+            itemObj.transform.localScale = new Vector3(1, 1, 1);
+            itemObj.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
+            itemObj.transform.GetChild(2).gameObject.SetActive(true);
+            SetArray.Instance.CAarray[freeRows[pick], freeCols[pick]] = color;
         }
-        block.transform.name = "block";
-        SetArray.Instance.dAarray[x[ran], y[ran]] = index;
+        itemObj.transform.name = "block";
+        SetArray.Instance.dAarray[freeRows[pick], freeCols[pick]] = cellState;
         SetArray.Instance.mDes(slot.transform.position, 0, 0);
-        x.Clear();
-        y.Clear();
+        freeRows.Clear();
+        freeCols.Clear();
     }
 
     public void mSetTimeItem添加时间物体1()
     {
-        List<int> x = new List<int>();
-        List<int> y = new List<int>();
+        List<int> filledRows = new List<int>();
+        List<int> filledCols = new List<int>();
         for (int i = 0; i < 10; i++)
         {
             for (int j = 0; j < 10; j++)
             {
                 if (SetArray.Instance.dAarray[i, j] == 1)
                 {
-                    x.Add(i);
-                    y.Add(j);
+                    filledRows.Add(i);
+                    filledCols.Add(j);
                 }
             }
         }
-        if (x.Count > 10 && GamePref.sInstance.IsDes是否能消除 == 0)
+        if (filledRows.Count > 10 && GamePref.sInstance.IsDes是否能消除 == 0)
         {
-            int ran = Random.Range(0, x.Count);
-            GameObject slot = GameObject.Find(string.Format("slot{0}", x[ran] * 10 + y[ran]));
-            GameObject addTime = Instantiate(timeItem);
-            addTime.transform.SetParent(slot.transform);
+            int pick = Random.Range(0, filledRows.Count);
+            GameObject slot = GameObject.Find(string.Format("slot{0}", filledRows[pick] * 10 + filledCols[pick]));
+            GameObject itemObj = Instantiate(timeItem);
+            itemObj.transform.SetParent(slot.transform);
             slot.transform.GetChild(0).transform.DORotate(new Vector3(0, 0, 90), 0.5f);
             slot.transform.GetChild(0).transform.DOScale(new Vector3(0, 0, 0), 1f);
             Destroy(slot.transform.GetChild(0).gameObject, 1f);
-            addTime.transform.localScale = Vector2.one;
-            addTime.transform.localPosition = new Vector3(0, 0, -30);
-            addTime.name = "+5s";
-            SetArray.Instance.dAarray[x[ran], y[ran]] = 5;
-            x.Clear();
-            y.Clear();
+            itemObj.transform.localScale = Vector2.one;
+            itemObj.transform.localPosition = new Vector3(0, 0, -30);
+            itemObj.name = "+5s";
+            SetArray.Instance.dAarray[filledRows[pick], filledCols[pick]] = 5;
+            filledRows.Clear();
+            filledCols.Clear();
         }
     }
 
 
     public void mSetTimeItem添加时间物体()
     {
-        List<int> x = new List<int>();
-        List<int> y = new List<int>();
+        List<int> filledRows = new List<int>();
+        List<int> filledCols = new List<int>();
         for (int i = 0; i < 10; i++)
         {
             for (int j = 0; j < 10; j++)
             {
                 if (SetArray.Instance.dAarray[i, j] == 1)
                 {
-                    x.Add(i);
-                    y.Add(j);
+                    filledRows.Add(i);
+                    filledCols.Add(j);
                 }
             }
         }
-        if (x.Count > 10 && GamePref.sInstance.IsDes是否能消除 == 0)
+        if (filledRows.Count > 10 && GamePref.sInstance.IsDes是否能消除 == 0)
         {
-            int ran = Random.Range(0, x.Count);
-            GameObject slot = GameObject.Find(string.Format("slot{0}", x[ran] * 10 + y[ran]));
-            GameObject addTime = Instantiate(timeItem);
-            addTime.transform.SetParent(slot.transform);
-            addTime.transform.localScale = Vector2.one;
-            addTime.transform.localPosition = new Vector3(0, 0, -30);
-            addTime.name = "+5s";
-            SetArray.Instance.dAarray[x[ran], y[ran]] = 5;
-            x.Clear();
-            y.Clear();
+            int pick = Random.Range(0, filledRows.Count);
+            GameObject slot = GameObject.Find(string.Format("slot{0}", filledRows[pick] * 10 + filledCols[pick]));
+            GameObject itemObj = Instantiate(timeItem);
+            itemObj.transform.SetParent(slot.transform);
+            itemObj.transform.localScale = Vector2.one;
+            itemObj.transform.localPosition = new Vector3(0, 0, -30);
+            itemObj.name = "+5s";
+            SetArray.Instance.dAarray[filledRows[pick], filledCols[pick]] = 5;
+            filledRows.Clear();
+            filledCols.Clear();
         }
     }
 
