@@ -18,11 +18,11 @@ public class ChangeObj : MonoBehaviour
 	public GameObject[] item;    //辅助土块，在拖动过程中显示的土块，几个选项 随机 显示
 
 	Vector3 v;
-	private float offset;
-	private float offset1;
-	private float offset2;
-	private float offset3;
-	private float offsety;
+	private float trayX;
+	private float tray1X;
+	private float tray2X;
+	private float tray3X;
+	private float tray1Y;
 
 	private int aInt;
 
@@ -68,10 +68,10 @@ public class ChangeObj : MonoBehaviour
 
 	void Start()
 	{
-		offsety = GameObject.Find("ItemPanel1").transform.position.y * 100;
-		offset1 = GameObject.Find("ItemPanel1").transform.localPosition.x;
-		offset2 = GameObject.Find("ItemPanel2").transform.localPosition.x;
-		offset3 = GameObject.Find("ItemPanel3").transform.localPosition.x;
+		tray1Y = GameObject.Find("ItemPanel1").transform.position.y * 100;
+		tray1X = GameObject.Find("ItemPanel1").transform.localPosition.x;
+		tray2X = GameObject.Find("ItemPanel2").transform.localPosition.x;
+		tray3X = GameObject.Find("ItemPanel3").transform.localPosition.x;
 		mRandomItem();
 	}
 
@@ -392,16 +392,16 @@ public class ChangeObj : MonoBehaviour
 		switch (mOne)
 		{
 			case 0:
-				offset = -198.9751f;
+				trayX = -198.9751f;
 				break;
 			case 1:
-				offset = offset2;
+				trayX = tray2X;
 				break;
 			case 2:
-				offset = offset3;
+				trayX = tray3X;
 				break;
 		}
-		item1.transform.localPosition = new Vector3(offset, -371.5934f, -100f);
+		item1.transform.localPosition = new Vector3(trayX, -371.5934f, -100f);
 		item1.transform.localPosition += new Vector3(itemX, itemY, 0);
 		item1.transform.GetChild(0).transform.localPosition = new Vector3(0, 0, 0);
 		item1.transform.name = string.Format("{0}{1}{2}", mOne, mTwo, mThree);
