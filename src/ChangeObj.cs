@@ -901,7 +901,7 @@ public class ChangeObj : MonoBehaviour
 		//随机一个颜色，同一个大块颜色一致
 		int rancolor = UnityEngine.Random.Range(0, 6);
 		//存储下当前的标记位置，
-		int offset = 1;
+		int cellNumber = 1;
 		if (mIndex == 0)
 		{
 			array1 = new int[row, times];
@@ -940,7 +940,7 @@ public class ChangeObj : MonoBehaviour
 					{
 						#region 1*1小块
 						case 1:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(0, 0, mIndex, 1, 1, rancolor);
 							}
@@ -948,21 +948,21 @@ public class ChangeObj : MonoBehaviour
 						#endregion
 						#region 1*2小块
 						case 2:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, 0, mIndex, 2, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, 0, mIndex, 2, 2, rancolor);
 							}
 							break;
 						case 22:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(0, halflength, mIndex, 2, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, -halflength, mIndex, 2, 2, rancolor);
 							}
@@ -970,57 +970,57 @@ public class ChangeObj : MonoBehaviour
 						#endregion
 						#region 2*2小块
 						case 3:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(halflength, halflength, mIndex, 3, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-halflength, -halflength, mIndex, 3, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength, -halflength, mIndex, 3, 3, rancolor);
 							}
 							break;
 						case 4:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, halflength, mIndex, 3, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-halflength, -halflength, mIndex, 3, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength, -halflength, mIndex, 3, 3, rancolor);
 							}
 							break;
 						case 5:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, halflength, mIndex, 3, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, halflength, mIndex, 3, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-halflength, -halflength, mIndex, 3, 3, rancolor);
 							}
 							break;
 						case 6:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, halflength, mIndex, 3, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, halflength, mIndex, 3, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength, -halflength, mIndex, 3, 3, rancolor);
 							}
@@ -1028,181 +1028,181 @@ public class ChangeObj : MonoBehaviour
 						#endregion
 						#region 3*2小块
 						case 7:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength - halflength, halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength + length - halflength, halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-length, -halflength, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 8:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, length, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, length, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength, 0, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(halflength, -length, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 9:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(length, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-length, -halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, -halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, -halflength, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 23:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, length, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-halflength, 0, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-halflength, -length, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(halflength, -length, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 10:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, -halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, -halflength, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 24:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(halflength, length, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-halflength, 0, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength, 0, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-halflength, -length, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 11:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength + length - halflength, halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -halflength, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 12:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, length, mIndex, 4, 1, rancolor);
 							}
-							else if (offset == 2)
+							else if (cellNumber == 2)
 							{
 								SetItem(-halflength, 0, mIndex, 4, 2, rancolor);
 							}
-							else if (offset == 3)
+							else if (cellNumber == 3)
 							{
 								SetItem(halflength, 0, mIndex, 4, 3, rancolor);
 							}
-							else if (offset == 4)
+							else if (cellNumber == 4)
 							{
 								SetItem(-halflength, -length, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 13:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(halflength, length, mIndex, 4, 1, rancolor);
 							}
-							else if (offset == 2)
+							else if (cellNumber == 2)
 							{
 								SetItem(-halflength, 0, mIndex, 4, 2, rancolor);
 							}
-							else if (offset == 3)
+							else if (cellNumber == 3)
 							{
 								SetItem(halflength, 0, mIndex, 4, 3, rancolor);
 							}
-							else if (offset == 4)
+							else if (cellNumber == 4)
 							{
 								SetItem(halflength, -length, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 14:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(0, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-length, -halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, -halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, -halflength, mIndex, 4, 4, rancolor);
 							}
@@ -1210,37 +1210,37 @@ public class ChangeObj : MonoBehaviour
 						#endregion
 						#region 4*1 4*2小块
 						case 15:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(0, length + halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, -halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -halflength - length, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 16:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength - length, 0, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-halflength, 0, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength, 0, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(halflength + length, 0, mIndex, 4, 4, rancolor);
 							}
@@ -1248,149 +1248,149 @@ public class ChangeObj : MonoBehaviour
 						#endregion
 						#region 3*3小块
 						case 17:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, halflength, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, halflength, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, halflength, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-length, -halflength, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -halflength, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 18:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, halflength, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(length, halflength, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-length, -halflength, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -halflength, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -halflength, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 19:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, length, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-halflength, 0, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-halflength, -length, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(halflength, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 20:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, length, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength, 0, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-halflength, -length, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(halflength, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 21:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(0, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-length, 0, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, 0, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, 0, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(0, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 25:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 9, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 9, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, length, mIndex, 9, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-length, 0, mIndex, 9, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(0, 0, mIndex, 9, 5, rancolor);
 							}
-							if (offset == 6)
+							if (cellNumber == 6)
 							{
 								SetItem(length, 0, mIndex, 9, 6, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(-length, -length, mIndex, 9, 7, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(0, -length, mIndex, 9, 8, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -length, mIndex, 9, 9, rancolor);
 							}
@@ -1398,223 +1398,223 @@ public class ChangeObj : MonoBehaviour
 						#endregion
 						#region 2*2 3*3小块
 						case 26:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-halflength, -halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(halflength, -halflength, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 27:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-length, 0, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-length, -length, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -length, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 28:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, length, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-length, 0, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(-length, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 29:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, length, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, 0, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 30:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, 0, mIndex, 3, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, 0, mIndex, 3, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, 0, mIndex, 3, 3, rancolor);
 							}
 							break;
 						case 31:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(0, length, mIndex, 3, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, 0, mIndex, 3, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, -length, mIndex, 3, 3, rancolor);
 							}
 							break;
 						case 32:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(length, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(length, 0, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-length, -length, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -length, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 33:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(length, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(length, 0, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-length, -length, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -length, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 34:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, length, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-length, 0, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(-length, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 35:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, length, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, 0, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 36:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-length, 0, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-length, -length, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -length, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -length, mIndex, 5, 5, rancolor);
 							}
@@ -1622,264 +1622,264 @@ public class ChangeObj : MonoBehaviour
 						#endregion
 						#region 5*1，1*5小块
 						case 37:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-2 * length, 0, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-length, 0, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, 0, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, 0, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(2 * length, 0, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 38:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(0, 2 * length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, 0, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -length, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(0, -2 * length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						#endregion
 						case 39:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 6, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 6, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, length, mIndex, 6, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, 0, mIndex, 6, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(0, -length, mIndex, 6, 5, rancolor);
 							}
-							if (offset == 6)
+							if (cellNumber == 6)
 							{
 								SetItem(length, -length, mIndex, 6, 6, rancolor);
 							}
 							break;
 						case 40:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(length, length, mIndex, 6, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-length, 0, mIndex, 6, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, 0, mIndex, 6, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-length, -length, mIndex, 6, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(0, -length, mIndex, 6, 5, rancolor);
 							}
-							if (offset == 6)
+							if (cellNumber == 6)
 							{
 								SetItem(length, -length, mIndex, 6, 6, rancolor);
 							}
 							break;
 						case 41:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 6, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 6, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, length, mIndex, 6, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-length, 0, mIndex, 6, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, 0, mIndex, 6, 5, rancolor);
 							}
-							if (offset == 6)
+							if (cellNumber == 6)
 							{
 								SetItem(-length, -length, mIndex, 6, 6, rancolor);
 							}
 							break;
 						case 42:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 6, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 6, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-length, 0, mIndex, 6, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-length, -length, mIndex, 6, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(0, -length, mIndex, 6, 5, rancolor);
 							}
-							if (offset == 6)
+							if (cellNumber == 6)
 							{
 								SetItem(length, -length, mIndex, 6, 6, rancolor);
 							}
 							break;
 						case 43:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, length, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, length, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-halflength, 0, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-halflength, -length, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 44:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-length, -halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, -halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, -halflength, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 45:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(halflength, length, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, 0, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-halflength, -length, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(halflength, -length, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 46:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, -halflength, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 47:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(0, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(length, halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-length, -halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -halflength, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 48:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, length, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-halflength, 0, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength, 0, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(halflength, -length, mIndex, 4, 4, rancolor);
 							}
 							break;
 					}
-					offset++;
+					cellNumber++;
 				}
 			}
 		}
