@@ -414,14 +414,14 @@ public class ChangeObj : MonoBehaviour
 	/// <summary>
 	/// 俄罗斯方块小块
 	/// </summary>
-	public void SetRandomItem(int random, int mIndex)
+	public void SetRandomItem(int shape, int mIndex)
 	{
 		int[,] arrayS = new int[5, 5];
 		//代表第几行
 		int row = 0;
 		//代表第几个
 		int times = 0;
-		switch (random)
+		switch (shape)
 		{
 			#region 1*1小块
 			case 1:
@@ -936,7 +936,7 @@ public class ChangeObj : MonoBehaviour
 
 				if (arrayS[i, j] == 1)
 				{
-					switch (random)
+					switch (shape)
 					{
 						#region 1*1小块
 						case 1:
