@@ -29,7 +29,7 @@ public class ChangeObj : MonoBehaviour
 	public int[,] array1;
 	public int[,] array2;
 	public int[,] array3;
-	private int help1;
+	private int helpDealCount;
 
 	public int panduan1;   //代表 第一个方块的种类
 	public int panduan2;   //代表 第二个方块的种类
@@ -83,25 +83,25 @@ public class ChangeObj : MonoBehaviour
 		if (SlotPanel.Instance.gameMode == GameMode.HelpMode) {
 			//第一手生成 爆炸棋子 
 			if(GamePref.sInstance.GameMode游戏模式==9){
-				help1++;
-				if(help1<2){
+				helpDealCount++;
+				if(helpDealCount<2){
 					SlotPanel.Instance.mRandom棋盘(16);
 					SetRandomItem(30,0);
 					SetRandomItem(1,1);
 					SetRandomItem(1,2);
-				}else if(help1<3){
+				}else if(helpDealCount<3){
 					SetRandomItem(31,0);
 					SetRandomItem(1,1);
 					SetRandomItem(1,2);
 				}
 			}else if(GamePref.sInstance.IsFristGame是否第一次游戏==0){
-				help1++;
-				if(help1<2){
+				helpDealCount++;
+				if(helpDealCount<2){
 					SlotPanel.Instance.mRandom棋盘(16);
 					SetRandomItem(30,0);
 					SetRandomItem(1,1);
 					SetRandomItem(1,2);
-				}else if(help1<3){
+				}else if(helpDealCount<3){
 					SetRandomItem(31,0);
 					SetRandomItem(1,1);
 					SetRandomItem(1,2);
@@ -210,9 +210,9 @@ public class ChangeObj : MonoBehaviour
 		SetItemChushi帮助模式初始放置棋子(4,2);
 	}
 	//初始放置 一个棋子
-	public void SetItemChushi帮助模式初始放置棋子(int ax,int ay) {
+	public void SetItemChushi帮助模式初始放置棋子(int row,int column) {
 		int ran = UnityEngine.Random.Range(0, 6);
-		GameObject pObj = GameObject.Find(string.Format("slot{0}", ax*10+ay));
+		GameObject pObj = GameObject.Find(string.Format("slot{0}", row*10+column));
 		GameObject item1 = (GameObject)Instantiate(item[ran]);
 		item1.transform.SetParent(pObj.transform);
 		item1.ddexSetLayer把父Layer赋给本对象及其子孙();
@@ -225,20 +225,20 @@ public class ChangeObj : MonoBehaviour
 		item1.transform.DORotate(Vector3.zero, 0.0f, RotateMode.Fast);
 		Destroy(item1.transform.GetComponent<Animator>());
 		Destroy(item1.transform.GetComponent<Item>());
-		SetArray.Instance.dAarray[ax,ay]=1;
-		SetArray.Instance.CAarray[ax,ay]=ran;
+		SetArray.Instance.dAarray[row,column]=1;
+		SetArray.Instance.CAarray[row,column]=ran;
 	}
-	public void SetItemChushi帮助模式初始放置炸弹(int ax,int ay,int az) {
-		GameObject pObj = GameObject.Find(string.Format("slot{0}", ax*10+ay));
+	public void SetItemChushi帮助模式初始放置炸弹(int row,int column,int countdown) {
+		GameObject pObj = GameObject.Find(string.Format("slot{0}", row*10+column));
 		GameObject item1 = (GameObject)Instantiate(boomObj);
 		item1.transform.SetParent(pObj.transform);
 		item1.ddexSetLayer把父Layer赋给本对象及其子孙();
 		item1.transform.localPosition = Vector3.zero;
 		item1.transform.localScale = new Vector3(0.5f, 0.4f, 0.4f);
-		item1.transform.GetComponent<BoomItem>().index= az;
+		item1.transform.GetComponent<BoomItem>().index= countdown;
 		item1.transform.name = "Boom";
-		SetArray.Instance.dAarray[ax,ay]=2;
-		SetArray.Instance.CAarray[ax,ay]=6;
+		SetArray.Instance.dAarray[row,column]=2;
+		SetArray.Instance.CAarray[row,column]=6;
 	}
 	//消除方法开始，每次生成土块移动时开启携程，0.2s 判断 如果没有时间 数组为空 或 场上存在土块则 消除游戏结束
 	IEnumerator timer()
@@ -358,18 +358,18 @@ public class ChangeObj : MonoBehaviour
 		isChongxin = true;
 		int num = int.Parse(str.Substring(str.Length - 1));
 		int changdu = int.Parse(str.Substring(1, 1));
-		int mm = int.Parse(str.Substring(0, 1));
+		int trayIndex = int.Parse(str.Substring(0, 1));
 		for (int i = 0; i < changdu; i++)
 		{
-			if (GameObject.Find(string.Format("{0}{1}{2}", mm, changdu, i + 1)) != null)
+			if (GameObject.Find(string.Format("{0}{1}{2}", trayIndex, changdu, i + 1)) != null)
 			{
-				GameObject itemObj = GameObject.Find(string.Format("{0}{1}{2}", mm, changdu, i + 1));
+				GameObject itemObj = GameObject.Find(string.Format("{0}{1}{2}", trayIndex, changdu, i + 1));
 				Destroy(itemObj.gameObject);
 			}
 		}
 		int ran = UnityEngine.Random.Range(1, 2);
-		SetRandomItem(ran, mm);
-		switch (mm)
+		SetRandomItem(ran, trayIndex);
+		switch (trayIndex)
 		{
 			case 0:
 				panduan1 = ran;
