@@ -679,7 +679,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
     public void SetItem()
     {
         float aXf = Mathf.Abs(pickItem.anchoredPosition.x - (-266 - SlotPanel.Instance.arrAx));
-        float aYf = Mathf.Abs((float)(pickItem.anchoredPosition.y - (351 - SlotPanel.Instance.arrAy)));
+        float aYf = Mathf.Abs(pickItem.anchoredPosition.y - (351 - SlotPanel.Instance.arrAy));
         int aXi = (int)Mathf.Round(Mathf.Abs(aXf / 60));
         int aYi = (int)Mathf.Round(Mathf.Abs(aYf / 60));
         GameObject obj = GameObject.Find(string.Format("slot{0}", aYi * 10 + aXi));
