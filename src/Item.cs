@@ -61,7 +61,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
 
     Vector2 centerPos;
     private bool _第二次点击抬起 = true;
-    private bool CantDrag = true;
+    private bool canDrag = true;
     float dragY1;
     float dragX1;
     bool dragY;
@@ -200,7 +200,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
             {
                 return;
             }
-            if (CantDrag && GamePref.sInstance.IsDrag是否可以拖拽物体 == 0 && DontDestroy.Instance.IsCan能否同时点击物体(aOne))
+            if (canDrag && GamePref.sInstance.IsDrag是否可以拖拽物体 == 0 && DontDestroy.Instance.IsCan能否同时点击物体(aOne))
             {
                 isDarg = true;
                 isDargs = true;
@@ -782,7 +782,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
         GamePref.sInstance.IsDrag是否可以拖拽物体 = 1;
         isClickUp = false;
         isClick = false;
-        CantDrag = false;
+        canDrag = false;
         isCanUp = false;
         transform.GetComponent<Image>().raycastTarget = false;
 
@@ -798,7 +798,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
         transform.GetComponent<Image>().raycastTarget = true;
 
 
-        CantDrag = true;
+        canDrag = true;
         isCanUp = true;
         GamePref.sInstance.IsDrag是否可以拖拽物体 = 0;
 

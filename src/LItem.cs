@@ -210,7 +210,7 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                 return;
             }
 
-            if (CantDrag && GamePref.sInstance.IsDrag是否可以拖拽物体 == 0 && DontDestroy.Instance.IsCan能否同时点击物体(aOne))
+            if (canDrag && GamePref.sInstance.IsDrag是否可以拖拽物体 == 0 && DontDestroy.Instance.IsCan能否同时点击物体(aOne))
             {
                 isDarg = true;
                 isDargs = true;
@@ -844,20 +844,20 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
     }
 
     bool isCanUp = true;//在比赛中间是否能拖动
-    bool CantDrag = true;//无法拖拽
+    bool canDrag = true;//能否拖拽
     public void NoDarg不允许拖拽()
     {
         GamePref.sInstance.IsDrag是否可以拖拽物体 = 1;
         transform.GetComponent<UnityEngine.UI.Image>().raycastTarget = false;
         SendMessageUpwards("mIsCanSet2");
-        CantDrag = false;
+        canDrag = false;
         isCanUp = false;
     }
     public void CanDarg允许拖拽()
     {
         GamePref.sInstance.IsDrag是否可以拖拽物体 = 0;
         transform.GetComponent<UnityEngine.UI.Image>().raycastTarget = true;
-        CantDrag = true;
+        canDrag = true;
         isCanUp = true;
     }
 
