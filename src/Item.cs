@@ -171,11 +171,11 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                     {
                         if (i != aThree)
                         {
-                            string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                            if (GameObject.Find(pagentName) != null)
+                            string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                            if (GameObject.Find(cellName) != null)
                             {
-                                GameObject obj = GameObject.Find(pagentName);
-                                aOffsets[i - 1] = obj.transform.GetComponent<RectTransform>().anchoredPosition - transform.GetComponent<RectTransform>().anchoredPosition;
+                                GameObject cell = GameObject.Find(cellName);
+                                aOffsets[i - 1] = cell.transform.GetComponent<RectTransform>().anchoredPosition - transform.GetComponent<RectTransform>().anchoredPosition;
                             }
                         }
                     }
@@ -223,13 +223,13 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                         {
                             if (i != aThree)
                             {
-                                string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                if (GameObject.Find(pagentName) != null)
+                                string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                if (GameObject.Find(cellName) != null)
                                 {
-                                    GameObject obj = GameObject.Find(pagentName);
-                                    obj.transform.GetComponent<RectTransform>().anchoredPosition = aOffsets[i - 1] * 1.2f + pickItem.anchoredPosition;
-                                    obj.transform.localScale = new Vector3(1, 1, 1);
-                                    obj.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
+                                    GameObject cell = GameObject.Find(cellName);
+                                    cell.transform.GetComponent<RectTransform>().anchoredPosition = aOffsets[i - 1] * 1.2f + pickItem.anchoredPosition;
+                                    cell.transform.localScale = new Vector3(1, 1, 1);
+                                    cell.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
                                 }
                             }
                         }
@@ -244,11 +244,11 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                     {
                         if (i != aThree)
                         {
-                            string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                            if (GameObject.Find(pagentName) != null)
+                            string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                            if (GameObject.Find(cellName) != null)
                             {
-                                GameObject obj = GameObject.Find(pagentName);
-                                if (!obj.transform.GetComponent<Item>().isCanSet)
+                                GameObject cell = GameObject.Find(cellName);
+                                if (!cell.transform.GetComponent<Item>().isCanSet)
                                 {
                                     isCanSet = false;
                                     break;
@@ -263,11 +263,11 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                         {
                             if (i != aThree)
                             {
-                                string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                if (GameObject.Find(pagentName) != null)
+                                string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                if (GameObject.Find(cellName) != null)
                                 {
-                                    GameObject obj = GameObject.Find(pagentName);
-                                    nameArray[i - 1] = obj.transform.GetComponent<Item>().setName;
+                                    GameObject cell = GameObject.Find(cellName);
+                                    nameArray[i - 1] = cell.transform.GetComponent<Item>().setName;
                                 }
                             }
                             else
@@ -333,29 +333,29 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                     {
                         for (int i = 1; i <= aTwo; i++)
                         {
-                            string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                            if (GameObject.Find(pagentName) != null)
+                            string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                            if (GameObject.Find(cellName) != null)
                             {
-                                GameObject obj = GameObject.Find(pagentName);
+                                GameObject cell = GameObject.Find(cellName);
                                 switch (aOne)
                                 {
                                     case 0:
-                                        obj.transform.RotateAround(new Vector3(-1.99f, -3.72f, 0), new Vector3(0, 0, -1), 90);
+                                        cell.transform.RotateAround(new Vector3(-1.99f, -3.72f, 0), new Vector3(0, 0, -1), 90);
                                         scorePos = transform.position - new Vector3(-1.99f, -3.72f, 0);
                                         break;
                                     case 1:
-                                        obj.transform.RotateAround(new Vector3(0, -3.72f, 0), new Vector3(0, 0, -1), 90);
+                                        cell.transform.RotateAround(new Vector3(0, -3.72f, 0), new Vector3(0, 0, -1), 90);
                                         scorePos = transform.position - new Vector3(0, -3.72f, 0);
                                         break;
                                     case 2:
-                                        obj.transform.RotateAround(new Vector3(1.99f, -3.72f, 0), new Vector3(0, 0, -1), 90);
+                                        cell.transform.RotateAround(new Vector3(1.99f, -3.72f, 0), new Vector3(0, 0, -1), 90);
                                         scorePos = transform.position - new Vector3(1.99f, -3.72f, 0);
                                         break;
                                 }
-                                obj.transform.GetComponent<Item>().alocalPosition = (Vector2)obj.transform.localPosition;
-                                Quaternion quaternion = obj.transform.rotation;
+                                cell.transform.GetComponent<Item>().alocalPosition = (Vector2)cell.transform.localPosition;
+                                Quaternion quaternion = cell.transform.rotation;
                                 quaternion.z = 0;
-                                obj.transform.rotation = quaternion;
+                                cell.transform.rotation = quaternion;
                             }
                         }
                         isDowns = false;
@@ -388,11 +388,11 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                             {
                                 if (i != aThree)
                                 {
-                                    string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                    if (GameObject.Find(pagentName) != null)
+                                    string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                    if (GameObject.Find(cellName) != null)
                                     {
-                                        GameObject obj = GameObject.Find(pagentName);
-                                        if (!obj.transform.GetComponent<Item>().isCanPut)
+                                        GameObject cell = GameObject.Find(cellName);
+                                        if (!cell.transform.GetComponent<Item>().isCanPut)
                                         {
                                             isCanPut = false;
                                             break;
@@ -407,11 +407,11 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                                 {
                                     if (i != aThree)
                                     {
-                                        string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                        if (GameObject.Find(pagentName) != null)
+                                        string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                        if (GameObject.Find(cellName) != null)
                                         {
-                                            GameObject obj = GameObject.Find(pagentName);
-                                            obj.transform.GetComponent<Item>().SetItem();
+                                            GameObject cell = GameObject.Find(cellName);
+                                            cell.transform.GetComponent<Item>().SetItem();
                                         }
                                     }
                                 }
@@ -453,13 +453,13 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                             {
                                 if (i != aThree)
                                 {
-                                    string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                    if (GameObject.Find(pagentName) != null)
+                                    string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                    if (GameObject.Find(cellName) != null)
                                     {
-                                        GameObject obj = GameObject.Find(pagentName);
-                                        obj.transform.GetComponent<RectTransform>().anchoredPosition = obj.transform.GetComponent<Item>().alocalPosition;
-                                        obj.transform.localScale = new Vector3(1, 1, 1);
-                                        obj.transform.GetChild(0).transform.localScale = new Vector3(15, 15, 30);
+                                        GameObject cell = GameObject.Find(cellName);
+                                        cell.transform.GetComponent<RectTransform>().anchoredPosition = cell.transform.GetComponent<Item>().alocalPosition;
+                                        cell.transform.localScale = new Vector3(1, 1, 1);
+                                        cell.transform.GetChild(0).transform.localScale = new Vector3(15, 15, 30);
                                     }
                                 }
                             }
@@ -496,30 +496,30 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                         {
                             for (int i = 1; i <= aTwo; i++)
                             {
-                                string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                if (GameObject.Find(pagentName) != null)
+                                string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                if (GameObject.Find(cellName) != null)
                                 {
-                                    GameObject obj = GameObject.Find(pagentName);
+                                    GameObject cell = GameObject.Find(cellName);
                                     switch (aOne)
                                     {
                                         case 0:
-                                            obj.transform.RotateAround(new Vector3(-1.99f, -3.72f, 0), new Vector3(0, 0, -1), 90);
+                                            cell.transform.RotateAround(new Vector3(-1.99f, -3.72f, 0), new Vector3(0, 0, -1), 90);
                                             scorePos = transform.position - new Vector3(-1.99f, -3.72f, 0);
                                             break;
                                         case 1:
-                                            obj.transform.RotateAround(new Vector3(0, -3.72f, 0), new Vector3(0, 0, -1), 90);
+                                            cell.transform.RotateAround(new Vector3(0, -3.72f, 0), new Vector3(0, 0, -1), 90);
                                             scorePos = transform.position - new Vector3(0, -3.72f, 0);
                                             break;
                                         case 2:
-                                            obj.transform.RotateAround(new Vector3(1.99f, -3.72f, 0), new Vector3(0, 0, -1), 90);
+                                            cell.transform.RotateAround(new Vector3(1.99f, -3.72f, 0), new Vector3(0, 0, -1), 90);
                                             scorePos = transform.position - new Vector3(1.99f, -3.72f, 0);
                                             break;
 
                                     }
-                                    obj.transform.GetComponent<Item>().alocalPosition = (Vector2)obj.transform.localPosition;
-                                    Quaternion quaternion = obj.transform.rotation;
+                                    cell.transform.GetComponent<Item>().alocalPosition = (Vector2)cell.transform.localPosition;
+                                    Quaternion quaternion = cell.transform.rotation;
                                     quaternion.z = 0;
-                                    obj.transform.rotation = quaternion;
+                                    cell.transform.rotation = quaternion;
                                 }
                             }
                             isDowns = false;
@@ -552,11 +552,11 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                                 {
                                     if (i != aThree)
                                     {
-                                        string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                        if (GameObject.Find(pagentName) != null)
+                                        string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                        if (GameObject.Find(cellName) != null)
                                         {
-                                            GameObject obj = GameObject.Find(pagentName);
-                                            if (!obj.transform.GetComponent<Item>().isCanPut)
+                                            GameObject cell = GameObject.Find(cellName);
+                                            if (!cell.transform.GetComponent<Item>().isCanPut)
                                             {
                                                 isCanPut = false;
                                                 break;
@@ -571,11 +571,11 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                                     {
                                         if (i != aThree)
                                         {
-                                            string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                            if (GameObject.Find(pagentName) != null)
+                                            string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                            if (GameObject.Find(cellName) != null)
                                             {
-                                                GameObject obj = GameObject.Find(pagentName);
-                                                obj.transform.GetComponent<Item>().SetItem();
+                                                GameObject cell = GameObject.Find(cellName);
+                                                cell.transform.GetComponent<Item>().SetItem();
                                             }
                                         }
                                     }
@@ -617,13 +617,13 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                                 {
                                     if (i != aThree)
                                     {
-                                        string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                        if (GameObject.Find(pagentName) != null)
+                                        string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                        if (GameObject.Find(cellName) != null)
                                         {
-                                            GameObject obj = GameObject.Find(pagentName);
-                                            obj.transform.GetComponent<RectTransform>().anchoredPosition = obj.transform.GetComponent<Item>().alocalPosition;
-                                            obj.transform.localScale = new Vector3(1, 1, 1);
-                                            obj.transform.GetChild(0).transform.localScale = new Vector3(15, 15, 30);
+                                            GameObject cell = GameObject.Find(cellName);
+                                            cell.transform.GetComponent<RectTransform>().anchoredPosition = cell.transform.GetComponent<Item>().alocalPosition;
+                                            cell.transform.localScale = new Vector3(1, 1, 1);
+                                            cell.transform.GetChild(0).transform.localScale = new Vector3(15, 15, 30);
                                         }
                                     }
                                 }
@@ -682,12 +682,12 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
         float aYf = Mathf.Abs(pickItem.anchoredPosition.y - (351 - SlotPanel.Instance.arrAy));
         int aXi = (int)Mathf.Round(Mathf.Abs(aXf / 60));
         int aYi = (int)Mathf.Round(Mathf.Abs(aYf / 60));
-        GameObject obj = GameObject.Find(string.Format("slot{0}", aYi * 10 + aXi));
-        if (obj != null)
+        GameObject slot = GameObject.Find(string.Format("slot{0}", aYi * 10 + aXi));
+        if (slot != null)
         {
 
             transform.name = "item";
-            transform.SetParent(obj.transform);
+            transform.SetParent(slot.transform);
             pickItem.sizeDelta = new Vector2(52, 52);
             pickItem.localPosition = new Vector3(0, 0, -15);
             pickItem.localScale = new Vector3(1, 1, 1);

@@ -180,11 +180,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                     {
                         if (i != aThree)
                         {
-                            string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                            if (GameObject.Find(ii) != null)
+                            string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                            if (GameObject.Find(cellName) != null)
                             {
-                                GameObject a = GameObject.Find(ii);
-                                aOffsets[i - 1] = a.transform.GetComponent<RectTransform>().anchoredPosition - this.transform.GetComponent<RectTransform>().anchoredPosition;
+                                GameObject cell = GameObject.Find(cellName);
+                                aOffsets[i - 1] = cell.transform.GetComponent<RectTransform>().anchoredPosition - this.transform.GetComponent<RectTransform>().anchoredPosition;
                             }
                         }
 
@@ -234,14 +234,14 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                     {
                         if (i != aThree)
                         {
-                            string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                            if (GameObject.Find(ii) != null)
+                            string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                            if (GameObject.Find(cellName) != null)
                             {
-                                GameObject a = GameObject.Find(ii);
-                                a.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(aOffsets[i - 1].x * 1.1f + this.transform.GetComponent<RectTransform>().anchoredPosition.x,
+                                GameObject cell = GameObject.Find(cellName);
+                                cell.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(aOffsets[i - 1].x * 1.1f + this.transform.GetComponent<RectTransform>().anchoredPosition.x,
                                 aOffsets[i - 1].y * 1.1085f + this.transform.GetComponent<RectTransform>().anchoredPosition.y);
-                                a.transform.localScale = new Vector3(1, 1, 1);
-                                a.transform.GetChild(0).transform.localScale = new Vector3(23, 46, 23);
+                                cell.transform.localScale = new Vector3(1, 1, 1);
+                                cell.transform.GetChild(0).transform.localScale = new Vector3(23, 46, 23);
                             }
                         }
                     }
@@ -254,11 +254,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                     {
                         if (i != aThree)
                         {
-                            string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                            if (GameObject.Find(ii) != null)
+                            string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                            if (GameObject.Find(cellName) != null)
                             {
-                                GameObject a = GameObject.Find(ii);
-                                if (!a.transform.GetComponent<LItem>().isSetShadow)
+                                GameObject cell = GameObject.Find(cellName);
+                                if (!cell.transform.GetComponent<LItem>().isSetShadow)
                                 {
                                     isSetShadow = false;
                                 }
@@ -272,11 +272,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                         {
                             if (i != aThree)
                             {
-                                string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                if (GameObject.Find(ii) != null)
+                                string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                if (GameObject.Find(cellName) != null)
                                 {
-                                    GameObject a = GameObject.Find(ii);
-                                    nameArray[i - 1] = a.transform.GetComponent<LItem>().setName;
+                                    GameObject cell = GameObject.Find(cellName);
+                                    nameArray[i - 1] = cell.transform.GetComponent<LItem>().setName;
                                 }
                             }
                             else
@@ -366,26 +366,26 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                 {
                     for (int i = 1; i <= aTwo; i++)
                     {
-                        string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                        if (GameObject.Find(ii) != null)
+                        string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                        if (GameObject.Find(cellName) != null)
                         {
-                            GameObject a = GameObject.Find(ii);
+                            GameObject cell = GameObject.Find(cellName);
                             switch (aOne)
                             {
                                 case 0:
-                                    a.transform.RotateAround(new Vector3(-1.99f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
+                                    cell.transform.RotateAround(new Vector3(-1.99f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
                                     scorePos = this.transform.position - new Vector3(-1.99f, -3.72f, 0f);
                                     break;
                                 case 1:
-                                    a.transform.RotateAround(new Vector3(0f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
+                                    cell.transform.RotateAround(new Vector3(0f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
                                     scorePos = this.transform.position - new Vector3(0f, -3.72f, 0f);
                                     break;
                                 case 2:
-                                    a.transform.RotateAround(new Vector3(1.99f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
+                                    cell.transform.RotateAround(new Vector3(1.99f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
                                     scorePos = this.transform.position - new Vector3(1.99f, -3.72f, 0f);
                                     break;
                             }
-                            a.transform.GetComponent<LItem>().alocalPosition = a.transform.localPosition;
+                            cell.transform.GetComponent<LItem>().alocalPosition = cell.transform.localPosition;
                         }
                     }
                     isDowns = false;
@@ -401,11 +401,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                         {
                             if (i != aThree)
                             {
-                                string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                if (GameObject.Find(ii) != null)
+                                string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                if (GameObject.Find(cellName) != null)
                                 {
-                                    GameObject a = GameObject.Find(ii);
-                                    if (!a.transform.GetComponent<LItem>().isCanPut)
+                                    GameObject cell = GameObject.Find(cellName);
+                                    if (!cell.transform.GetComponent<LItem>().isCanPut)
                                     {
                                         isCanPut = false;
                                     }
@@ -418,11 +418,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                             {
                                 if (i != aThree)
                                 {
-                                    string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                    if (GameObject.Find(ii) != null)
+                                    string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                    if (GameObject.Find(cellName) != null)
                                     {
-                                        GameObject a = GameObject.Find(ii);
-                                        a.transform.GetComponent<LItem>().SetItem();
+                                        GameObject cell = GameObject.Find(cellName);
+                                        cell.transform.GetComponent<LItem>().SetItem();
                                     }
                                 }
                             }
@@ -464,13 +464,13 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                         {
                             if (i != aThree)
                             {
-                                string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                if (GameObject.Find(ii) != null)
+                                string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                if (GameObject.Find(cellName) != null)
                                 {
-                                    GameObject a = GameObject.Find(ii);
-                                    a.transform.GetComponent<RectTransform>().anchoredPosition = a.transform.GetComponent<LItem>().alocalPosition;
-                                    a.transform.localScale = new Vector3(1, 1, 1);
-                                    a.transform.GetChild(0).transform.localScale = new Vector3(19.17f, 23.9625f, 19.17f);
+                                    GameObject cell = GameObject.Find(cellName);
+                                    cell.transform.GetComponent<RectTransform>().anchoredPosition = cell.transform.GetComponent<LItem>().alocalPosition;
+                                    cell.transform.localScale = new Vector3(1, 1, 1);
+                                    cell.transform.GetChild(0).transform.localScale = new Vector3(19.17f, 23.9625f, 19.17f);
                                 }
                             }
                         }
@@ -523,26 +523,26 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                     {
                         for (int i = 1; i <= aTwo; i++)
                         {
-                            string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                            if (GameObject.Find(ii) != null)
+                            string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                            if (GameObject.Find(cellName) != null)
                             {
-                                GameObject a = GameObject.Find(ii);
+                                GameObject cell = GameObject.Find(cellName);
                                 switch (aOne)
                                 {
                                     case 0:
-                                        a.transform.RotateAround(new Vector3(-1.99f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
+                                        cell.transform.RotateAround(new Vector3(-1.99f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
                                         scorePos = this.transform.position - new Vector3(-1.99f, -3.72f, 0f);
                                         break;
                                     case 1:
-                                        a.transform.RotateAround(new Vector3(0f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
+                                        cell.transform.RotateAround(new Vector3(0f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
                                         scorePos = this.transform.position - new Vector3(0f, -3.72f, 0f);
                                         break;
                                     case 2:
-                                        a.transform.RotateAround(new Vector3(1.99f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
+                                        cell.transform.RotateAround(new Vector3(1.99f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
                                         scorePos = this.transform.position - new Vector3(1.99f, -3.72f, 0f);
                                         break;
                                 }
-                                a.transform.GetComponent<LItem>().alocalPosition = a.transform.localPosition;
+                                cell.transform.GetComponent<LItem>().alocalPosition = cell.transform.localPosition;
                             }
                         }
                         isDowns = false;
@@ -558,11 +558,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                             {
                                 if (i != aThree)
                                 {
-                                    string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                    if (GameObject.Find(ii) != null)
+                                    string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                    if (GameObject.Find(cellName) != null)
                                     {
-                                        GameObject a = GameObject.Find(ii);
-                                        if (!a.transform.GetComponent<LItem>().isCanPut)
+                                        GameObject cell = GameObject.Find(cellName);
+                                        if (!cell.transform.GetComponent<LItem>().isCanPut)
                                         {
                                             isCanPut = false;
                                         }
@@ -575,11 +575,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                                 {
                                     if (i != aThree)
                                     {
-                                        string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                        if (GameObject.Find(ii) != null)
+                                        string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                        if (GameObject.Find(cellName) != null)
                                         {
-                                            GameObject a = GameObject.Find(ii);
-                                            a.transform.GetComponent<LItem>().SetItem();
+                                            GameObject cell = GameObject.Find(cellName);
+                                            cell.transform.GetComponent<LItem>().SetItem();
                                         }
                                     }
                                 }
@@ -621,13 +621,13 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                             {
                                 if (i != aThree)
                                 {
-                                    string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                    if (GameObject.Find(ii) != null)
+                                    string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                    if (GameObject.Find(cellName) != null)
                                     {
-                                        GameObject a = GameObject.Find(ii);
-                                        a.transform.GetComponent<RectTransform>().anchoredPosition = a.transform.GetComponent<LItem>().alocalPosition;
-                                        a.transform.localScale = new Vector3(1, 1, 1);
-                                        a.transform.GetChild(0).transform.localScale = new Vector3(19.17f, 23.9625f, 19.17f);
+                                        GameObject cell = GameObject.Find(cellName);
+                                        cell.transform.GetComponent<RectTransform>().anchoredPosition = cell.transform.GetComponent<LItem>().alocalPosition;
+                                        cell.transform.localScale = new Vector3(1, 1, 1);
+                                        cell.transform.GetChild(0).transform.localScale = new Vector3(19.17f, 23.9625f, 19.17f);
                                     }
                                 }
                             }
