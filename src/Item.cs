@@ -64,7 +64,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
     private bool canDrag = true;
     float dragY1;
     float dragX1;
-    bool dragY;
+    bool dragMoved;
     private bool isClickUp = true;
     int rotateshouzhi;
     bool isCanrotate;
@@ -207,11 +207,11 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                 Vector2 localPos;
                 Vector2 screenPos = eventData.position;
                 bool isRect = RectTransformUtility.ScreenPointToLocalPointInRectangle(canvas, screenPos, eventData.enterEventCamera, out localPos);
-                if (Mathf.Abs(localPos.y - dragY1) < 60 && Mathf.Abs(localPos.x - dragX1) < 60 && !dragY)
+                if (Mathf.Abs(localPos.y - dragY1) < 60 && Mathf.Abs(localPos.x - dragX1) < 60 && !dragMoved)
                 {
                     return;
                 }
-                dragY = true;
+                dragMoved = true;
                 transform.localScale = new Vector3(1, 1, 1);
                 transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
                 if (SlotPanel.Instance.gameMode != GameMode.RotateMode || isCanrotate)
@@ -323,7 +323,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
             GamePref.sInstance.isCanClick避免拖拽过程中再次点击出错Game中 = true;
             GamePref.sInstance.str点击的是哪个物体Game中 = String.Empty;
             GamePref.sInstance.is是否结束拖拽Game中 = true;//抬起的是否就表示结束拖拽
-            dragY = false;
+            dragMoved = false;
             DontDestroy.Instance.AllCanClick();
             if (GamePref.sInstance.IsDrag是否可以拖拽物体 == 0)
             {
@@ -486,7 +486,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                 GamePref.sInstance.isCanClick避免拖拽过程中再次点击出错Game中 = true;
                 GamePref.sInstance.str点击的是哪个物体Game中 = String.Empty;
                 RENLAVO.DDLog.Log("左边模式 抬起.....................................GARTENEX" + gameObject.name);
-                dragY = false;
+                dragMoved = false;
                 DontDestroy.Instance.AllCanClick();
                 if (GamePref.sInstance.IsDrag是否可以拖拽物体 == 0)
                 {

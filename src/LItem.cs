@@ -53,7 +53,7 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
 
     float dragY1;
     float dragX1;
-    bool dragY;
+    bool dragMoved;
 
     bool is是否原地点击没有进行拖拽 = true;
     static bool is拖拽过程中没有松开 = false;
@@ -217,12 +217,12 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                 Vector2 localPos = new Vector2();
                 Vector2 pos = eventData.position;
                 bool ishit = RectTransformUtility.ScreenPointToLocalPointInRectangle(canvas, pos, eventData.enterEventCamera, out localPos);
-                if (Mathf.Abs(localPos.y - dragY1) < 60f && Mathf.Abs(localPos.x - dragX1) < 60f && !dragY)
+                if (Mathf.Abs(localPos.y - dragY1) < 60f && Mathf.Abs(localPos.x - dragX1) < 60f && !dragMoved)
                 {
                     return;
                 }
 
-                dragY = true;
+                dragMoved = true;
                 this.transform.localScale = new Vector3(1, 1, 1);
                 this.transform.GetChild(0).transform.localScale = new Vector3(23, 46, 23);
                 //偏移方块与移动方块二者偏移量
@@ -343,7 +343,7 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
         GamePref.sInstance.isCanClick避免拖拽过程中再次点击出错Game中 = true;
         GamePref.sInstance.str点击的是哪个物体Game中 = string.Empty;
         GamePref.sInstance.is是否结束拖拽Game中 = true;
-        dragY = false;
+        dragMoved = false;
         DontDestroy.Instance.AllCanClick();
         if (GamePref.sInstance.GameOverLookAd游戏结束看广告 == 1)//拖拽过程中看广告，不抬起进行放置
         {
@@ -496,7 +496,7 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
 
             RENLAVO.DDLog.Log("右边模式 抬起....................................." + "JMR" + this.gameObject.name);
 
-            dragY = false;
+            dragMoved = false;
             //判断点击生效 单列点击
             DontDestroy.Instance.AllCanClick();
             if (GamePref.sInstance.GameOverLookAd游戏结束看广告 == 1)//拖拽过程中看广告，不抬起进行放置
