@@ -652,15 +652,15 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
     {
         Destroy(transform.GetComponent<ItemPos>());
         //再看哪个slot里（判断y）
-        float temp = Mathf.Abs(pickItem.anchoredPosition.y - (350f - LSlotPanel.Instance.arrAy));
-        int currentY = (int)Mathf.Round(Mathf.Abs(temp / 48f));
+        float aYf = Mathf.Abs(pickItem.anchoredPosition.y - (350f - LSlotPanel.Instance.arrAy));
+        int currentY = (int)Mathf.Round(Mathf.Abs(aYf / 48f));
         //看哪个slot里（判断x）
-        float temp2 = Mathf.Abs(pickItem.anchoredPosition.x - (-330 - LSlotPanel.Instance.arrAx));
-        float temp3 = temp2 / 27.5f;
-        int currentX = (int)Mathf.Round(Mathf.Abs(temp2 / 27.5f));
+        float aXf = Mathf.Abs(pickItem.anchoredPosition.x - (-330 - LSlotPanel.Instance.arrAx));
+        float exactX = aXf / 27.5f;
+        int currentX = (int)Mathf.Round(Mathf.Abs(aXf / 27.5f));
         if (LSetArray.Instance.dAarray[currentY, currentX] == 12)
         {
-            if (temp3 - currentX >= 0)
+            if (exactX - currentX >= 0)
             {
                 currentX += 1;
             }
@@ -691,11 +691,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
     public void m设置阴影()
     {
         //再看哪个slot里（判断y）
-        float temp = Mathf.Abs(pickItem.anchoredPosition.y - (350f - LSlotPanel.Instance.arrAy));
-        int currentY = (int)Mathf.Round(Mathf.Abs(temp / 48f));
-        float temp2 = Mathf.Abs(pickItem.anchoredPosition.x - (-330 - LSlotPanel.Instance.arrAx));
-        float temp3 = temp2 / 27.5f;
-        int currentX = (int)Mathf.Round(Mathf.Abs(temp2 / 27.5f));
+        float aYf = Mathf.Abs(pickItem.anchoredPosition.y - (350f - LSlotPanel.Instance.arrAy));
+        int currentY = (int)Mathf.Round(Mathf.Abs(aYf / 48f));
+        float aXf = Mathf.Abs(pickItem.anchoredPosition.x - (-330 - LSlotPanel.Instance.arrAx));
+        float exactX = aXf / 27.5f;
+        int currentX = (int)Mathf.Round(Mathf.Abs(aXf / 27.5f));
         if (currentY < 13 && currentX < 25 && PanDuan() == true)
         {
             if (LSetArray.Instance.dAarray[currentY, currentX] == 0 || LSetArray.Instance.dAarray[currentY, currentX] == 12)
@@ -718,7 +718,7 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                 {
                     if (LSetArray.Instance.dAarray[currentY, currentX] == 12)
                     {
-                        if (temp3 - currentX >= 0)
+                        if (exactX - currentX >= 0)
                         {
                             currentX += 1;
                         }
@@ -764,11 +764,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
     }
     public void mIsCanPut()
     {
-        float temp = Mathf.Abs(pickItem.anchoredPosition.y - (350f - LSlotPanel.Instance.arrAy));
-        int currentY = (int)Mathf.Round(Mathf.Abs(temp / 48f));
-        float temp2 = Mathf.Abs(pickItem.anchoredPosition.x - (-330 - LSlotPanel.Instance.arrAx));
-        float temp3 = temp2 / 27.5f;
-        int currentX = (int)Mathf.Round(Mathf.Abs(temp2 / 27.5f));
+        float aYf = Mathf.Abs(pickItem.anchoredPosition.y - (350f - LSlotPanel.Instance.arrAy));
+        int currentY = (int)Mathf.Round(Mathf.Abs(aYf / 48f));
+        float aXf = Mathf.Abs(pickItem.anchoredPosition.x - (-330 - LSlotPanel.Instance.arrAx));
+        float exactX = aXf / 27.5f;
+        int currentX = (int)Mathf.Round(Mathf.Abs(aXf / 27.5f));
         if (currentY < 13 && currentX < 25 && PanDuan() == true)
         {
             if (LSetArray.Instance.dAarray[currentY, currentX] == 0 || LSetArray.Instance.dAarray[currentY, currentX] == 12)
@@ -790,7 +790,7 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                 {
                     if (LSetArray.Instance.dAarray[currentY, currentX] == 12)
                     {
-                        if (temp3 - currentX >= 0)
+                        if (exactX - currentX >= 0)
                         {
                             currentX += 1;
                         }
