@@ -18,18 +18,18 @@ public class ChangeObj : MonoBehaviour
 	public GameObject[] item;    //辅助土块，在拖动过程中显示的土块，几个选项 随机 显示
 
 	Vector3 v;
-	private float offset;
-	private float offset1;
-	private float offset2;
-	private float offset3;
-	private float offsety;
+	private float trayX;
+	private float tray1X;
+	private float tray2X;
+	private float tray3X;
+	private float tray1Y;
 
 	private int aInt;
 
 	public int[,] array1;
 	public int[,] array2;
 	public int[,] array3;
-	private int help1;
+	private int helpDealCount;
 
 	public int panduan1;   //代表 第一个方块的种类
 	public int panduan2;   //代表 第二个方块的种类
@@ -68,10 +68,10 @@ public class ChangeObj : MonoBehaviour
 
 	void Start()
 	{
-		offsety = GameObject.Find("ItemPanel1").transform.position.y * 100;
-		offset1 = GameObject.Find("ItemPanel1").transform.localPosition.x;
-		offset2 = GameObject.Find("ItemPanel2").transform.localPosition.x;
-		offset3 = GameObject.Find("ItemPanel3").transform.localPosition.x;
+		tray1Y = GameObject.Find("ItemPanel1").transform.position.y * 100;
+		tray1X = GameObject.Find("ItemPanel1").transform.localPosition.x;
+		tray2X = GameObject.Find("ItemPanel2").transform.localPosition.x;
+		tray3X = GameObject.Find("ItemPanel3").transform.localPosition.x;
 		mRandomItem();
 	}
 
@@ -83,25 +83,25 @@ public class ChangeObj : MonoBehaviour
 		if (SlotPanel.Instance.gameMode == GameMode.HelpMode) {
 			//第一手生成 爆炸棋子 
 			if(GamePref.sInstance.GameMode游戏模式==9){
-				help1++;
-				if(help1<2){
+				helpDealCount++;
+				if(helpDealCount<2){
 					SlotPanel.Instance.mRandom棋盘(16);
 					SetRandomItem(30,0);
 					SetRandomItem(1,1);
 					SetRandomItem(1,2);
-				}else if(help1<3){
+				}else if(helpDealCount<3){
 					SetRandomItem(31,0);
 					SetRandomItem(1,1);
 					SetRandomItem(1,2);
 				}
 			}else if(GamePref.sInstance.IsFristGame是否第一次游戏==0){
-				help1++;
-				if(help1<2){
+				helpDealCount++;
+				if(helpDealCount<2){
 					SlotPanel.Instance.mRandom棋盘(16);
 					SetRandomItem(30,0);
 					SetRandomItem(1,1);
 					SetRandomItem(1,2);
-				}else if(help1<3){
+				}else if(helpDealCount<3){
 					SetRandomItem(31,0);
 					SetRandomItem(1,1);
 					SetRandomItem(1,2);
@@ -210,9 +210,9 @@ public class ChangeObj : MonoBehaviour
 		SetItemChushi帮助模式初始放置棋子(4,2);
 	}
 	//初始放置 一个棋子
-	public void SetItemChushi帮助模式初始放置棋子(int ax,int ay) {
+	public void SetItemChushi帮助模式初始放置棋子(int row,int column) {
 		int ran = UnityEngine.Random.Range(0, 6);
-		GameObject pObj = GameObject.Find(string.Format("slot{0}", ax*10+ay));
+		GameObject pObj = GameObject.Find(string.Format("slot{0}", row*10+column));
 		GameObject item1 = (GameObject)Instantiate(item[ran]);
 		item1.transform.SetParent(pObj.transform);
 		item1.ddexSetLayer把父Layer赋给本对象及其子孙();
@@ -225,20 +225,20 @@ public class ChangeObj : MonoBehaviour
 		item1.transform.DORotate(Vector3.zero, 0.0f, RotateMode.Fast);
 		Destroy(item1.transform.GetComponent<Animator>());
 		Destroy(item1.transform.GetComponent<Item>());
-		SetArray.Instance.dAarray[ax,ay]=1;
-		SetArray.Instance.CAarray[ax,ay]=ran;
+		SetArray.Instance.dAarray[row,column]=1;
+		SetArray.Instance.CAarray[row,column]=ran;
 	}
-	public void SetItemChushi帮助模式初始放置炸弹(int ax,int ay,int az) {
-		GameObject pObj = GameObject.Find(string.Format("slot{0}", ax*10+ay));
+	public void SetItemChushi帮助模式初始放置炸弹(int row,int column,int countdown) {
+		GameObject pObj = GameObject.Find(string.Format("slot{0}", row*10+column));
 		GameObject item1 = (GameObject)Instantiate(boomObj);
 		item1.transform.SetParent(pObj.transform);
 		item1.ddexSetLayer把父Layer赋给本对象及其子孙();
 		item1.transform.localPosition = Vector3.zero;
 		item1.transform.localScale = new Vector3(0.5f, 0.4f, 0.4f);
-		item1.transform.GetComponent<BoomItem>().index= az;
+		item1.transform.GetComponent<BoomItem>().index= countdown;
 		item1.transform.name = "Boom";
-		SetArray.Instance.dAarray[ax,ay]=2;
-		SetArray.Instance.CAarray[ax,ay]=6;
+		SetArray.Instance.dAarray[row,column]=2;
+		SetArray.Instance.CAarray[row,column]=6;
 	}
 	//消除方法开始，每次生成土块移动时开启携程，0.2s 判断 如果没有时间 数组为空 或 场上存在土块则 消除游戏结束
 	IEnumerator timer()
@@ -358,18 +358,18 @@ public class ChangeObj : MonoBehaviour
 		isChongxin = true;
 		int num = int.Parse(str.Substring(str.Length - 1));
 		int changdu = int.Parse(str.Substring(1, 1));
-		int mm = int.Parse(str.Substring(0, 1));
+		int trayIndex = int.Parse(str.Substring(0, 1));
 		for (int i = 0; i < changdu; i++)
 		{
-			if (GameObject.Find(string.Format("{0}{1}{2}", mm, changdu, i + 1)) != null)
+			if (GameObject.Find(string.Format("{0}{1}{2}", trayIndex, changdu, i + 1)) != null)
 			{
-				GameObject itemObj = GameObject.Find(string.Format("{0}{1}{2}", mm, changdu, i + 1));
+				GameObject itemObj = GameObject.Find(string.Format("{0}{1}{2}", trayIndex, changdu, i + 1));
 				Destroy(itemObj.gameObject);
 			}
 		}
 		int ran = UnityEngine.Random.Range(1, 2);
-		SetRandomItem(ran, mm);
-		switch (mm)
+		SetRandomItem(ran, trayIndex);
+		switch (trayIndex)
 		{
 			case 0:
 				panduan1 = ran;
@@ -392,16 +392,16 @@ public class ChangeObj : MonoBehaviour
 		switch (mOne)
 		{
 			case 0:
-				offset = -198.9751f;
+				trayX = -198.9751f;
 				break;
 			case 1:
-				offset = offset2;
+				trayX = tray2X;
 				break;
 			case 2:
-				offset = offset3;
+				trayX = tray3X;
 				break;
 		}
-		item1.transform.localPosition = new Vector3(offset, -371.5934f, -100f);
+		item1.transform.localPosition = new Vector3(trayX, -371.5934f, -100f);
 		item1.transform.localPosition += new Vector3(itemX, itemY, 0);
 		item1.transform.GetChild(0).transform.localPosition = new Vector3(0, 0, 0);
 		item1.transform.name = string.Format("{0}{1}{2}", mOne, mTwo, mThree);
@@ -414,14 +414,14 @@ public class ChangeObj : MonoBehaviour
 	/// <summary>
 	/// 俄罗斯方块小块
 	/// </summary>
-	public void SetRandomItem(int random, int mIndex)
+	public void SetRandomItem(int shape, int mIndex)
 	{
 		int[,] arrayS = new int[5, 5];
 		//代表第几行
 		int row = 0;
 		//代表第几个
 		int times = 0;
-		switch (random)
+		switch (shape)
 		{
 			#region 1*1小块
 			case 1:
@@ -901,7 +901,7 @@ public class ChangeObj : MonoBehaviour
 		//随机一个颜色，同一个大块颜色一致
 		int rancolor = UnityEngine.Random.Range(0, 6);
 		//存储下当前的标记位置，
-		int offset = 1;
+		int cellNumber = 1;
 		if (mIndex == 0)
 		{
 			array1 = new int[row, times];
@@ -936,11 +936,11 @@ public class ChangeObj : MonoBehaviour
 
 				if (arrayS[i, j] == 1)
 				{
-					switch (random)
+					switch (shape)
 					{
 						#region 1*1小块
 						case 1:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(0, 0, mIndex, 1, 1, rancolor);
 							}
@@ -948,21 +948,21 @@ public class ChangeObj : MonoBehaviour
 						#endregion
 						#region 1*2小块
 						case 2:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, 0, mIndex, 2, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, 0, mIndex, 2, 2, rancolor);
 							}
 							break;
 						case 22:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(0, halflength, mIndex, 2, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, -halflength, mIndex, 2, 2, rancolor);
 							}
@@ -970,57 +970,57 @@ public class ChangeObj : MonoBehaviour
 						#endregion
 						#region 2*2小块
 						case 3:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(halflength, halflength, mIndex, 3, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-halflength, -halflength, mIndex, 3, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength, -halflength, mIndex, 3, 3, rancolor);
 							}
 							break;
 						case 4:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, halflength, mIndex, 3, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-halflength, -halflength, mIndex, 3, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength, -halflength, mIndex, 3, 3, rancolor);
 							}
 							break;
 						case 5:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, halflength, mIndex, 3, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, halflength, mIndex, 3, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-halflength, -halflength, mIndex, 3, 3, rancolor);
 							}
 							break;
 						case 6:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, halflength, mIndex, 3, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, halflength, mIndex, 3, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength, -halflength, mIndex, 3, 3, rancolor);
 							}
@@ -1028,181 +1028,181 @@ public class ChangeObj : MonoBehaviour
 						#endregion
 						#region 3*2小块
 						case 7:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength - halflength, halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength + length - halflength, halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-length, -halflength, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 8:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, length, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, length, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength, 0, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(halflength, -length, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 9:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(length, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-length, -halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, -halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, -halflength, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 23:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, length, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-halflength, 0, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-halflength, -length, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(halflength, -length, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 10:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, -halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, -halflength, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 24:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(halflength, length, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-halflength, 0, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength, 0, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-halflength, -length, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 11:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength + length - halflength, halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -halflength, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 12:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, length, mIndex, 4, 1, rancolor);
 							}
-							else if (offset == 2)
+							else if (cellNumber == 2)
 							{
 								SetItem(-halflength, 0, mIndex, 4, 2, rancolor);
 							}
-							else if (offset == 3)
+							else if (cellNumber == 3)
 							{
 								SetItem(halflength, 0, mIndex, 4, 3, rancolor);
 							}
-							else if (offset == 4)
+							else if (cellNumber == 4)
 							{
 								SetItem(-halflength, -length, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 13:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(halflength, length, mIndex, 4, 1, rancolor);
 							}
-							else if (offset == 2)
+							else if (cellNumber == 2)
 							{
 								SetItem(-halflength, 0, mIndex, 4, 2, rancolor);
 							}
-							else if (offset == 3)
+							else if (cellNumber == 3)
 							{
 								SetItem(halflength, 0, mIndex, 4, 3, rancolor);
 							}
-							else if (offset == 4)
+							else if (cellNumber == 4)
 							{
 								SetItem(halflength, -length, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 14:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(0, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-length, -halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, -halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, -halflength, mIndex, 4, 4, rancolor);
 							}
@@ -1210,37 +1210,37 @@ public class ChangeObj : MonoBehaviour
 						#endregion
 						#region 4*1 4*2小块
 						case 15:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(0, length + halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, -halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -halflength - length, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 16:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength - length, 0, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-halflength, 0, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength, 0, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(halflength + length, 0, mIndex, 4, 4, rancolor);
 							}
@@ -1248,149 +1248,149 @@ public class ChangeObj : MonoBehaviour
 						#endregion
 						#region 3*3小块
 						case 17:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, halflength, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, halflength, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, halflength, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-length, -halflength, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -halflength, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 18:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, halflength, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(length, halflength, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-length, -halflength, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -halflength, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -halflength, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 19:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, length, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-halflength, 0, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-halflength, -length, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(halflength, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 20:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, length, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength, 0, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-halflength, -length, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(halflength, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 21:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(0, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-length, 0, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, 0, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, 0, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(0, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 25:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 9, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 9, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, length, mIndex, 9, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-length, 0, mIndex, 9, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(0, 0, mIndex, 9, 5, rancolor);
 							}
-							if (offset == 6)
+							if (cellNumber == 6)
 							{
 								SetItem(length, 0, mIndex, 9, 6, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(-length, -length, mIndex, 9, 7, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(0, -length, mIndex, 9, 8, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -length, mIndex, 9, 9, rancolor);
 							}
@@ -1398,223 +1398,223 @@ public class ChangeObj : MonoBehaviour
 						#endregion
 						#region 2*2 3*3小块
 						case 26:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-halflength, -halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(halflength, -halflength, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 27:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-length, 0, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-length, -length, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -length, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 28:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, length, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-length, 0, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(-length, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 29:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, length, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, 0, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 30:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, 0, mIndex, 3, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, 0, mIndex, 3, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, 0, mIndex, 3, 3, rancolor);
 							}
 							break;
 						case 31:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(0, length, mIndex, 3, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, 0, mIndex, 3, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, -length, mIndex, 3, 3, rancolor);
 							}
 							break;
 						case 32:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(length, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(length, 0, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-length, -length, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -length, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 33:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(length, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(length, 0, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-length, -length, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -length, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 34:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, length, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-length, 0, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(-length, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 35:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, length, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, 0, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 36:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-length, 0, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-length, -length, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -length, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, -length, mIndex, 5, 5, rancolor);
 							}
@@ -1622,264 +1622,264 @@ public class ChangeObj : MonoBehaviour
 						#endregion
 						#region 5*1，1*5小块
 						case 37:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-2 * length, 0, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-length, 0, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, 0, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, 0, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(2 * length, 0, mIndex, 5, 5, rancolor);
 							}
 							break;
 						case 38:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(0, 2 * length, mIndex, 5, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 5, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, 0, mIndex, 5, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -length, mIndex, 5, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(0, -2 * length, mIndex, 5, 5, rancolor);
 							}
 							break;
 						#endregion
 						case 39:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 6, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 6, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, length, mIndex, 6, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, 0, mIndex, 6, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(0, -length, mIndex, 6, 5, rancolor);
 							}
-							if (offset == 6)
+							if (cellNumber == 6)
 							{
 								SetItem(length, -length, mIndex, 6, 6, rancolor);
 							}
 							break;
 						case 40:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(length, length, mIndex, 6, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-length, 0, mIndex, 6, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, 0, mIndex, 6, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-length, -length, mIndex, 6, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(0, -length, mIndex, 6, 5, rancolor);
 							}
-							if (offset == 6)
+							if (cellNumber == 6)
 							{
 								SetItem(length, -length, mIndex, 6, 6, rancolor);
 							}
 							break;
 						case 41:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 6, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 6, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, length, mIndex, 6, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-length, 0, mIndex, 6, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(length, 0, mIndex, 6, 5, rancolor);
 							}
-							if (offset == 6)
+							if (cellNumber == 6)
 							{
 								SetItem(-length, -length, mIndex, 6, 6, rancolor);
 							}
 							break;
 						case 42:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, length, mIndex, 6, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, length, mIndex, 6, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-length, 0, mIndex, 6, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-length, -length, mIndex, 6, 4, rancolor);
 							}
-							if (offset == 5)
+							if (cellNumber == 5)
 							{
 								SetItem(0, -length, mIndex, 6, 5, rancolor);
 							}
-							if (offset == 6)
+							if (cellNumber == 6)
 							{
 								SetItem(length, -length, mIndex, 6, 6, rancolor);
 							}
 							break;
 						case 43:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, length, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, length, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-halflength, 0, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(-halflength, -length, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 44:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-length, -halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(0, -halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, -halflength, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 45:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(halflength, length, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(halflength, 0, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-halflength, -length, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(halflength, -length, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 46:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-length, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(0, halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(length, halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(length, -halflength, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 47:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(0, halflength, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(length, halflength, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(-length, -halflength, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(0, -halflength, mIndex, 4, 4, rancolor);
 							}
 							break;
 						case 48:
-							if (offset == 1)
+							if (cellNumber == 1)
 							{
 								SetItem(-halflength, length, mIndex, 4, 1, rancolor);
 							}
-							if (offset == 2)
+							if (cellNumber == 2)
 							{
 								SetItem(-halflength, 0, mIndex, 4, 2, rancolor);
 							}
-							if (offset == 3)
+							if (cellNumber == 3)
 							{
 								SetItem(halflength, 0, mIndex, 4, 3, rancolor);
 							}
-							if (offset == 4)
+							if (cellNumber == 4)
 							{
 								SetItem(halflength, -length, mIndex, 4, 4, rancolor);
 							}
 							break;
 					}
-					offset++;
+					cellNumber++;
 				}
 			}
 		}

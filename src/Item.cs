@@ -61,10 +61,10 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
 
     Vector2 centerPos;
     private bool _第二次点击抬起 = true;
-    private bool CantDrag = true;
+    private bool canDrag = true;
     float dragY1;
     float dragX1;
-    bool dragY;
+    bool dragMoved;
     private bool isClickUp = true;
     int rotateshouzhi;
     bool isCanrotate;
@@ -171,11 +171,11 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                     {
                         if (i != aThree)
                         {
-                            string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                            if (GameObject.Find(pagentName) != null)
+                            string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                            if (GameObject.Find(cellName) != null)
                             {
-                                GameObject obj = GameObject.Find(pagentName);
-                                aOffsets[i - 1] = obj.transform.GetComponent<RectTransform>().anchoredPosition - transform.GetComponent<RectTransform>().anchoredPosition;
+                                GameObject cell = GameObject.Find(cellName);
+                                aOffsets[i - 1] = cell.transform.GetComponent<RectTransform>().anchoredPosition - transform.GetComponent<RectTransform>().anchoredPosition;
                             }
                         }
                     }
@@ -200,18 +200,18 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
             {
                 return;
             }
-            if (CantDrag && GamePref.sInstance.IsDrag是否可以拖拽物体 == 0 && DontDestroy.Instance.IsCan能否同时点击物体(aOne))
+            if (canDrag && GamePref.sInstance.IsDrag是否可以拖拽物体 == 0 && DontDestroy.Instance.IsCan能否同时点击物体(aOne))
             {
                 isDarg = true;
                 isDargs = true;
                 Vector2 localPos;
                 Vector2 screenPos = eventData.position;
                 bool isRect = RectTransformUtility.ScreenPointToLocalPointInRectangle(canvas, screenPos, eventData.enterEventCamera, out localPos);
-                if (Mathf.Abs(localPos.y - dragY1) < 60 && Mathf.Abs(localPos.x - dragX1) < 60 && !dragY)
+                if (Mathf.Abs(localPos.y - dragY1) < 60 && Mathf.Abs(localPos.x - dragX1) < 60 && !dragMoved)
                 {
                     return;
                 }
-                dragY = true;
+                dragMoved = true;
                 transform.localScale = new Vector3(1, 1, 1);
                 transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
                 if (SlotPanel.Instance.gameMode != GameMode.RotateMode || isCanrotate)
@@ -223,13 +223,13 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                         {
                             if (i != aThree)
                             {
-                                string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                if (GameObject.Find(pagentName) != null)
+                                string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                if (GameObject.Find(cellName) != null)
                                 {
-                                    GameObject obj = GameObject.Find(pagentName);
-                                    obj.transform.GetComponent<RectTransform>().anchoredPosition = aOffsets[i - 1] * 1.2f + pickItem.anchoredPosition;
-                                    obj.transform.localScale = new Vector3(1, 1, 1);
-                                    obj.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
+                                    GameObject cell = GameObject.Find(cellName);
+                                    cell.transform.GetComponent<RectTransform>().anchoredPosition = aOffsets[i - 1] * 1.2f + pickItem.anchoredPosition;
+                                    cell.transform.localScale = new Vector3(1, 1, 1);
+                                    cell.transform.GetChild(0).transform.localScale = new Vector3(20, 20, 40);
                                 }
                             }
                         }
@@ -244,11 +244,11 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                     {
                         if (i != aThree)
                         {
-                            string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                            if (GameObject.Find(pagentName) != null)
+                            string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                            if (GameObject.Find(cellName) != null)
                             {
-                                GameObject obj = GameObject.Find(pagentName);
-                                if (!obj.transform.GetComponent<Item>().isCanSet)
+                                GameObject cell = GameObject.Find(cellName);
+                                if (!cell.transform.GetComponent<Item>().isCanSet)
                                 {
                                     isCanSet = false;
                                     break;
@@ -263,11 +263,11 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                         {
                             if (i != aThree)
                             {
-                                string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                if (GameObject.Find(pagentName) != null)
+                                string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                if (GameObject.Find(cellName) != null)
                                 {
-                                    GameObject obj = GameObject.Find(pagentName);
-                                    nameArray[i - 1] = obj.transform.GetComponent<Item>().setName;
+                                    GameObject cell = GameObject.Find(cellName);
+                                    nameArray[i - 1] = cell.transform.GetComponent<Item>().setName;
                                 }
                             }
                             else
@@ -323,7 +323,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
             GamePref.sInstance.isCanClick避免拖拽过程中再次点击出错Game中 = true;
             GamePref.sInstance.str点击的是哪个物体Game中 = String.Empty;
             GamePref.sInstance.is是否结束拖拽Game中 = true;//抬起的是否就表示结束拖拽
-            dragY = false;
+            dragMoved = false;
             DontDestroy.Instance.AllCanClick();
             if (GamePref.sInstance.IsDrag是否可以拖拽物体 == 0)
             {
@@ -333,29 +333,29 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                     {
                         for (int i = 1; i <= aTwo; i++)
                         {
-                            string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                            if (GameObject.Find(pagentName) != null)
+                            string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                            if (GameObject.Find(cellName) != null)
                             {
-                                GameObject obj = GameObject.Find(pagentName);
+                                GameObject cell = GameObject.Find(cellName);
                                 switch (aOne)
                                 {
                                     case 0:
-                                        obj.transform.RotateAround(new Vector3(-1.99f, -3.72f, 0), new Vector3(0, 0, -1), 90);
+                                        cell.transform.RotateAround(new Vector3(-1.99f, -3.72f, 0), new Vector3(0, 0, -1), 90);
                                         scorePos = transform.position - new Vector3(-1.99f, -3.72f, 0);
                                         break;
                                     case 1:
-                                        obj.transform.RotateAround(new Vector3(0, -3.72f, 0), new Vector3(0, 0, -1), 90);
+                                        cell.transform.RotateAround(new Vector3(0, -3.72f, 0), new Vector3(0, 0, -1), 90);
                                         scorePos = transform.position - new Vector3(0, -3.72f, 0);
                                         break;
                                     case 2:
-                                        obj.transform.RotateAround(new Vector3(1.99f, -3.72f, 0), new Vector3(0, 0, -1), 90);
+                                        cell.transform.RotateAround(new Vector3(1.99f, -3.72f, 0), new Vector3(0, 0, -1), 90);
                                         scorePos = transform.position - new Vector3(1.99f, -3.72f, 0);
                                         break;
                                 }
-                                obj.transform.GetComponent<Item>().alocalPosition = (Vector2)obj.transform.localPosition;
-                                Quaternion quaternion = obj.transform.rotation;
+                                cell.transform.GetComponent<Item>().alocalPosition = (Vector2)cell.transform.localPosition;
+                                Quaternion quaternion = cell.transform.rotation;
                                 quaternion.z = 0;
-                                obj.transform.rotation = quaternion;
+                                cell.transform.rotation = quaternion;
                             }
                         }
                         isDowns = false;
@@ -388,11 +388,11 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                             {
                                 if (i != aThree)
                                 {
-                                    string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                    if (GameObject.Find(pagentName) != null)
+                                    string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                    if (GameObject.Find(cellName) != null)
                                     {
-                                        GameObject obj = GameObject.Find(pagentName);
-                                        if (!obj.transform.GetComponent<Item>().isCanPut)
+                                        GameObject cell = GameObject.Find(cellName);
+                                        if (!cell.transform.GetComponent<Item>().isCanPut)
                                         {
                                             isCanPut = false;
                                             break;
@@ -407,11 +407,11 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                                 {
                                     if (i != aThree)
                                     {
-                                        string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                        if (GameObject.Find(pagentName) != null)
+                                        string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                        if (GameObject.Find(cellName) != null)
                                         {
-                                            GameObject obj = GameObject.Find(pagentName);
-                                            obj.transform.GetComponent<Item>().SetItem();
+                                            GameObject cell = GameObject.Find(cellName);
+                                            cell.transform.GetComponent<Item>().SetItem();
                                         }
                                     }
                                 }
@@ -453,13 +453,13 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                             {
                                 if (i != aThree)
                                 {
-                                    string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                    if (GameObject.Find(pagentName) != null)
+                                    string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                    if (GameObject.Find(cellName) != null)
                                     {
-                                        GameObject obj = GameObject.Find(pagentName);
-                                        obj.transform.GetComponent<RectTransform>().anchoredPosition = obj.transform.GetComponent<Item>().alocalPosition;
-                                        obj.transform.localScale = new Vector3(1, 1, 1);
-                                        obj.transform.GetChild(0).transform.localScale = new Vector3(15, 15, 30);
+                                        GameObject cell = GameObject.Find(cellName);
+                                        cell.transform.GetComponent<RectTransform>().anchoredPosition = cell.transform.GetComponent<Item>().alocalPosition;
+                                        cell.transform.localScale = new Vector3(1, 1, 1);
+                                        cell.transform.GetChild(0).transform.localScale = new Vector3(15, 15, 30);
                                     }
                                 }
                             }
@@ -486,7 +486,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                 GamePref.sInstance.isCanClick避免拖拽过程中再次点击出错Game中 = true;
                 GamePref.sInstance.str点击的是哪个物体Game中 = String.Empty;
                 RENLAVO.DDLog.Log("左边模式 抬起.....................................GARTENEX" + gameObject.name);
-                dragY = false;
+                dragMoved = false;
                 DontDestroy.Instance.AllCanClick();
                 if (GamePref.sInstance.IsDrag是否可以拖拽物体 == 0)
                 {
@@ -496,30 +496,30 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                         {
                             for (int i = 1; i <= aTwo; i++)
                             {
-                                string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                if (GameObject.Find(pagentName) != null)
+                                string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                if (GameObject.Find(cellName) != null)
                                 {
-                                    GameObject obj = GameObject.Find(pagentName);
+                                    GameObject cell = GameObject.Find(cellName);
                                     switch (aOne)
                                     {
                                         case 0:
-                                            obj.transform.RotateAround(new Vector3(-1.99f, -3.72f, 0), new Vector3(0, 0, -1), 90);
+                                            cell.transform.RotateAround(new Vector3(-1.99f, -3.72f, 0), new Vector3(0, 0, -1), 90);
                                             scorePos = transform.position - new Vector3(-1.99f, -3.72f, 0);
                                             break;
                                         case 1:
-                                            obj.transform.RotateAround(new Vector3(0, -3.72f, 0), new Vector3(0, 0, -1), 90);
+                                            cell.transform.RotateAround(new Vector3(0, -3.72f, 0), new Vector3(0, 0, -1), 90);
                                             scorePos = transform.position - new Vector3(0, -3.72f, 0);
                                             break;
                                         case 2:
-                                            obj.transform.RotateAround(new Vector3(1.99f, -3.72f, 0), new Vector3(0, 0, -1), 90);
+                                            cell.transform.RotateAround(new Vector3(1.99f, -3.72f, 0), new Vector3(0, 0, -1), 90);
                                             scorePos = transform.position - new Vector3(1.99f, -3.72f, 0);
                                             break;
 
                                     }
-                                    obj.transform.GetComponent<Item>().alocalPosition = (Vector2)obj.transform.localPosition;
-                                    Quaternion quaternion = obj.transform.rotation;
+                                    cell.transform.GetComponent<Item>().alocalPosition = (Vector2)cell.transform.localPosition;
+                                    Quaternion quaternion = cell.transform.rotation;
                                     quaternion.z = 0;
-                                    obj.transform.rotation = quaternion;
+                                    cell.transform.rotation = quaternion;
                                 }
                             }
                             isDowns = false;
@@ -552,11 +552,11 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                                 {
                                     if (i != aThree)
                                     {
-                                        string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                        if (GameObject.Find(pagentName) != null)
+                                        string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                        if (GameObject.Find(cellName) != null)
                                         {
-                                            GameObject obj = GameObject.Find(pagentName);
-                                            if (!obj.transform.GetComponent<Item>().isCanPut)
+                                            GameObject cell = GameObject.Find(cellName);
+                                            if (!cell.transform.GetComponent<Item>().isCanPut)
                                             {
                                                 isCanPut = false;
                                                 break;
@@ -571,11 +571,11 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                                     {
                                         if (i != aThree)
                                         {
-                                            string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                            if (GameObject.Find(pagentName) != null)
+                                            string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                            if (GameObject.Find(cellName) != null)
                                             {
-                                                GameObject obj = GameObject.Find(pagentName);
-                                                obj.transform.GetComponent<Item>().SetItem();
+                                                GameObject cell = GameObject.Find(cellName);
+                                                cell.transform.GetComponent<Item>().SetItem();
                                             }
                                         }
                                     }
@@ -617,13 +617,13 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
                                 {
                                     if (i != aThree)
                                     {
-                                        string pagentName = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                        if (GameObject.Find(pagentName) != null)
+                                        string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                        if (GameObject.Find(cellName) != null)
                                         {
-                                            GameObject obj = GameObject.Find(pagentName);
-                                            obj.transform.GetComponent<RectTransform>().anchoredPosition = obj.transform.GetComponent<Item>().alocalPosition;
-                                            obj.transform.localScale = new Vector3(1, 1, 1);
-                                            obj.transform.GetChild(0).transform.localScale = new Vector3(15, 15, 30);
+                                            GameObject cell = GameObject.Find(cellName);
+                                            cell.transform.GetComponent<RectTransform>().anchoredPosition = cell.transform.GetComponent<Item>().alocalPosition;
+                                            cell.transform.localScale = new Vector3(1, 1, 1);
+                                            cell.transform.GetChild(0).transform.localScale = new Vector3(15, 15, 30);
                                         }
                                     }
                                 }
@@ -679,15 +679,15 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
     public void SetItem()
     {
         float aXf = Mathf.Abs(pickItem.anchoredPosition.x - (-266 - SlotPanel.Instance.arrAx));
-        float aYf = Mathf.Abs((float)(pickItem.anchoredPosition.y - (351 - SlotPanel.Instance.arrAy)));
+        float aYf = Mathf.Abs(pickItem.anchoredPosition.y - (351 - SlotPanel.Instance.arrAy));
         int aXi = (int)Mathf.Round(Mathf.Abs(aXf / 60));
         int aYi = (int)Mathf.Round(Mathf.Abs(aYf / 60));
-        GameObject obj = GameObject.Find(string.Format("slot{0}", aYi * 10 + aXi));
-        if (obj != null)
+        GameObject slot = GameObject.Find(string.Format("slot{0}", aYi * 10 + aXi));
+        if (slot != null)
         {
 
             transform.name = "item";
-            transform.SetParent(obj.transform);
+            transform.SetParent(slot.transform);
             pickItem.sizeDelta = new Vector2(52, 52);
             pickItem.localPosition = new Vector3(0, 0, -15);
             pickItem.localScale = new Vector3(1, 1, 1);
@@ -782,7 +782,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
         GamePref.sInstance.IsDrag是否可以拖拽物体 = 1;
         isClickUp = false;
         isClick = false;
-        CantDrag = false;
+        canDrag = false;
         isCanUp = false;
         transform.GetComponent<Image>().raycastTarget = false;
 
@@ -798,7 +798,7 @@ public class Item : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUp
         transform.GetComponent<Image>().raycastTarget = true;
 
 
-        CantDrag = true;
+        canDrag = true;
         isCanUp = true;
         GamePref.sInstance.IsDrag是否可以拖拽物体 = 0;
 

@@ -53,7 +53,7 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
 
     float dragY1;
     float dragX1;
-    bool dragY;
+    bool dragMoved;
 
     bool is是否原地点击没有进行拖拽 = true;
     static bool is拖拽过程中没有松开 = false;
@@ -180,11 +180,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                     {
                         if (i != aThree)
                         {
-                            string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                            if (GameObject.Find(ii) != null)
+                            string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                            if (GameObject.Find(cellName) != null)
                             {
-                                GameObject a = GameObject.Find(ii);
-                                aOffsets[i - 1] = a.transform.GetComponent<RectTransform>().anchoredPosition - this.transform.GetComponent<RectTransform>().anchoredPosition;
+                                GameObject cell = GameObject.Find(cellName);
+                                aOffsets[i - 1] = cell.transform.GetComponent<RectTransform>().anchoredPosition - this.transform.GetComponent<RectTransform>().anchoredPosition;
                             }
                         }
 
@@ -210,19 +210,19 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                 return;
             }
 
-            if (CantDrag && GamePref.sInstance.IsDrag是否可以拖拽物体 == 0 && DontDestroy.Instance.IsCan能否同时点击物体(aOne))
+            if (canDrag && GamePref.sInstance.IsDrag是否可以拖拽物体 == 0 && DontDestroy.Instance.IsCan能否同时点击物体(aOne))
             {
                 isDarg = true;
                 isDargs = true;
                 Vector2 localPos = new Vector2();
                 Vector2 pos = eventData.position;
                 bool ishit = RectTransformUtility.ScreenPointToLocalPointInRectangle(canvas, pos, eventData.enterEventCamera, out localPos);
-                if (Mathf.Abs(localPos.y - dragY1) < 60f && Mathf.Abs(localPos.x - dragX1) < 60f && !dragY)
+                if (Mathf.Abs(localPos.y - dragY1) < 60f && Mathf.Abs(localPos.x - dragX1) < 60f && !dragMoved)
                 {
                     return;
                 }
 
-                dragY = true;
+                dragMoved = true;
                 this.transform.localScale = new Vector3(1, 1, 1);
                 this.transform.GetChild(0).transform.localScale = new Vector3(23, 46, 23);
                 //偏移方块与移动方块二者偏移量
@@ -234,14 +234,14 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                     {
                         if (i != aThree)
                         {
-                            string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                            if (GameObject.Find(ii) != null)
+                            string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                            if (GameObject.Find(cellName) != null)
                             {
-                                GameObject a = GameObject.Find(ii);
-                                a.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(aOffsets[i - 1].x * 1.1f + this.transform.GetComponent<RectTransform>().anchoredPosition.x,
+                                GameObject cell = GameObject.Find(cellName);
+                                cell.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(aOffsets[i - 1].x * 1.1f + this.transform.GetComponent<RectTransform>().anchoredPosition.x,
                                 aOffsets[i - 1].y * 1.1085f + this.transform.GetComponent<RectTransform>().anchoredPosition.y);
-                                a.transform.localScale = new Vector3(1, 1, 1);
-                                a.transform.GetChild(0).transform.localScale = new Vector3(23, 46, 23);
+                                cell.transform.localScale = new Vector3(1, 1, 1);
+                                cell.transform.GetChild(0).transform.localScale = new Vector3(23, 46, 23);
                             }
                         }
                     }
@@ -254,11 +254,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                     {
                         if (i != aThree)
                         {
-                            string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                            if (GameObject.Find(ii) != null)
+                            string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                            if (GameObject.Find(cellName) != null)
                             {
-                                GameObject a = GameObject.Find(ii);
-                                if (!a.transform.GetComponent<LItem>().isSetShadow)
+                                GameObject cell = GameObject.Find(cellName);
+                                if (!cell.transform.GetComponent<LItem>().isSetShadow)
                                 {
                                     isSetShadow = false;
                                 }
@@ -272,11 +272,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                         {
                             if (i != aThree)
                             {
-                                string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                if (GameObject.Find(ii) != null)
+                                string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                if (GameObject.Find(cellName) != null)
                                 {
-                                    GameObject a = GameObject.Find(ii);
-                                    nameArray[i - 1] = a.transform.GetComponent<LItem>().setName;
+                                    GameObject cell = GameObject.Find(cellName);
+                                    nameArray[i - 1] = cell.transform.GetComponent<LItem>().setName;
                                 }
                             }
                             else
@@ -343,7 +343,7 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
         GamePref.sInstance.isCanClick避免拖拽过程中再次点击出错Game中 = true;
         GamePref.sInstance.str点击的是哪个物体Game中 = string.Empty;
         GamePref.sInstance.is是否结束拖拽Game中 = true;
-        dragY = false;
+        dragMoved = false;
         DontDestroy.Instance.AllCanClick();
         if (GamePref.sInstance.GameOverLookAd游戏结束看广告 == 1)//拖拽过程中看广告，不抬起进行放置
         {
@@ -366,26 +366,26 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                 {
                     for (int i = 1; i <= aTwo; i++)
                     {
-                        string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                        if (GameObject.Find(ii) != null)
+                        string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                        if (GameObject.Find(cellName) != null)
                         {
-                            GameObject a = GameObject.Find(ii);
+                            GameObject cell = GameObject.Find(cellName);
                             switch (aOne)
                             {
                                 case 0:
-                                    a.transform.RotateAround(new Vector3(-1.99f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
+                                    cell.transform.RotateAround(new Vector3(-1.99f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
                                     scorePos = this.transform.position - new Vector3(-1.99f, -3.72f, 0f);
                                     break;
                                 case 1:
-                                    a.transform.RotateAround(new Vector3(0f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
+                                    cell.transform.RotateAround(new Vector3(0f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
                                     scorePos = this.transform.position - new Vector3(0f, -3.72f, 0f);
                                     break;
                                 case 2:
-                                    a.transform.RotateAround(new Vector3(1.99f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
+                                    cell.transform.RotateAround(new Vector3(1.99f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
                                     scorePos = this.transform.position - new Vector3(1.99f, -3.72f, 0f);
                                     break;
                             }
-                            a.transform.GetComponent<LItem>().alocalPosition = a.transform.localPosition;
+                            cell.transform.GetComponent<LItem>().alocalPosition = cell.transform.localPosition;
                         }
                     }
                     isDowns = false;
@@ -401,11 +401,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                         {
                             if (i != aThree)
                             {
-                                string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                if (GameObject.Find(ii) != null)
+                                string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                if (GameObject.Find(cellName) != null)
                                 {
-                                    GameObject a = GameObject.Find(ii);
-                                    if (!a.transform.GetComponent<LItem>().isCanPut)
+                                    GameObject cell = GameObject.Find(cellName);
+                                    if (!cell.transform.GetComponent<LItem>().isCanPut)
                                     {
                                         isCanPut = false;
                                     }
@@ -418,11 +418,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                             {
                                 if (i != aThree)
                                 {
-                                    string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                    if (GameObject.Find(ii) != null)
+                                    string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                    if (GameObject.Find(cellName) != null)
                                     {
-                                        GameObject a = GameObject.Find(ii);
-                                        a.transform.GetComponent<LItem>().SetItem();
+                                        GameObject cell = GameObject.Find(cellName);
+                                        cell.transform.GetComponent<LItem>().SetItem();
                                     }
                                 }
                             }
@@ -464,13 +464,13 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                         {
                             if (i != aThree)
                             {
-                                string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                if (GameObject.Find(ii) != null)
+                                string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                if (GameObject.Find(cellName) != null)
                                 {
-                                    GameObject a = GameObject.Find(ii);
-                                    a.transform.GetComponent<RectTransform>().anchoredPosition = a.transform.GetComponent<LItem>().alocalPosition;
-                                    a.transform.localScale = new Vector3(1, 1, 1);
-                                    a.transform.GetChild(0).transform.localScale = new Vector3(19.17f, 23.9625f, 19.17f);
+                                    GameObject cell = GameObject.Find(cellName);
+                                    cell.transform.GetComponent<RectTransform>().anchoredPosition = cell.transform.GetComponent<LItem>().alocalPosition;
+                                    cell.transform.localScale = new Vector3(1, 1, 1);
+                                    cell.transform.GetChild(0).transform.localScale = new Vector3(19.17f, 23.9625f, 19.17f);
                                 }
                             }
                         }
@@ -496,7 +496,7 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
 
             RENLAVO.DDLog.Log("右边模式 抬起....................................." + "JMR" + this.gameObject.name);
 
-            dragY = false;
+            dragMoved = false;
             //判断点击生效 单列点击
             DontDestroy.Instance.AllCanClick();
             if (GamePref.sInstance.GameOverLookAd游戏结束看广告 == 1)//拖拽过程中看广告，不抬起进行放置
@@ -523,26 +523,26 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                     {
                         for (int i = 1; i <= aTwo; i++)
                         {
-                            string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                            if (GameObject.Find(ii) != null)
+                            string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                            if (GameObject.Find(cellName) != null)
                             {
-                                GameObject a = GameObject.Find(ii);
+                                GameObject cell = GameObject.Find(cellName);
                                 switch (aOne)
                                 {
                                     case 0:
-                                        a.transform.RotateAround(new Vector3(-1.99f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
+                                        cell.transform.RotateAround(new Vector3(-1.99f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
                                         scorePos = this.transform.position - new Vector3(-1.99f, -3.72f, 0f);
                                         break;
                                     case 1:
-                                        a.transform.RotateAround(new Vector3(0f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
+                                        cell.transform.RotateAround(new Vector3(0f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
                                         scorePos = this.transform.position - new Vector3(0f, -3.72f, 0f);
                                         break;
                                     case 2:
-                                        a.transform.RotateAround(new Vector3(1.99f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
+                                        cell.transform.RotateAround(new Vector3(1.99f, -3.72f, 0f), new Vector3(0f, 0f, -1f), 60f);
                                         scorePos = this.transform.position - new Vector3(1.99f, -3.72f, 0f);
                                         break;
                                 }
-                                a.transform.GetComponent<LItem>().alocalPosition = a.transform.localPosition;
+                                cell.transform.GetComponent<LItem>().alocalPosition = cell.transform.localPosition;
                             }
                         }
                         isDowns = false;
@@ -558,11 +558,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                             {
                                 if (i != aThree)
                                 {
-                                    string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                    if (GameObject.Find(ii) != null)
+                                    string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                    if (GameObject.Find(cellName) != null)
                                     {
-                                        GameObject a = GameObject.Find(ii);
-                                        if (!a.transform.GetComponent<LItem>().isCanPut)
+                                        GameObject cell = GameObject.Find(cellName);
+                                        if (!cell.transform.GetComponent<LItem>().isCanPut)
                                         {
                                             isCanPut = false;
                                         }
@@ -575,11 +575,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                                 {
                                     if (i != aThree)
                                     {
-                                        string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                        if (GameObject.Find(ii) != null)
+                                        string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                        if (GameObject.Find(cellName) != null)
                                         {
-                                            GameObject a = GameObject.Find(ii);
-                                            a.transform.GetComponent<LItem>().SetItem();
+                                            GameObject cell = GameObject.Find(cellName);
+                                            cell.transform.GetComponent<LItem>().SetItem();
                                         }
                                     }
                                 }
@@ -621,13 +621,13 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                             {
                                 if (i != aThree)
                                 {
-                                    string ii = string.Format("{0}{1}{2}", aOne, aTwo, i);
-                                    if (GameObject.Find(ii) != null)
+                                    string cellName = string.Format("{0}{1}{2}", aOne, aTwo, i);
+                                    if (GameObject.Find(cellName) != null)
                                     {
-                                        GameObject a = GameObject.Find(ii);
-                                        a.transform.GetComponent<RectTransform>().anchoredPosition = a.transform.GetComponent<LItem>().alocalPosition;
-                                        a.transform.localScale = new Vector3(1, 1, 1);
-                                        a.transform.GetChild(0).transform.localScale = new Vector3(19.17f, 23.9625f, 19.17f);
+                                        GameObject cell = GameObject.Find(cellName);
+                                        cell.transform.GetComponent<RectTransform>().anchoredPosition = cell.transform.GetComponent<LItem>().alocalPosition;
+                                        cell.transform.localScale = new Vector3(1, 1, 1);
+                                        cell.transform.GetChild(0).transform.localScale = new Vector3(19.17f, 23.9625f, 19.17f);
                                     }
                                 }
                             }
@@ -652,15 +652,15 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
     {
         Destroy(transform.GetComponent<ItemPos>());
         //再看哪个slot里（判断y）
-        float temp = Mathf.Abs(pickItem.anchoredPosition.y - (350f - LSlotPanel.Instance.arrAy));
-        int currentY = (int)Mathf.Round(Mathf.Abs(temp / 48f));
+        float aYf = Mathf.Abs(pickItem.anchoredPosition.y - (350f - LSlotPanel.Instance.arrAy));
+        int currentY = (int)Mathf.Round(Mathf.Abs(aYf / 48f));
         //看哪个slot里（判断x）
-        float temp2 = Mathf.Abs(pickItem.anchoredPosition.x - (-330 - LSlotPanel.Instance.arrAx));
-        float temp3 = temp2 / 27.5f;
-        int currentX = (int)Mathf.Round(Mathf.Abs(temp2 / 27.5f));
+        float aXf = Mathf.Abs(pickItem.anchoredPosition.x - (-330 - LSlotPanel.Instance.arrAx));
+        float exactX = aXf / 27.5f;
+        int currentX = (int)Mathf.Round(Mathf.Abs(aXf / 27.5f));
         if (LSetArray.Instance.dAarray[currentY, currentX] == 12)
         {
-            if (temp3 - currentX >= 0)
+            if (exactX - currentX >= 0)
             {
                 currentX += 1;
             }
@@ -691,11 +691,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
     public void m设置阴影()
     {
         //再看哪个slot里（判断y）
-        float temp = Mathf.Abs(pickItem.anchoredPosition.y - (350f - LSlotPanel.Instance.arrAy));
-        int currentY = (int)Mathf.Round(Mathf.Abs(temp / 48f));
-        float temp2 = Mathf.Abs(pickItem.anchoredPosition.x - (-330 - LSlotPanel.Instance.arrAx));
-        float temp3 = temp2 / 27.5f;
-        int currentX = (int)Mathf.Round(Mathf.Abs(temp2 / 27.5f));
+        float aYf = Mathf.Abs(pickItem.anchoredPosition.y - (350f - LSlotPanel.Instance.arrAy));
+        int currentY = (int)Mathf.Round(Mathf.Abs(aYf / 48f));
+        float aXf = Mathf.Abs(pickItem.anchoredPosition.x - (-330 - LSlotPanel.Instance.arrAx));
+        float exactX = aXf / 27.5f;
+        int currentX = (int)Mathf.Round(Mathf.Abs(aXf / 27.5f));
         if (currentY < 13 && currentX < 25 && PanDuan() == true)
         {
             if (LSetArray.Instance.dAarray[currentY, currentX] == 0 || LSetArray.Instance.dAarray[currentY, currentX] == 12)
@@ -718,7 +718,7 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                 {
                     if (LSetArray.Instance.dAarray[currentY, currentX] == 12)
                     {
-                        if (temp3 - currentX >= 0)
+                        if (exactX - currentX >= 0)
                         {
                             currentX += 1;
                         }
@@ -764,11 +764,11 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
     }
     public void mIsCanPut()
     {
-        float temp = Mathf.Abs(pickItem.anchoredPosition.y - (350f - LSlotPanel.Instance.arrAy));
-        int currentY = (int)Mathf.Round(Mathf.Abs(temp / 48f));
-        float temp2 = Mathf.Abs(pickItem.anchoredPosition.x - (-330 - LSlotPanel.Instance.arrAx));
-        float temp3 = temp2 / 27.5f;
-        int currentX = (int)Mathf.Round(Mathf.Abs(temp2 / 27.5f));
+        float aYf = Mathf.Abs(pickItem.anchoredPosition.y - (350f - LSlotPanel.Instance.arrAy));
+        int currentY = (int)Mathf.Round(Mathf.Abs(aYf / 48f));
+        float aXf = Mathf.Abs(pickItem.anchoredPosition.x - (-330 - LSlotPanel.Instance.arrAx));
+        float exactX = aXf / 27.5f;
+        int currentX = (int)Mathf.Round(Mathf.Abs(aXf / 27.5f));
         if (currentY < 13 && currentX < 25 && PanDuan() == true)
         {
             if (LSetArray.Instance.dAarray[currentY, currentX] == 0 || LSetArray.Instance.dAarray[currentY, currentX] == 12)
@@ -790,7 +790,7 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
                 {
                     if (LSetArray.Instance.dAarray[currentY, currentX] == 12)
                     {
-                        if (temp3 - currentX >= 0)
+                        if (exactX - currentX >= 0)
                         {
                             currentX += 1;
                         }
@@ -844,20 +844,20 @@ public class LItem : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerU
     }
 
     bool isCanUp = true;//在比赛中间是否能拖动
-    bool CantDrag = true;//无法拖拽
+    bool canDrag = true;//能否拖拽
     public void NoDarg不允许拖拽()
     {
         GamePref.sInstance.IsDrag是否可以拖拽物体 = 1;
         transform.GetComponent<UnityEngine.UI.Image>().raycastTarget = false;
         SendMessageUpwards("mIsCanSet2");
-        CantDrag = false;
+        canDrag = false;
         isCanUp = false;
     }
     public void CanDarg允许拖拽()
     {
         GamePref.sInstance.IsDrag是否可以拖拽物体 = 0;
         transform.GetComponent<UnityEngine.UI.Image>().raycastTarget = true;
-        CantDrag = true;
+        canDrag = true;
         isCanUp = true;
     }
 
