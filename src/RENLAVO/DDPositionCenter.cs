@@ -28,17 +28,17 @@ namespace RENLAVO
     public static bool Is720Width_Tall高屏OrNoBannerAd //逻辑分辨率以720为标准计算，所以这个返回当前是以720为主还是以1280为主
     {
       get{ 
-        float pa = (float)(1.0f * Screen.height/Screen.width);
+        float pa = 1.0f * Screen.height/Screen.width;
         return pa >= 1.7777778f || USE_BOTTOM_BANNER == false;
       }
     }
     public static float	GetFullHeightIfWidth720(){//unity 单位
-      float winw = (float)720;
+      float winw = 720f;
       return winw*Screen.height/Screen.width;
     }
 	
     public static float	GetFullWidthIfHeight1280(){
-      float winh = (float)1280;
+      float winh = 1280f;
       return winh*Screen.width/Screen.height;
     }
     
@@ -77,7 +77,7 @@ namespace RENLAVO
     }
 
 	public static float newScreenHeightDivideWidthForIphoneX(bool aIsUseIPhoneX = true){
-		float pa = (float)(1.0f * Screen.height/Screen.width);
+		float pa = 1.0f * Screen.height/Screen.width;
 		if(aIsUseIPhoneX && pa > 1.7777778f){//ios 大于0.56的apple pa，进行压缩
 			var newM = pa-1.7777778f;
 			newM*=0.5862069f;

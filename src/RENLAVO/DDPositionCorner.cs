@@ -41,7 +41,7 @@ namespace RENLAVO
 			}
 			else if (align == ALIGN水平位置.CENTER中)
 			{
-				hh = (float)0.5;
+				hh = 0.5f;
 			}
 			else
 			{
@@ -54,7 +54,7 @@ namespace RENLAVO
 			}
 			else if (valign == VALIGN上下位置.MIDDLE中)
 			{
-				vh = (float)0.5;
+				vh = 0.5f;
 			}
 			else
 			{
@@ -72,27 +72,27 @@ namespace RENLAVO
 			// size, right or top subtracts it, and centre adds nothing.
 			if (align == ALIGN水平位置.LEFT左)
 			{
-				flh = (float)0.5;
+				flh = 0.5f;
 			}
 			else if (align == ALIGN水平位置.CENTER中)
 			{
-				flh = (float)0;
+				flh = 0;
 			}
 			else
 			{
-				flh = (float)-0.5;
+				flh = -0.5f;
 			}
 			if (valign == VALIGN上下位置.BOTTOM下)
 			{
-				flv = (float)0.5;
+				flv = 0.5f;
 			}
 			else if (valign == VALIGN上下位置.MIDDLE中)
 			{
-				flv = (float)0;
+				flv = 0;
 			}
 			else
 			{
-				flv = (float)-0.5;
+				flv = -0.5f;
 			}
 
 

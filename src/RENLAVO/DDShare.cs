@@ -39,7 +39,7 @@ namespace RENLAVO
 			if(!GameObject.Find("__DDShare__"))
 			{
 				GameObject ShareInstance = DDResourcesDD.Load("DDShare") as GameObject ;
-				GameObject go = (GameObject)GameObject.Instantiate (ShareInstance);
+				GameObject go = GameObject.Instantiate (ShareInstance);
 				go.name = "__DDShare__";
 				GameObject.DontDestroyOnLoad (go); // Create a permanentely existing object that will handle the whole sharing process
 			}

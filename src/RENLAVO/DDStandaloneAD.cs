@@ -35,7 +35,7 @@ namespace RENLAVO
 			}
 
 			GameObject banner = DDResourcesDD.Load(res) as GameObject;
-			GameObject go = GameObject.Instantiate(banner) as GameObject;
+			GameObject go = GameObject.Instantiate(banner);
 			// The rename drops Unity's "(Clone)" suffix, so BannerAdDestroy can find the banner by
 			// name.
 			go.name = res;
@@ -237,7 +237,7 @@ namespace RENLAVO
 			mSelfIsReady = false;
 
 			GameObject selfAdPrefabs = DDResourcesDD.Load("StandAloneSelfAdCanvas") as GameObject;
-			GameObject go = GameObject.Instantiate(selfAdPrefabs) as GameObject;
+			GameObject go = GameObject.Instantiate(selfAdPrefabs);
 			go.name = "StandAloneSelfAdCanvas";
 			GameObject.DontDestroyOnLoad(go);
 
@@ -321,7 +321,7 @@ namespace RENLAVO
 			_mPageIsReady = false;
 
 			GameObject prefabs = DDResourcesDD.Load("StandAlonePageAdCanvas") as GameObject;
-			GameObject go = GameObject.Instantiate(prefabs) as GameObject;
+			GameObject go = GameObject.Instantiate(prefabs);
 			go.name = "StandAlonePageAdCanvas";
 			GameObject.DontDestroyOnLoad(go);
 
@@ -394,7 +394,7 @@ namespace RENLAVO
 			mVideoIsReady = false;
 
 			GameObject videoAdPrefabs = DDResourcesDD.Load("StandAloneVideoAdCanvas") as GameObject;
-			GameObject go = GameObject.Instantiate(videoAdPrefabs) as GameObject;
+			GameObject go = GameObject.Instantiate(videoAdPrefabs);
 			go.name = "StandAloneVideoAdCanvas";
 			GameObject.DontDestroyOnLoad(go);
 

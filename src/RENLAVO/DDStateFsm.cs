@@ -36,7 +36,7 @@ public class DDStateFsm<PSTATE, PFSM, STATEFSM, CSTATE, CFSM> : DDState<PSTATE, 
     }
     public IDDFsm<CSTATE, CFSM> AsFsm()
     {
-        return this as IDDFsm<CSTATE, CFSM>;
+        return this;
     }
 
     public override bool EnterState(DDState<PSTATE, PFSM> previous, params object[] data)
