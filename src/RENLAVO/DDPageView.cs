@@ -53,8 +53,7 @@ public class DDPageView : MonoBehaviour, IBeginDragHandler, IEndDragHandler {
         string pageName = "Viewport/Content/Page"+indexFrom0起;//确保在scrollview的content下
 		var page0 = this.transform.Find(pageName);
         if(page0){
-            var rt = page0 as RectTransform;
-            return rt;
+            return page0 as RectTransform;
         }else{
             return null;
         }
@@ -355,8 +354,7 @@ public class DDPageView : MonoBehaviour, IBeginDragHandler, IEndDragHandler {
 			return 0;
 		}
 		
-		float ret = (indexOfPage第几页)*1.0f/(mPageCount页数-1);
-		return ret;
+		return (indexOfPage第几页)*1.0f/(mPageCount页数-1);
     }
 
     //begin drag

@@ -181,8 +181,7 @@ namespace RENLAVO
             }
 
             // play AudioSource(aResourceName)
-            UnityEngine.Object retobj = LoadResource(aResourceName);
-            var listGameObject = (GameObject)retobj;
+            var listGameObject = (GameObject)LoadResource(aResourceName);
             var aAudioSource = listGameObject.GetComponent<AudioSource>();
             // The prefab root must carry an AudioSource, which is spawned from the scene pool with
             // the loop flag and has its scale forced to one.
@@ -212,8 +211,7 @@ namespace RENLAVO
                 return null;
             }
 
-            UnityEngine.Object retobj = LoadResource(aResourceName);
-            var aGameObject = (GameObject)retobj;
+            var aGameObject = (GameObject)LoadResource(aResourceName);
             var aAudioSource = aGameObject.GetComponent<AudioSource>();
             var ret = GetGlobalSpawnPool().Spawn(aAudioSource, loop);
             ret.transform.localScale = Vector3.one;
@@ -294,8 +292,7 @@ namespace RENLAVO
 
         public static ParticleSystem SpawnPS(Scene aScene, string aResourceName)
         {
-            UnityEngine.Object retobj = LoadResource(aResourceName);
-            var listGameObject = (GameObject)retobj;
+            var listGameObject = (GameObject)LoadResource(aResourceName);
             GameObject ret = GetSpawnPool(aScene).Spawn(listGameObject).gameObject;
             ret.transform.localScale = Vector3.one;
             var particleSystemes = ret.GetComponentsInChildren<ParticleSystem>();

@@ -72,8 +72,7 @@ namespace RENLAVO
 
     public static float	GetScreenAspect1(){//按标准长宽比0.5625h/w来
 			
-      float a = 1.0f*Screen.width/Screen.height /0.5625f;
-      return a;
+      return 1.0f*Screen.width/Screen.height /0.5625f;
     }
 
 	public static float newScreenHeightDivideWidthForIphoneX(bool aIsUseIPhoneX = true){

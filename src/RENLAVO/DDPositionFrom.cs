@@ -86,8 +86,7 @@ namespace RENLAVO
 			Vector3 ANCHOR_POS_ORIGIN_IN_TEXTURE = DDPosition.getSpritePositionInTextureDivice100(anchor);
             Vector3 OFFSET_POS_ORIGIN_IN_TEXTURE = DDPosition.getSpritePositionInTextureDivice100(offset);
             Vector3 OFFSET_POS_ORIGIN_RELATION_TO_ANCHOR_POS = OFFSET_POS_ORIGIN_IN_TEXTURE - ANCHOR_POS_ORIGIN_IN_TEXTURE;
-            Vector3 P = anchor_position + OFFSET_POS_ORIGIN_RELATION_TO_ANCHOR_POS;
-            return P;
+            return anchor_position + OFFSET_POS_ORIGIN_RELATION_TO_ANCHOR_POS;
         }
 
         /// <summary>

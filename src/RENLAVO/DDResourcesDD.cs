@@ -77,8 +77,7 @@ namespace RENLAVO
 			}
 			// Otherwise the path is loaded again with the requested type, which covers textures
 			// and sprites stored directly in Resources.
-			UnityEngine.Object unityObject = UnityEngine.Resources.Load(path, aType);
-			return unityObject;
+			return UnityEngine.Resources.Load(path, aType);
 		}
 
 		public static T Load<T>(string path) where T : UnityEngine.Object
@@ -108,8 +107,7 @@ namespace RENLAVO
 					}
 				}
 			}
-			T unityObject = UnityEngine.Resources.Load<T>(path);
-			return unityObject;
+			return UnityEngine.Resources.Load<T>(path);
 		}
 
 		public static T[] FindObjectsOfTypeAll<T>() where T : UnityEngine.Object

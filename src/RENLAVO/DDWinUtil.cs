@@ -40,8 +40,7 @@ namespace RENLAVO
 		
 		static public long GetPerformanceCounter()
 		{
-			long Temp = 0;
-			return Temp;
+			return 0;
 		}
 	}
 }

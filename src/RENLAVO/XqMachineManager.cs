@@ -70,8 +70,7 @@ namespace RENLAVO
         public static XqMachineMono<XqStateEnum状态枚举> CreateMachineMono创建状态机组件<XqStateEnum状态枚举>(GameObject obj)
             where XqStateEnum状态枚举:struct ,IComparable
         {
-            var tmpMachine = obj.AddComponent<XqMachineMono<XqStateEnum状态枚举>>();
-            return tmpMachine;
+            return obj.AddComponent<XqMachineMono<XqStateEnum状态枚举>>();
         }
 
 
