@@ -26,12 +26,12 @@ namespace RENLAVO
 
 		static internal void myReviewByEmailOrStore()
 		{
-			System.Action<bool> a = (bool yes1) =>
+			System.Action<bool> onEnjoyingAnswer = (bool yes1) =>
 			{
 				if (yes1)
 				{
 					// rate
-					System.Action<bool> b = (bool yes2) =>
+					System.Action<bool> onRateAnswer = (bool yes2) =>
 					{
 						if (yes2)
 						{
@@ -42,13 +42,13 @@ namespace RENLAVO
 						}
 					};
 					string text = "How about a rating on the Google Play Store, then?";
-					DDMsg.confirmBox(text, string.Empty, b, "OK, sure", "No, thanks");
+					DDMsg.confirmBox(text, string.Empty, onRateAnswer, "OK, sure", "No, thanks");
 
 				}
 				else
 				{
 					// feedback
-					System.Action<bool> c = (bool yes3) =>
+					System.Action<bool> onFeedbackAnswer = (bool yes3) =>
 					{
 						if (yes3)
 						{
@@ -59,13 +59,13 @@ namespace RENLAVO
 						}
 					 };
 					string text = "Would you mind giving us some feedback?";
-					DDMsg.confirmBox(text, string.Empty, c, "OK, sure", "No, thanks");
+					DDMsg.confirmBox(text, string.Empty, onFeedbackAnswer, "OK, sure", "No, thanks");
 				}
 			};
 			string text0 = "Enjoying " + _DDUploadInfo.GetAppName() + "?";
-			// This first box starts the chain, and its answer is passed to a, which picks the
-			// rating box or the feedback box.
-			DDMsg.confirmBox(text0, string.Empty, a, "Yes!", "Not really");
+			// This first box starts the chain, and its answer is passed to onEnjoyingAnswer,
+			// which picks the rating box or the feedback box.
+			DDMsg.confirmBox(text0, string.Empty, onEnjoyingAnswer, "Yes!", "Not really");
 		}
 
 	}
