@@ -24,13 +24,13 @@ namespace RENLAVO
         {
             if(allSpriteSizeInPack != null) { return; }
             allSpriteSizeInPack = new Dictionary<Sprite, DDTexturesSizeInPack.SpriteWithSize>();
-			GameObject ygo = DDResourcesDD.Load ("DDTextureSizeInPack") as GameObject;
-            if (ygo)
+			GameObject sizesPrefab = DDResourcesDD.Load ("DDTextureSizeInPack") as GameObject;
+            if (sizesPrefab)
             {
-                DDTexturesSizeInPack yetsip = ygo.GetComponent<DDTexturesSizeInPack>();
-                if (yetsip && yetsip.mTexturesSizeInPack != null)
+                DDTexturesSizeInPack texturesSizeInPack = sizesPrefab.GetComponent<DDTexturesSizeInPack>();
+                if (texturesSizeInPack && texturesSizeInPack.mTexturesSizeInPack != null)
                 {
-                    foreach (DDTexturesSizeInPack.SpriteWithSize spriteWithSize in yetsip.mTexturesSizeInPack)
+                    foreach (DDTexturesSizeInPack.SpriteWithSize spriteWithSize in texturesSizeInPack.mTexturesSizeInPack)
                     {
                         allSpriteSizeInPack.Add(spriteWithSize.mSprite, spriteWithSize);
                     }
