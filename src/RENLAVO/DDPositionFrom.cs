@@ -51,19 +51,19 @@ namespace RENLAVO
 			if (newAnchorGameObject)
 			{
 				//计算原始游戏对象的中心点偏移量
-				DDPositionInterface dDPosition0 = newAnchorGameObject.GetComponent<DDPositionInterface>();
-				if (!dDPosition0)
+				DDPositionInterface ddPos_newAnchor = newAnchorGameObject.GetComponent<DDPositionInterface>();
+				if (!ddPos_newAnchor)
 				{
 					Debug.LogError("GameObject必须具有DDPositionInterface子类组件", newAnchorGameObject);
 					return Vector3.zero;
 				}
-				DDPositionInterface dDPosition1 = fromGameObject.GetComponent<DDPositionInterface>();
-				if (!dDPosition1)
+				DDPositionInterface ddPos_from = fromGameObject.GetComponent<DDPositionInterface>();
+				if (!ddPos_from)
 				{
 					Debug.LogError("GameObject必须具有DDPositionInterface子类组件", fromGameObject);
 					return Vector3.zero;
 				}
-				result = dDPosition0.GetComputePositionDivice100() - dDPosition1.GetComputePositionDivice100();
+				result = ddPos_newAnchor.GetComputePositionDivice100() - ddPos_from.GetComputePositionDivice100();
 			}
 			// The texture offset uses this object's sprite unless offsetGameObject is set.
 			Vector3 p = GetPositionReleateDivice100(fromGameObject, offsetGameObject? offsetGameObject : gameObject);
