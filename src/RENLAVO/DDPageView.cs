@@ -51,9 +51,9 @@ public class DDPageView : MonoBehaviour, IBeginDragHandler, IEndDragHandler {
 
 	public RectTransform	GetSubPage取子页(int indexFrom0起){
         string pageName = "Viewport/Content/Page"+indexFrom0起;//确保在scrollview的content下
-		var page0 = this.transform.Find(pageName);
-        if(page0){
-            return page0 as RectTransform;
+		var foundPage = this.transform.Find(pageName);
+        if(foundPage){
+            return foundPage as RectTransform;
         }else{
             return null;
         }
@@ -175,10 +175,10 @@ public class DDPageView : MonoBehaviour, IBeginDragHandler, IEndDragHandler {
 		for(int i=0;i<mPageCount页数;i++){
 			string pageName = "Page"+i;
 
-			var page0 = content.transform.Find(pageName);
+			var foundPage = content.transform.Find(pageName);
             RectTransform page; 
-			if(page0 && page0 is RectTransform ){
-				page = page0 as RectTransform;
+			if(foundPage && foundPage is RectTransform ){
+				page = foundPage as RectTransform;
 			}
 			else{
 				//没有的话，加上
@@ -204,11 +204,11 @@ public class DDPageView : MonoBehaviour, IBeginDragHandler, IEndDragHandler {
             page.ddexSetPositionOfPivot设置位置( new Vector2(x,y) );
 		}
 
-		var needDestorys = new Dictionary<string, Transform>();
+		var keptPages = new Dictionary<string, Transform>();
 		foreach( Transform child in content.transform )
 		{
 			//同名
-			if(needDestorys.ContainsKey(child.gameObject.name)){
+			if(keptPages.ContainsKey(child.gameObject.name)){
 				if(Application.isPlaying){
 					Destroy(child.gameObject);
 				}else{
@@ -236,7 +236,7 @@ public class DDPageView : MonoBehaviour, IBeginDragHandler, IEndDragHandler {
 			if(int.TryParse(lastText, out i))
             {
                   if(i.ToString() == lastText ){
-					needDestorys.Add(child.gameObject.name, child);
+					keptPages.Add(child.gameObject.name, child);
 				}else{
 					if(Application.isPlaying){
 						Destroy(child.gameObject);
@@ -304,25 +304,25 @@ public class DDPageView : MonoBehaviour, IBeginDragHandler, IEndDragHandler {
                 float curNPos = mScrollRect.horizontalNormalizedPosition;
                 float pageOffset = 1f/(mPageCount页数-1);
 
-                int dis;
+                int targetPage;
                 if(curNPos < position) { //向右
                     DDLog.Log("向右", curNPos);
-                    dis = (int)((curNPos + pageOffset*0.5f - pageOffset*0.35f) / pageOffset);
+                    targetPage = (int)((curNPos + pageOffset*0.5f - pageOffset*0.35f) / pageOffset);
 				}else{ 
                     DDLog.Log("向左", curNPos);
-                    dis = (int)((curNPos + pageOffset*0.5f + pageOffset*0.35f) / pageOffset);
+                    targetPage = (int)((curNPos + pageOffset*0.5f + pageOffset*0.35f) / pageOffset);
                 }
 
-                if(dis < 0)dis = 0;
-                if(dis >= mPageCount页数)dis = mPageCount页数-1;
+                if(targetPage < 0)targetPage = 0;
+                if(targetPage >= mPageCount页数)targetPage = mPageCount页数-1;
 
-                if(mPageIndex第几页0起 != dis){
+                if(mPageIndex第几页0起 != targetPage){
 				    mNeedPageChangeCallback = true;
 				}else{
 				    mNeedPageChangeCallback = false;
 				}
 
-                mPageIndex第几页0起 = dis;
+                mPageIndex第几页0起 = targetPage;
             }
 		}else if(mStatus == PageViewStatus.Attracting吸附中){
 			var content = mScrollRect.content;
@@ -421,8 +421,8 @@ public class DDPageView : MonoBehaviour, IBeginDragHandler, IEndDragHandler {
 			var lastRT = mScrollRect.viewport.Find(lastIndicatorName) as RectTransform;
             lastRT.GetComponent<Image>().color = mPageIndicator页指示器颜色;
 		}
-		float item = 1.0f/(mPageCount页数-1);
-		int pageIndex = (int)((mScrollRect.horizontalNormalizedPosition + 0.5f*item)/item);
+		float pageOffset = 1.0f/(mPageCount页数-1);
+		int pageIndex = (int)((mScrollRect.horizontalNormalizedPosition + 0.5f*pageOffset)/pageOffset);
 	
 		if(pageIndex<0)pageIndex = 0;
 		if(pageIndex>=mPageCount页数)pageIndex = mPageCount页数-1;
