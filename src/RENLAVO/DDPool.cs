@@ -181,8 +181,8 @@ namespace RENLAVO
             }
 
             // play AudioSource(aResourceName)
-            var listGameObject = (GameObject)LoadResource(aResourceName);
-            var aAudioSource = listGameObject.GetComponent<AudioSource>();
+            var prefab = (GameObject)LoadResource(aResourceName);
+            var aAudioSource = prefab.GetComponent<AudioSource>();
             // The prefab root must carry an AudioSource, which is spawned from the scene pool with
             // the loop flag and has its scale forced to one.
             var ret = GetSpawnPool(aScene).Spawn(aAudioSource, loop);
@@ -292,8 +292,8 @@ namespace RENLAVO
 
         public static ParticleSystem SpawnPS(Scene aScene, string aResourceName)
         {
-            var listGameObject = (GameObject)LoadResource(aResourceName);
-            GameObject ret = GetSpawnPool(aScene).Spawn(listGameObject).gameObject;
+            var prefab = (GameObject)LoadResource(aResourceName);
+            GameObject ret = GetSpawnPool(aScene).Spawn(prefab).gameObject;
             ret.transform.localScale = Vector3.one;
             var particleSystemes = ret.GetComponentsInChildren<ParticleSystem>();
             // Each system is stopped and rewound before playing, so a reused pooled instance
