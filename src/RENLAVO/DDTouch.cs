@@ -69,10 +69,10 @@ namespace RENLAVO
 
         void Callback(Touch aUnityTouch)
         {
-            DDTouch DDTouch = ConvertScreenUITo2DUI(aUnityTouch);
+            DDTouch ddTouch = ConvertScreenUITo2DUI(aUnityTouch);
 
             // Touch is a struct passed by value, so this rewrite changes only the copy later kept
-            // in mLastUnityTouch; the DDTouch already holds the original phase.
+            // in mLastUnityTouch; ddTouch already holds the original phase.
             if (aUnityTouch.phase == TouchPhase.Canceled)
             {
                 aUnityTouch.phase = TouchPhase.Ended;
@@ -83,13 +83,13 @@ namespace RENLAVO
                 return;
             }
 
-            if (DDTouch.Phase == TouchPhase.Began)
+            if (ddTouch.Phase == TouchPhase.Began)
             {
                 // A new gesture starts with zero delta, so the previous gesture's last position is
                 // never subtracted.
-                DDTouch.DeltaPosition = Vector2.zero;
+                ddTouch.DeltaPosition = Vector2.zero;
             }
-            else if (DDTouch.Phase == TouchPhase.Moved && DDTouch.Position == mLastDDTouch.Position)
+            else if (ddTouch.Phase == TouchPhase.Moved && ddTouch.Position == mLastDDTouch.Position)
             {  // DeltaPosition为0
                 // A Moved event at the same design position as the last one is dropped; two frames
                 // both mapping to (12.5, -40.0) send only the first.
@@ -100,7 +100,7 @@ namespace RENLAVO
                 // Delta is taken between consecutive delivered events in design units, e.g.
                 // previous (10, 20) and current (15, 18) give (5, -2); it replaces the Unity delta
                 // copied during conversion.
-                DDTouch.DeltaPosition = DDTouch.Position - mLastDDTouch.Position;
+                ddTouch.DeltaPosition = ddTouch.Position - mLastDDTouch.Position;
             }
 
             if (!testCallbackIsNull)
@@ -111,8 +111,8 @@ namespace RENLAVO
             // 如果返回false，立刻取消其他事件的调用：Touch实例的传递！！
             // 如果结束，则清除资料
             if (mCallback != null
-                && mCallback(DDTouch) == false
-                || DDTouch.Phase == TouchPhase.Ended
+                && mCallback(ddTouch) == false
+                || ddTouch.Phase == TouchPhase.Ended
             )
             {
                 // A false return or an Ended phase releases the source, so the next Update waits
@@ -124,7 +124,7 @@ namespace RENLAVO
 
             // State is stored even after Ended, so a later interrupting Began can still send Ended
             // at this finger's last position.
-            mLastDDTouch = DDTouch;
+            mLastDDTouch = ddTouch;
             mLastUnityTouch = aUnityTouch;
 
             mLastTouchFingerID = aUnityTouch.fingerId;
