@@ -42,8 +42,8 @@ namespace RENLAVO
 				SortedDictionary<int, int> map = new SortedDictionary<int, int>();
 				SortedDictionary<int, string> mapdate = new SortedDictionary<int, string>();
 				// Only the last 20 numbers are scanned; with count 25 that means c6 through c25.
-				int b = Math.Max(1,count - 19);
-				for (int i = b; i <= count; ++i)
+				int first = Math.Max(1,count - 19);
+				for (int i = first; i <= count; ++i)
 				{
 					if (ini.ContainsKey("c" + i))
 					{

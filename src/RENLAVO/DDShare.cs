@@ -38,8 +38,8 @@ namespace RENLAVO
 			}
 			if(!GameObject.Find("__DDShare__"))
 			{
-				GameObject ShareInstance = DDResourcesDD.Load("DDShare") as GameObject ;
-				GameObject go = GameObject.Instantiate (ShareInstance);
+				GameObject sharePrefab = DDResourcesDD.Load("DDShare") as GameObject ;
+				GameObject go = GameObject.Instantiate (sharePrefab);
 				go.name = "__DDShare__";
 				GameObject.DontDestroyOnLoad (go); // Create a permanentely existing object that will handle the whole sharing process
 			}

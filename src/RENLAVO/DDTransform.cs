@@ -82,15 +82,15 @@ namespace RENLAVO
 
 		public static GameObject ddexFindDescendantGO(this Transform t, string name)
 		{
-			var tt = ddexFindDescendant (t, name);
-			return tt ? tt.gameObject : null;
+			var found = ddexFindDescendant (t, name);
+			return found ? found.gameObject : null;
         }
 
 		public static T ddexFindDescendant<T>(this Transform t, string name)
 			where T : class
 		{
-			var tt = ddexFindDescendant (t, name);
-			return tt ? tt.GetComponent<T>() : null as T;
+			var found = ddexFindDescendant (t, name);
+			return found ? found.GetComponent<T>() : null as T;
 		}
 
 		public static Transform ddexFindDescendant(this UnityEngine.SceneManagement.Scene s, string name)
@@ -107,15 +107,15 @@ namespace RENLAVO
 
 		public static GameObject ddexFindDescendantGO(this UnityEngine.SceneManagement.Scene s, string name)
 		{
-			var tt = ddexFindDescendant (s, name);
-			return tt ? tt.gameObject : null;
+			var found = ddexFindDescendant (s, name);
+			return found ? found.gameObject : null;
 		}
 
 		public static T ddexFindDescendant<T>(this UnityEngine.SceneManagement.Scene s, string name)
 			where T : class
 		{
-			var tt = ddexFindDescendant (s, name);
-			return tt ? tt.GetComponent<T>() : null as T;
+			var found = ddexFindDescendant (s, name);
+			return found ? found.GetComponent<T>() : null as T;
 		}
     }
 

@@ -212,8 +212,8 @@ namespace RENLAVO
 					}
 					else
 					{
-						float alai = GetNowTime() - mRealtimeSinceStartup - SHOW_X_SECONDS;
-                        mXButton.image.color = new Color(1,1,1,alai*2);
+						float fadeTime = GetNowTime() - mRealtimeSinceStartup - SHOW_X_SECONDS;
+                        mXButton.image.color = new Color(1,1,1,fadeTime*2);
 					}
 				}
 				else

@@ -49,8 +49,8 @@ public class WelveTiaAI : MonoBehaviour
         }
         //process, when load complete chage it
         mProgressPercent = ao.progress;
-        Image mImage = mProgressBar.GetComponent<Image>();
-        float value = mImage.fillAmount;
+        Image image = mProgressBar.GetComponent<Image>();
+        float value = image.fillAmount;
         // Load progress stops at 0.9 while activation is held, so the fill is scaled into that
         // range: a fill of 0.5 becomes 0.45.
         value /= (1.0f / .9f); // 0 ~ 1
@@ -86,7 +86,7 @@ public class WelveTiaAI : MonoBehaviour
             {
                 temp = 1;
             }
-            mImage.fillAmount = temp;
+            image.fillAmount = temp;
         }
     }
 }
