@@ -13,6 +13,8 @@ namespace RENLAVO
 	
 	public class DDPrivacy
 	{
+		static Action mk;
+
         /// <param name="fontSize"></param>
         /// <param name="x">点的位置百分比，不考虑画布缩放</param>
         /// <param name="y"></param>

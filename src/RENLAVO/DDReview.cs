@@ -13,6 +13,10 @@ namespace RENLAVO
 	public class DDReview
 	{
 
+		static Action<bool> mm;
+		static Action<bool> mn;
+		static Action<bool> mo;
+
 		public static void Review评论评星()
 		{
 			DDInterface.sInstance.rate.Rate();

@@ -45,6 +45,8 @@ namespace RENLAVO
 
         private static HashSet<IMachine状态机无须状态枚举> sMachinesToAdd;
 
+        private static System.Action lu;
+
         //是不是在 gamemanager 更新的时候，添加和销毁
         //添加一个状态机管理类，-> -> -> 通知 gameManager 去更新
         private static void Init()
