@@ -213,7 +213,7 @@ public class ChangeObj : MonoBehaviour
 	public void SetItemChushi帮助模式初始放置棋子(int row,int column) {
 		int ran = UnityEngine.Random.Range(0, 6);
 		GameObject pObj = GameObject.Find(string.Format("slot{0}", row*10+column));
-		GameObject item1 = (GameObject)Instantiate(item[ran]);
+		GameObject item1 = Instantiate(item[ran]);
 		item1.transform.SetParent(pObj.transform);
 		item1.ddexSetLayer把父Layer赋给本对象及其子孙();
 		item1.transform.name = "item";
@@ -230,7 +230,7 @@ public class ChangeObj : MonoBehaviour
 	}
 	public void SetItemChushi帮助模式初始放置炸弹(int row,int column,int countdown) {
 		GameObject pObj = GameObject.Find(string.Format("slot{0}", row*10+column));
-		GameObject item1 = (GameObject)Instantiate(boomObj);
+		GameObject item1 = Instantiate(boomObj);
 		item1.transform.SetParent(pObj.transform);
 		item1.ddexSetLayer把父Layer赋给本对象及其子孙();
 		item1.transform.localPosition = Vector3.zero;
@@ -385,7 +385,7 @@ public class ChangeObj : MonoBehaviour
 
 	public void SetItem(float itemX, float itemY, int mOne, int mTwo, int mThree, int rancolor)
 	{
-		GameObject item1 = (GameObject)Instantiate(item[rancolor]);
+		GameObject item1 = Instantiate(item[rancolor]);
 		item1.transform.SetParent(transform);
 		item1.transform.localScale = new Vector3(1, 1, 0.5f);
 		item1.transform.GetChild(0).transform.localScale = new Vector3(15f, 15f, 15f);
